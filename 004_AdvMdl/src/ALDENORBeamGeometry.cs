@@ -1,0 +1,7 @@
+internal partial class ALDENORBeamGeometry
+{
+    public bool InsideBeamBox()
+    {
+        return true;
+    }
+}

@@ -1,0 +1,7 @@
+internal partial class ALDENORBoltGeometry
+{
+    public aldenorGeomPolyline3d GetPolylines()
+    {
+        return null;
+    }
+}

@@ -1,0 +1,7 @@
+internal partial class ALDENORColumnGeometry
+{
+    public bool InsideBeamBox()
+    {
+        return true;
+    }
+}

@@ -1,0 +1,59 @@
+internal partial class ALDENORHoleGeometry
+{
+    public ALDENORHoleGeometry()
+    {
+        InitiateEntity();
+    }
+
+    public void InitiateEntity()
+    {
+        Ray1 = Ray2 = Ray3 = Ray4 = Ray5 = Ray6 = 0.0;
+        len = 0;
+    }
+
+    public bool InsideBeamBox()
+    {
+        return true;
+    }
+
+    public unsafe void SetPlateInfo(aldenorCS3d PlateCS, double* PlateThickness)
+    {
+        this.PlateCS = PlateCS;
+        this.PlateThickness = PlateThickness;
+        HoleDefCS.cse2d = true;
+    }
+
+    public void SetWallInfo(aldenorCS3d BeamCS)
+    {
+        this.BeamCS = BeamCS;
+        HoleDefCS.cse2d = false;
+    }
+
+    public void AdjustHoleHeight()
+    {
+        switch (HoleType)
+        {
+            case 0:
+                AdjustCircleHoleHeight();
+                break;
+            case 1:
+                AdjustSlottedHoleHeight();
+                break;
+            case 2:
+                AdjustLongHoleHeight();
+                break;
+            case 3:
+                AdjuestSocketHoleHeight();
+                break;
+            case 4:
+                AdjustSquareHoleHeight();
+                break;
+            case 5:
+                AdjuestSquareHoleHeight();
+                break;
+            case 6:
+                AdjuestSocketPunchmarkHoleHeight();
+                break;
+        }
+    }
+}
