@@ -238,8 +238,8 @@ namespace ALDENORInterface
                     files.Add(targetFileName);
 
                     string targetFolderName = Uri.UnescapeDataString(Path.GetDirectoryName(existingRelationship.TargetUri.ToString()));
-                    //remove first '\' in folder path
-                    targetFolderName = targetFolderName.TrimStart("\\".ToCharArray());
+                    //remove first '\' or '/' in folder path
+                    targetFolderName = targetFolderName.TrimStart("\\/".ToCharArray());
                     types.Add(targetFolderName);
                 }
             }////end of Package
