@@ -125,7 +125,12 @@ namespace Welvidex.WelneRel
         //
         // Summary:
         //     Specifies the fifth custom category.
-        kCustom5
+        kCustom5,
+        //
+        // Summary:
+        //     Specifies no category: a panel's own content without a header. It stands last so
+        //     that the numbers COM clients see stay.
+        kNone
     }
 
     // Summary:

@@ -144,7 +144,7 @@ namespace Welvidex.WelneRel
                 Image image = (sender as Image);
                 object objTag = image.Tag;
                 if (objTag != null)
-                    Process.Start(objTag.ToString());
+                    Process.Start(new ProcessStartInfo(objTag.ToString()) { UseShellExecute = true });
             }
             catch (Exception)
             {
@@ -161,7 +161,7 @@ namespace Welvidex.WelneRel
                 TextBlock txtBlock = (sender as TextBlock);
                 object objTag = txtBlock.Tag;
                 if (objTag != null)
-                    Process.Start(objTag.ToString());
+                    Process.Start(new ProcessStartInfo(objTag.ToString()) { UseShellExecute = true });
             }
             catch (Exception)
             {

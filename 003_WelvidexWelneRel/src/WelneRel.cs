@@ -661,7 +661,7 @@ namespace Welvidex.WelneRel
 		{
 			try
 			{
-				System.Diagnostics.Process.Start(this.m_strPublishedDocuments);
+				System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(this.m_strPublishedDocuments) { UseShellExecute = true });
 			}
 			catch (System.Exception)
 			{
@@ -824,7 +824,7 @@ namespace Welvidex.WelneRel
 			try
 			{
 				// OPEN update page
-				System.Diagnostics.Process.Start(m_ParentPanel.GetString(100 + (int)m_ParentPanel.MainWindow.CurrentApplication, ""));
+				System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(m_ParentPanel.GetString(100 + (int)m_ParentPanel.MainWindow.CurrentApplication, "")) { UseShellExecute = true });
 			}
 			catch (System.Exception)
 			{
