@@ -1,4 +1,4 @@
-internal partial class ALDENORHoleGeometry
+internal partial struct ALDENORHoleGeometry
 {
     public ALDENORHoleGeometry()
     {

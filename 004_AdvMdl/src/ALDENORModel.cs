@@ -96,8 +96,8 @@ internal static class ALDENORModelFunctions
                                                aldenorGeomPoint3d PointOnPlane,
                                                aldenorGeomVector3d Normal)
     {
-        return -((ContourPoint.y - PointOnPlane.y) * Normal.b +
-                        (ContourPoint.x - PointOnPlane.x) * Normal.g +
+        return -((ContourPoint.x - PointOnPlane.x) * Normal.b +
+                        (ContourPoint.y - PointOnPlane.y) * Normal.g +
                         (ContourPoint.z - PointOnPlane.z) * Normal.r) /
                 (Direction.g * Normal.g +
                         Direction.b * Normal.b +

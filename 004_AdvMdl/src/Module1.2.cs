@@ -116,29 +116,29 @@ internal partial class Module1
     }
     internal unsafe static void bgj(std.fx* this_)
     {
-        var items = (std.fy**)this_;
+        var items = (int*)this_;
         bxh((std._Container_base0*)this_);
-        bgl(this_, items[0], items[1]);
+        bgl(this_, (std.fy*)items[0], (std.fy*)items[1]);
         items[1] = items[0];
     }
     internal unsafe static void bgm(std.fx* this_)
     {
-        var items = (std.fy**)this_;
-        if (items[0] != null)
+        var items = (int*)this_;
+        if (items[0] != 0)
         {
             bxh((std._Container_base0*)this_);
-            bgl(this_, items[0], items[1]);
-            delete(items[0]);
-            items[0] = null;
-            items[1] = null;
-            items[2] = null;
+            bgl(this_, (std.fy*)items[0], (std.fy*)items[1]);
+            delete((void*)items[0]);
+            items[0] = 0;
+            items[1] = 0;
+            items[2] = 0;
         }
     }
     internal unsafe static void bgn(std.ga* this_)
     {
-        var items = (std.gb**)this_;
+        var items = (int*)this_;
         bxh((std._Container_base0*)this_);
-        bgp(this_, items[0], items[1]);
+        bgp(this_, (std.gb*)items[0], (std.gb*)items[1]);
         items[1] = items[0];
     }
     internal unsafe static void bgp(std.ga* this_, std.gb* _First, std.gb* _Last)
@@ -150,33 +150,33 @@ internal partial class Module1
     }
     internal unsafe static void bgq(std.ga* this_)
     {
-        var items = (std.gb**)this_;
-        if (items[0] != null)
+        var items = (int*)this_;
+        if (items[0] != 0)
         {
             bxh((std._Container_base0*)this_);
-            bgp(this_, items[0], items[1]);
-            delete(items[0]);
-            items[0] = null;
-            items[1] = null;
-            items[2] = null;
+            bgp(this_, (std.gb*)items[0], (std.gb*)items[1]);
+            delete((void*)items[0]);
+            items[0] = 0;
+            items[1] = 0;
+            items[2] = 0;
         }
     }
     internal unsafe static void bgw(std.n* this_)
     {
-        var items = (void**)this_;
+        var items = (int*)this_;
         bxh((std._Container_base0*)this_);
         items[1] = items[0];
     }
     internal unsafe static void bgy(std.n* this_)
     {
-        var items = (void**)this_;
-        if (items[0] != null)
+        var items = (int*)this_;
+        if (items[0] != 0)
         {
             bxh((std._Container_base0*)this_);
-            delete(items[0]);
-            items[0] = null;
-            items[1] = null;
-            items[2] = null;
+            delete((void*)items[0]);
+            items[0] = 0;
+            items[1] = 0;
+            items[2] = 0;
         }
     }
     internal unsafe static std.kd* bgz(std.kd* _Mytail2, std.jx* _Right)
@@ -312,32 +312,32 @@ internal partial class Module1
     }
     internal unsafe static void bjn(std.gb* this_)
     {
-        var items = (void**)this_;
+        var items = (int*)this_;
         bxh((std._Container_base0*)this_);
         items[1] = items[0];
     }
     internal unsafe static void bjp(std.gb* this_)
     {
-        var items = (void**)this_;
-        if (items[0] != null)
+        var items = (int*)this_;
+        if (items[0] != 0)
         {
             bxh((std._Container_base0*)this_);
-            delete(items[0]);
-            items[0] = null;
-            items[1] = null;
-            items[2] = null;
+            delete((void*)items[0]);
+            items[0] = 0;
+            items[1] = 0;
+            items[2] = 0;
         }
     }
     internal unsafe static void bjr(std.jv* this_)
     {
-        var items = (void**)this_;
-        if (items[0] != null)
+        var items = (int*)this_;
+        if (items[0] != 0)
         {
             bxh((std._Container_base0*)this_);
-            delete(items[0]);
-            items[0] = null;
-            items[1] = null;
-            items[2] = null;
+            delete((void*)items[0]);
+            items[0] = 0;
+            items[1] = 0;
+            items[2] = 0;
         }
     }
     internal unsafe static double* bjw(double* _First, double* _Last, double* _Dest, std.w* allocator, std._Scalar_ptr_iterator_tag category)
@@ -463,19 +463,19 @@ internal partial class Module1
     }
     internal unsafe static _bstr_t.Data_t* blh(_bstr_t.Data_t* this_, char* bstr, [MarshalAs(UnmanagedType.U1)] bool fCopy)
     {
-        *(sbyte**)((byte*)this_ + 4) = null;
+        *(int*)((byte*)this_ + 4) = 0;
         *(int*)((byte*)this_ + 8) = 1;
         if (fCopy && bstr != null)
         {
             char* copy = SysAllocStringByteLen((sbyte*)bstr, SysStringByteLen(bstr));
-            *(char**)this_ = copy;
+            *(int*)this_ = (int)copy;
             if (copy != null)
             {
                 return this_;
             }
             _com_issue_error(unchecked((int)2147942414));
         }
-        *(char**)this_ = bstr;
+        *(int*)this_ = (int)bstr;
         return this_;
     }
     internal unsafe static _bstr_t* bli(_bstr_t* this_, char* bstr, [MarshalAs(UnmanagedType.U1)] bool fCopy)
@@ -567,17 +567,17 @@ internal partial class Module1
     }
     internal unsafe static void blv(_bstr_t.Data_t* this_)
     {
-        var _Bstr = *(char**)this_;
+        var _Bstr = (char*)*(int*)this_;
         if (_Bstr != null)
         {
             SysFreeString(_Bstr);
-            *(char**)this_ = null;
+            *(int*)this_ = 0;
         }
-        var _Tmp = *(sbyte**)((byte*)this_ + 4);
+        var _Tmp = (sbyte*)*(int*)((byte*)this_ + 4);
         if (_Tmp != null)
         {
             bxu(_Tmp);
-            *(sbyte**)((byte*)this_ + 4) = null;
+            *(int*)((byte*)this_ + 4) = 0;
         }
     }
     internal unsafe static uint blw(_bstr_t.Data_t* this_)
@@ -617,10 +617,10 @@ internal partial class Module1
         {
             if (_Ptr != null)
             {
-                *(sbyte**)((byte*)_Ptr + 4) = null;
+                *(int*)((byte*)_Ptr + 4) = 0;
                 *(int*)((byte*)_Ptr + 8) = 1;
                 char* copy = SysAllocString(s);
-                *(char**)_Ptr = copy;
+                *(int*)_Ptr = (int)copy;
                 if (copy == null && s != null)
                 {
                     _com_issue_error(unchecked((int)2147942414));
@@ -649,12 +649,12 @@ internal partial class Module1
     }
     internal unsafe static sbyte* blz(_bstr_t.Data_t* this_)
     {
-        var _Str = (sbyte**)((byte*)this_ + 4);
-        if (*_Str == null)
+        var _Str = (int*)((byte*)this_ + 4);
+        if (*_Str == 0)
         {
-            *_Str = ccz(*(char**)this_);
+            *_Str = (int)ccz((char*)*(int*)this_);
         }
-        return *_Str;
+        return (sbyte*)*_Str;
     }
     internal unsafe static void bma(ATL.CComVariant* this_)
     {
@@ -728,15 +728,15 @@ internal partial class Module1
     }
     internal unsafe static void bmg(GTCNCWriterForBeams* this_, sbyte* PhaseIdentification)
     {
-        *(sbyte**)((byte*)this_ + 8) = PhaseIdentification;
+        *(int*)((byte*)this_ + 8) = (int)PhaseIdentification;
     }
     internal unsafe static void bmh(GTCNCWriterForBeams* this_, sbyte* PieceIdentification)
     {
-        *(sbyte**)((byte*)this_ + 12) = PieceIdentification;
+        *(int*)((byte*)this_ + 12) = (int)PieceIdentification;
     }
     internal unsafe static void bmi(GTCNCWriterForBeams* this_, sbyte* SteelQuality)
     {
-        *(sbyte**)((byte*)this_ + 16) = SteelQuality;
+        *(int*)((byte*)this_ + 16) = (int)SteelQuality;
     }
     internal unsafe static void bmj(GTCNCWriterForBeams* this_, uint QuantityOfPieces)
     {
@@ -744,11 +744,11 @@ internal partial class Module1
     }
     internal unsafe static void bmk(GTCNCWriterForBeams* this_, sbyte* Profile)
     {
-        *(sbyte**)((byte*)this_ + 24) = Profile;
+        *(int*)((byte*)this_ + 24) = (int)Profile;
     }
     internal unsafe static void bml(GTCNCWriterForBeams* this_, sbyte* CodeProfile)
     {
-        *(sbyte**)((byte*)this_ + 28) = CodeProfile;
+        *(int*)((byte*)this_ + 28) = (int)CodeProfile;
     }
     internal unsafe static void bmm(GTCNCWriterForBeams* this_, double Length)
     {
@@ -930,55 +930,55 @@ internal partial class Module1
     }
     internal unsafe static void bos(GTCNCWriterForBeams* this_, std.bo* OuterContours)
     {
-        *(std.bo**)((byte*)this_ + 152) = OuterContours;
+        *(int*)((byte*)this_ + 152) = (int)OuterContours;
     }
     internal unsafe static void bot(GTCNCWriterForBeams* this_, std.bp* InnerContours)
     {
-        *(std.bp**)((byte*)this_ + 156) = InnerContours;
+        *(int*)((byte*)this_ + 156) = (int)InnerContours;
     }
     internal unsafe static void bou(GTCNCWriterForBeams* this_, bt* ArrayOfPlanes)
     {
-        *(bt**)((byte*)this_ + 168) = ArrayOfPlanes;
+        *(int*)((byte*)this_ + 168) = (int)ArrayOfPlanes;
     }
     internal unsafe static void bov(GTCNCWriterForBeams* this_, bq* ArrayOfPlanesCS)
     {
-        *(bq**)((byte*)this_ + 176) = ArrayOfPlanesCS;
+        *(int*)((byte*)this_ + 176) = (int)ArrayOfPlanesCS;
     }
     internal unsafe static void bow(GTCNCWriterForBeams* this_, bq* ArrayOfTransformationPlanesCS)
     {
-        *(bq**)((byte*)this_ + 180) = ArrayOfTransformationPlanesCS;
+        *(int*)((byte*)this_ + 180) = (int)ArrayOfTransformationPlanesCS;
     }
     internal unsafe static void box(GTCNCWriterForBeams* this_, ck* ArrayOfCodePlanes)
     {
-        *(ck**)((byte*)this_ + 172) = ArrayOfCodePlanes;
+        *(int*)((byte*)this_ + 172) = (int)ArrayOfCodePlanes;
     }
     internal unsafe static void boy(GTCNCWriterForBeams* this_, std.br* HolesGeometries)
     {
-        *(std.br**)((byte*)this_ + 160) = HolesGeometries;
+        *(int*)((byte*)this_ + 160) = (int)HolesGeometries;
     }
     internal unsafe static void boz(GTCNCWriterForBeams* this_, std.bs* HolePlanes)
     {
-        *(std.bs**)((byte*)this_ + 164) = HolePlanes;
+        *(int*)((byte*)this_ + 164) = (int)HolePlanes;
     }
     internal unsafe static void bpa(GTCNCWriterForBeams* this_, cl* BlocProfile)
     {
-        *(cl**)((byte*)this_ + 184) = BlocProfile;
+        *(int*)((byte*)this_ + 184) = (int)BlocProfile;
     }
     internal unsafe static void bpb(GTCNCWriterForBeams* this_, cg* BulgesBlocProfile)
     {
-        *(cg**)((byte*)this_ + 188) = BulgesBlocProfile;
+        *(int*)((byte*)this_ + 188) = (int)BulgesBlocProfile;
     }
     internal unsafe static void bpc(GTCNCWriterForBeams* this_, cm* BlocProfileInnerContour)
     {
-        *(cm**)((byte*)this_ + 192) = BlocProfileInnerContour;
+        *(int*)((byte*)this_ + 192) = (int)BlocProfileInnerContour;
     }
     internal unsafe static void bpd(GTCNCWriterForBeams* this_, cn* BulgesBlocProfileInnerContour)
     {
-        *(cn**)((byte*)this_ + 196) = BulgesBlocProfileInnerContour;
+        *(int*)((byte*)this_ + 196) = (int)BulgesBlocProfileInnerContour;
     }
     internal unsafe static void bpe(GTCNCWriterForBeams* this_, aldenorCS3d* BeamCS)
     {
-        *(aldenorCS3d**)((byte*)this_ + 200) = BeamCS;
+        *(int*)((byte*)this_ + 200) = (int)BeamCS;
     }
     [return: MarshalAs(UnmanagedType.U1)]
     internal unsafe static bool bpj(aldenorGeomPoint2d* Point1, aldenorGeomPoint2d* Point2, aldenorGeomPoint2d* Point3)
@@ -993,6 +993,6 @@ internal partial class Module1
     }
     internal unsafe static void bpx(GTCNCWriterForPlates* this_, sbyte* PhaseIdentification)
     {
-        *(sbyte**)((byte*)this_ + 8) = PhaseIdentification;
+        *(int*)((byte*)this_ + 8) = (int)PhaseIdentification;
     }
 }

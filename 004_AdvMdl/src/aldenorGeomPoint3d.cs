@@ -1,4 +1,4 @@
-internal partial class aldenorGeomPoint3d
+internal partial struct aldenorGeomPoint3d
 {
     public aldenorGeomPoint3d()
         : this(0.0, 0.0, 0.0)

@@ -1,4 +1,4 @@
-internal partial class aldenorGeomVector3d
+internal partial struct aldenorGeomVector3d
 {
     public aldenorGeomVector3d()
         : this(0.0, 0.0, 0.0)

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Welvidex.BackendModel;
 
 namespace AdvMdl
 {

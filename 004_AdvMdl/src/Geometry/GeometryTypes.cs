@@ -1,0 +1,72 @@
+// The geometry value types of the module, laid out as the 32-bit build had them: each began with the
+// native object's vtable word and its padding, so the coordinates start at 8 (the routines that walk
+// raw memory, bpj among them, read them there).
+using System.Runtime.InteropServices;
+
+/// <summary>A point of a plane: x at 8 and y at 16.</summary>
+[StructLayout(LayoutKind.Explicit, Size = 24)]
+internal struct aldenorGeomPoint2d
+{
+    [FieldOffset(8)] public double x;
+    [FieldOffset(16)] public double y;
+}
+
+/// <summary>A point of space: x, y and z at 8, 16 and 24.</summary>
+[StructLayout(LayoutKind.Explicit, Size = 32)]
+internal partial struct aldenorGeomPoint3d
+{
+    [FieldOffset(8)] public double x;
+    [FieldOffset(16)] public double y;
+    [FieldOffset(24)] public double z;
+}
+
+/// <summary>A vector of space: its x, y and z components b, g and r at 8, 16 and 24.</summary>
+[StructLayout(LayoutKind.Explicit, Size = 32)]
+internal partial struct aldenorGeomVector3d
+{
+    [FieldOffset(8)] public double b;
+    [FieldOffset(16)] public double g;
+    [FieldOffset(24)] public double r;
+}
+
+/// <summary>
+/// A coordinate system of space: its origin and its three axes. cse2d (in the native object's
+/// padding, at 4) marks a system that stands for a plate's plane, whose z axis is the plate normal.
+/// </summary>
+[StructLayout(LayoutKind.Explicit, Size = 136)]
+internal struct aldenorCS3d
+{
+    [FieldOffset(4)] public bool cse2d;
+    [FieldOffset(8)] public aldenorGeomPoint3d Origin;
+    [FieldOffset(40)] public aldenorGeomVector3d XAxis;
+    [FieldOffset(72)] public aldenorGeomVector3d YAxis;
+    [FieldOffset(104)] public aldenorGeomVector3d ZAxis;
+
+    /// <summary>The world system: origin 0, axes x, y and z.</summary>
+    public static aldenorCS3d World
+    {
+        get
+        {
+            aldenorCS3d cs = default;
+            cs.Origin = new aldenorGeomPoint3d(0.0, 0.0, 0.0);
+            cs.XAxis = new aldenorGeomVector3d(1.0, 0.0, 0.0);
+            cs.YAxis = new aldenorGeomVector3d(0.0, 1.0, 0.0);
+            cs.ZAxis = new aldenorGeomVector3d(0.0, 0.0, 1.0);
+            return cs;
+        }
+    }
+
+    /// <summary>The point whose coordinates in this system are those of <paramref name="local"/>.</summary>
+    public aldenorGeomPoint3d ToGlobal(aldenorGeomPoint3d local)
+    {
+        return new aldenorGeomPoint3d(
+            Origin.x + local.x * XAxis.b + local.y * YAxis.b + local.z * ZAxis.b,
+            Origin.y + local.x * XAxis.g + local.y * YAxis.g + local.z * ZAxis.g,
+            Origin.z + local.x * XAxis.r + local.y * YAxis.r + local.z * ZAxis.r);
+    }
+}
+
+/// <summary>A polyline of space.</summary>
+internal class aldenorGeomPolyline3d
+{
+}

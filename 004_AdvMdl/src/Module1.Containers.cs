@@ -1,0 +1,498 @@
+// The container routines of the module: vectors (first, last and end of storage in three 32-bit
+// words), vector<bool> (its word vector and its bit count), the trees' and lists' head nodes, and
+// the module's own growable arrays (ck, bi, cg, cl). Storage comes from operator new (below 2 GiB).
+
+internal unsafe partial class Module1
+{
+    // ---- the container base ------------------------------------------------------------------
+
+    /// <summary>
+    /// _Container_base0::_Orphan_all: a release build keeps no list of iterators, so there are none
+    /// to orphan.
+    /// </summary>
+    internal static void bxh(std._Container_base0* self)
+    {
+    }
+
+    // ---- vectors: shared pieces ----------------------------------------------------------------
+
+    /// <summary>Frees a vector's storage (its elements already destroyed or needing no destruction)
+    /// and clears its three pointers.</summary>
+    private static void FreeVectorStorage(void* vector)
+    {
+        bxh((std._Container_base0*)vector);
+        int* words = (int*)vector;
+        if (words[0] != 0)
+        {
+            delete((void*)words[0]);
+            words[0] = 0;
+            words[1] = 0;
+            words[2] = 0;
+        }
+    }
+
+    /// <summary>Makes a vector with no elements (its old ones destroyed) hold room for
+    /// <paramref name="count"/> elements, keeping its storage when that is large enough.</summary>
+    private static void ReserveEmptyVector(void* vector, uint count, uint elementSize)
+    {
+        int* words = (int*)vector;
+        uint capacity = (uint)(words[2] - words[0]) / elementSize;
+        words[1] = words[0];
+        if (count <= capacity)
+        {
+            return;
+        }
+        FreeVectorStorage(vector);
+        AllocateVector(vector, count, elementSize);
+    }
+
+    /// <summary>Gives a vector with no storage room for <paramref name="count"/> elements.</summary>
+    private static void AllocateVector(void* vector, uint count, uint elementSize)
+    {
+        int* words = (int*)vector;
+        words[0] = 0;
+        words[1] = 0;
+        words[2] = 0;
+        if (count == 0)
+        {
+            return;
+        }
+        if (count > uint.MaxValue / elementSize)
+        {
+            _Xlength_error("vector<T> too long");
+        }
+        byte* storage = (byte*)@new(count * elementSize);
+        if (storage == null)
+        {
+            bxf();
+        }
+        words[0] = (int)storage;
+        words[1] = (int)storage;
+        words[2] = (int)(storage + count * elementSize);
+    }
+
+    private static uint VectorCount(void* vector, uint elementSize)
+    {
+        int* words = (int*)vector;
+        return (uint)(words[1] - words[0]) / elementSize;
+    }
+
+    // ---- vector assignment: the elements destroyed, then copies of the right side's -------------
+
+    /// <summary>vector&lt;fx&gt;::operator=.</summary>
+    internal static std.fz* ath(std.fz* self, std.fz* right)
+    {
+        if (self != right)
+        {
+            DestroyRange(self, (std.fx*)self->_Myfirst, (std.fx*)self->_Mylast);
+            ReserveEmptyVector(self, VectorCount(right, 12), 12);
+            self->_Mylast = (int)bfj((std.fx*)right->_Myfirst, (std.fx*)right->_Mylast, (std.fx*)self->_Myfirst, null);
+        }
+        return self;
+    }
+
+    /// <summary>vector&lt;ga&gt;::operator=.</summary>
+    internal static std.gc* atk(std.gc* self, std.gc* right)
+    {
+        if (self != right)
+        {
+            DestroyRange(self, (std.ga*)self->_Myfirst, (std.ga*)self->_Mylast);
+            ReserveEmptyVector(self, VectorCount(right, 12), 12);
+            self->_Mylast = (int)bfk((std.ga*)right->_Myfirst, (std.ga*)right->_Mylast, (std.ga*)self->_Myfirst, null);
+        }
+        return self;
+    }
+
+    /// <summary>vector&lt;bi&gt;::operator=.</summary>
+    internal static std.gd* atm(std.gd* self, std.gd* right)
+    {
+        if (self != right)
+        {
+            DestroyRange(self, (bi*)self->_Myfirst, (bi*)self->_Mylast);
+            ReserveEmptyVector(self, VectorCount(right, 20), 20);
+            self->_Mylast = (int)bfl((bi*)right->_Myfirst, (bi*)right->_Mylast, (bi*)self->_Myfirst, null);
+        }
+        return self;
+    }
+
+    /// <summary>vector&lt;n&gt;::operator=.</summary>
+    internal static std.ge* ato(std.ge* self, std.ge* right)
+    {
+        if (self != right)
+        {
+            DestroyRange(self, (std.n*)self->_Myfirst, (std.n*)self->_Mylast);
+            ReserveEmptyVector(self, VectorCount(right, 12), 12);
+            self->_Mylast = (int)bfm((std.n*)right->_Myfirst, (std.n*)right->_Mylast, (std.n*)self->_Myfirst, null);
+        }
+        return self;
+    }
+
+    /// <summary>vector&lt;unsigned int&gt;::operator=.</summary>
+    internal static std.jv* bjm(std.jv* self, std.jv* right)
+    {
+        if (self != right)
+        {
+            ReserveEmptyVector(self, VectorCount(right, 4), 4);
+            self->_Mylast = (int)bkd((uint*)right->_Myfirst, (uint*)right->_Mylast, (uint*)self->_Myfirst, null);
+        }
+        return self;
+    }
+
+    // ---- uninitialized copies: each element copy-constructed, the end returned --------------------
+
+    /// <summary>Copies of vector&lt;fy&gt; elements.</summary>
+    internal static std.fx* bhh(std.fx* first, std.fx* last, std.fx* dest, std.ib* allocator, std._Nonscalar_ptr_iterator_tag category)
+    {
+        for (; first != last; first++, dest++)
+        {
+            AllocateVector(dest, VectorCount(first, 16), 16);
+            dest->_Mylast = (int)bjf((std.fy*)first->_Myfirst, (std.fy*)first->_Mylast, (std.fy*)dest->_Myfirst, null);
+        }
+        return dest;
+    }
+
+    /// <summary>Copies of vector&lt;gb&gt; elements.</summary>
+    internal static std.ga* bhi(std.ga* first, std.ga* last, std.ga* dest, std.ic* allocator, std._Nonscalar_ptr_iterator_tag category)
+    {
+        for (; first != last; first++, dest++)
+        {
+            AllocateVector(dest, VectorCount(first, 16), 16);
+            dest->_Mylast = (int)bjg((std.gb*)first->_Myfirst, (std.gb*)first->_Mylast, (std.gb*)dest->_Myfirst, null);
+        }
+        return dest;
+    }
+
+    /// <summary>Copies of bi elements (int arrays).</summary>
+    internal static bi* bhj(bi* first, bi* last, bi* dest, std.ie* allocator, std._Nonscalar_ptr_iterator_tag category)
+    {
+        for (; first != last; first++, dest++)
+        {
+            *dest = default;
+            AssignWordArray((ck*)dest, (ck*)first);
+        }
+        return dest;
+    }
+
+    /// <summary>Copies of vector&lt;int&gt; elements.</summary>
+    internal static std.n* bhk(std.n* first, std.n* last, std.n* dest, std.ig* allocator, std._Nonscalar_ptr_iterator_tag category)
+    {
+        for (; first != last; first++, dest++)
+        {
+            AllocateVector(dest, VectorCount(first, 4), 4);
+            dest->_Mylast = (int)bkd((uint*)first->_Myfirst, (uint*)first->_Mylast, (uint*)dest->_Myfirst, null);
+        }
+        return dest;
+    }
+
+    /// <summary>Copies of vector&lt;bool&gt; elements.</summary>
+    internal static std.fy* bju(std.fy* first, std.fy* last, std.fy* dest, std.ke* allocator, std._Nonscalar_ptr_iterator_tag category)
+    {
+        for (; first != last; first++, dest++)
+        {
+            *dest = default;
+            bjj(dest, first);
+        }
+        return dest;
+    }
+
+    /// <summary>Copies of gb elements (vectors of gm).</summary>
+    internal static std.gb* bjv(std.gb* first, std.gb* last, std.gb* dest, std.kf* allocator, std._Nonscalar_ptr_iterator_tag category)
+    {
+        for (; first != last; first++, dest++)
+        {
+            *dest = default;
+            AllocateVector(dest, VectorCount(first, 16), 16);
+            dest->_Mylast = (int)bkc((std.gm*)first->_Myfirst, (std.gm*)first->_Mylast, (std.gm*)dest->_Myfirst, null);
+        }
+        return dest;
+    }
+
+    /// <summary>Copies of gm elements.</summary>
+    internal static std.gm* bkh(std.gm* first, std.gm* last, std.gm* dest, std.ik* allocator, std._Nonscalar_ptr_iterator_tag category)
+    {
+        for (; first != last; first++, dest++)
+        {
+            *dest = *first;
+        }
+        return dest;
+    }
+
+    // ---- destruction ---------------------------------------------------------------------------
+
+    /// <summary>Destroys the vector&lt;bool&gt; elements of a vector&lt;fy&gt;.</summary>
+    internal static void bgl(std.fx* self, std.fy* first, std.fy* last)
+    {
+        for (; first != last; first++)
+        {
+            bkm((std.jv*)first);
+        }
+    }
+
+    // vector<int> (er, fi, fj, fk) and vector<double> (fc, fd)::_Tidy.
+    internal static void axr(std.er* self) => FreeVectorStorage(self);
+    internal static void ayn(std.fc* self) => FreeVectorStorage(self);
+    internal static void ays(std.fd* self) => FreeVectorStorage(self);
+    internal static void azc(std.fi* self) => FreeVectorStorage(self);
+    internal static void azf(std.fj* self) => FreeVectorStorage(self);
+    internal static void azk(std.fk* self) => FreeVectorStorage(self);
+
+    // ---- the vector of holes -------------------------------------------------------------------
+
+    private const uint HoleSize = 328;
+
+    /// <summary>ALDENORHoleGeometry's copy constructor: the hole's 328 bytes.</summary>
+    internal static ALDENORHoleGeometry* aoz(ALDENORHoleGeometry* target, ALDENORHoleGeometry* source)
+    {
+        *target = *source;
+        return target;
+    }
+
+    /// <summary>
+    /// vector&lt;ALDENORHoleGeometry&gt;::_Reserve: room for <paramref name="count"/> more holes,
+    /// growing by half its capacity (at least what is asked); the holes move to the new storage.
+    /// </summary>
+    internal static void awx(std.br* self, uint count)
+    {
+        const uint maxHoles = uint.MaxValue / HoleSize;
+        uint size = VectorCount(self, HoleSize);
+        uint capacity = (uint)(self->_Myend - self->_Myfirst) / HoleSize;
+        if (capacity - size >= count)
+        {
+            return;
+        }
+        if (maxHoles - size < count)
+        {
+            _Xlength_error("vector<T> too long");
+        }
+        uint newCapacity = maxHoles - capacity / 2 < capacity ? 0u : capacity + capacity / 2;
+        if (newCapacity < size + count)
+        {
+            newCapacity = size + count;
+        }
+        ALDENORHoleGeometry* storage = (ALDENORHoleGeometry*)@new(newCapacity * HoleSize);
+        if (storage == null)
+        {
+            bxf();
+        }
+        ALDENORHoleGeometry* target = storage;
+        for (ALDENORHoleGeometry* hole = (ALDENORHoleGeometry*)self->_Myfirst; hole != (ALDENORHoleGeometry*)self->_Mylast; hole++, target++)
+        {
+            aoz(target, hole);
+        }
+        delete((void*)self->_Myfirst);
+        self->_Myfirst = (int)storage;
+        self->_Mylast = (int)target;
+        self->_Myend = (int)(storage + newCapacity);
+    }
+
+    // ---- vector<bool> --------------------------------------------------------------------------
+
+    private static bool GetBit(uint* words, uint bit) => (words[bit >> 5] & (1u << (int)(bit & 31))) != 0;
+
+    private static void SetBit(uint* words, uint bit, bool value)
+    {
+        uint mask = 1u << (int)(bit & 31);
+        if (value)
+        {
+            words[bit >> 5] |= mask;
+        }
+        else
+        {
+            words[bit >> 5] &= ~mask;
+        }
+    }
+
+    /// <summary>Grows a word vector to <paramref name="count"/> words, the new ones 0.</summary>
+    private static void GrowWords(std.jv* words, uint count)
+    {
+        uint size = VectorCount(words, 4);
+        if (count <= size)
+        {
+            return;
+        }
+        uint capacity = (uint)(words->_Myend - words->_Myfirst) / 4;
+        if (capacity < count)
+        {
+            uint newCapacity = capacity + capacity / 2 < count ? count : capacity + capacity / 2;
+            std.jv grown;
+            AllocateVector(&grown, newCapacity, 4);
+            grown._Mylast = (int)bkd((uint*)words->_Myfirst, (uint*)words->_Mylast, (uint*)grown._Myfirst, null);
+            bjr(words);
+            *words = grown;
+        }
+        uint zero = 0;
+        words->_Mylast = (int)bih((uint*)words->_Mylast, count - size, &zero);
+    }
+
+    /// <summary>
+    /// vector&lt;bool&gt;::_Insertn: inserts <paramref name="count"/> copies of *<paramref name="value"/>
+    /// at <paramref name="where"/>; <paramref name="result"/> is the iterator to the first of them.
+    /// </summary>
+    internal static std.ef* bak(std.fy* self, std.ef* result, std.dx where, uint count, bool* value)
+    {
+        uint size = (uint)self->_Mysize;
+        uint offset = (uint)((where._Myptr - self->_Myfirst) * 8 + where._Myoff);
+        if (offset > size)
+        {
+            _Xout_of_range("invalid vector<bool> subscript");
+        }
+        if (0x7FFFFFFFu - size < count)
+        {
+            _Xlength_error("vector<bool> too long");
+        }
+        if (count != 0)
+        {
+            GrowWords((std.jv*)self, (size + count + 31) / 32);
+            uint* words = (uint*)self->_Myfirst;
+            for (uint bit = size; bit > offset; bit--)
+            {
+                SetBit(words, bit - 1 + count, GetBit(words, bit - 1));
+            }
+            for (uint bit = 0; bit < count; bit++)
+            {
+                SetBit(words, offset + bit, *value);
+            }
+            self->_Mysize = (int)(size + count);
+        }
+        GetBegin(self, result);
+        Advance((std.dx*)result, (int)offset);
+        return result;
+    }
+
+    // ---- trees and lists: the head node ----------------------------------------------------------
+
+    /// <summary>A tree's head node: its left, parent and right links point at itself, it is black and
+    /// it is the nil node.</summary>
+    private static void* MakeHeadNode(void* node)
+    {
+        std.TreeNodeHeader* header = (std.TreeNodeHeader*)node;
+        header->_Left = (int)node;
+        header->_Parent = (int)node;
+        header->_Right = (int)node;
+        header->_Color = 1;
+        header->_Isnil = 1;
+        return node;
+    }
+
+    /// <summary>_Buyheadnode of the tree whose nodes are iq.</summary>
+    internal static std.iq* bcc(std.ir* self)
+    {
+        return (std.iq*)MakeHeadNode(bdv(1u, null));
+    }
+
+    /// <summary>_Buyheadnode of the tree whose nodes are iw.</summary>
+    internal static std.iw* bcd(std.ix* self)
+    {
+        return (std.iw*)MakeHeadNode(bdw(1u, null));
+    }
+
+    /// <summary>_Buyheadnode of the tree whose nodes are jg.</summary>
+    internal static std.jg* bcf(std.jh* self)
+    {
+        return (std.jg*)MakeHeadNode(bdx(1u, null));
+    }
+
+    /// <summary>
+    /// list&lt;int&gt;::_Buynode(next, prev): a node (next at 0, previous at 4, value at 8) linked to
+    /// <paramref name="next"/> and <paramref name="prev"/>, or to itself where they are null (the
+    /// list's head).
+    /// </summary>
+    internal static void* bbu(std.je* self, void* next, void* prev)
+    {
+        int* node = (int*)@new(12u);
+        if (node == null)
+        {
+            bxf();
+        }
+        node[0] = next != null ? (int)next : (int)node;
+        node[1] = prev != null ? (int)prev : (int)node;
+        node[2] = 0;
+        return node;
+    }
+
+    // ---- the module's growable arrays ----------------------------------------------------------
+
+    /// <summary>The element block of an array: <paramref name="count"/> elements from operator new[],
+    /// zeroed; null for none.</summary>
+    private static void* NewArrayBlock(int count, int elementSize)
+    {
+        if (count <= 0)
+        {
+            return null;
+        }
+        if ((ulong)count * (ulong)elementSize > int.MaxValue)
+        {
+            bxf();
+        }
+        void* block = cea((uint)(count * elementSize));
+        if (block == null)
+        {
+            bxf();
+        }
+        return block;
+    }
+
+    /// <summary>Frees an array's element block, whose address is the 32-bit word at
+    /// <paramref name="slot"/> (operator delete[]).</summary>
+    internal static void bxd(byte** slot)
+    {
+        bxu((void*)*(int*)slot);
+    }
+
+    /// <summary>Gives a double array (cg) a block of <paramref name="count"/> elements.</summary>
+    internal static void alc(cg* self, int count)
+    {
+        self->Data = (int)NewArrayBlock(count, 8);
+        self->Allocated = count;
+    }
+
+    /// <summary>Gives an int array (ck) a block of <paramref name="count"/> elements.</summary>
+    internal static void alf(ck* self, int count)
+    {
+        self->Data = (int)NewArrayBlock(count, 4);
+        self->Allocated = count;
+    }
+
+    /// <summary>Gives a point array (cl) a block of <paramref name="count"/> points, each constructed.</summary>
+    internal static void bin(cl* self, int count)
+    {
+        aldenorGeomPoint3d* points = (aldenorGeomPoint3d*)NewArrayBlock(count, sizeof(aldenorGeomPoint3d));
+        for (int index = 0; index < count; index++)
+        {
+            points[index] = new aldenorGeomPoint3d();
+        }
+        self->Data = (int)points;
+        self->Allocated = count;
+    }
+
+    /// <summary>
+    /// Releases a point array's block of *<paramref name="count"/> points: the points own nothing,
+    /// so the block is freed.
+    /// </summary>
+    internal static void acv(aa* helper, aldenorGeomPoint3d** points, int* count)
+    {
+        if (*(int*)points != 0)
+        {
+            bxd((byte**)points);
+        }
+    }
+
+    /// <summary>aldenorGeomPoint3d's copy constructor.</summary>
+    internal static aldenorGeomPoint3d* bxb(aldenorGeomPoint3d* target, aldenorGeomPoint3d* source)
+    {
+        *target = *source;
+        return target;
+    }
+
+    /// <summary>bi's destructor: frees its block and leaves it empty.</summary>
+    internal static void app(bi* self)
+    {
+        if (self->Data != 0)
+        {
+            bxd((byte**)&self->Data);
+            self->Data = 0;
+        }
+        self->Allocated = 0;
+        self->Count = 0;
+    }
+}

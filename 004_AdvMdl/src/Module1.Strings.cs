@@ -1,0 +1,252 @@
+// The string routines of the module: basic_string<char> (std.de) and basic_string<wchar_t>
+// (std.fr), as the 32-bit library had them. A string keeps its characters inline in its first 16
+// bytes while its capacity is below 16 bytes' worth (15 chars, 7 wide chars), else a block from
+// operator new whose address lies in the first word (written zero-extended over the first 8 bytes,
+// so that the routines that read it as a word and those that read it as a pointer agree); the size
+// is at 16 and the capacity at 20, both in characters, with a null character after the last one.
+using System;
+using System.Runtime.InteropServices;
+
+internal unsafe partial class Module1
+{
+    private const uint NarrowStringMax = 0xFFFFFFFEu;
+    private const uint WideStringMax = 0x7FFFFFFEu;
+
+    // ---- the routines the module calls -------------------------------------------------------
+
+    /// <summary>basic_string&lt;char&gt;::_Tidy: frees the block if any (keeping the first
+    /// <paramref name="newSize"/> characters inline) and leaves the inline buffer, of that size.</summary>
+    internal static void alk(std.de* self, [MarshalAs(UnmanagedType.U1)] bool built, uint newSize)
+    {
+        StringTidy(self, 1, built, newSize);
+    }
+
+    /// <summary>basic_string&lt;wchar_t&gt;::_Tidy.</summary>
+    internal static void blu(std.fr* self, [MarshalAs(UnmanagedType.U1)] bool built, uint newSize)
+    {
+        StringTidy(self, 2, built, newSize);
+    }
+
+    /// <summary>basic_string&lt;wchar_t&gt;::_Grow: room for <paramref name="newSize"/> characters, the
+    /// characters kept; true when the string is to hold any.</summary>
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool blr(std.fr* self, uint newSize, [MarshalAs(UnmanagedType.U1)] bool trim)
+    {
+        return StringGrow(self, 2, newSize, trim);
+    }
+
+    /// <summary>basic_string&lt;char&gt;::assign(right, offset, count).</summary>
+    internal static std.de* bmd(std.de* self, std.de* right, uint offset, uint count)
+    {
+        StringAssignFrom(self, 1, right, offset, count);
+        return self;
+    }
+
+    /// <summary>basic_string&lt;char&gt;::assign(pointer, count).</summary>
+    internal static std.de* bmd(std.de* self, sbyte* text, uint count)
+    {
+        StringAssign(self, 1, (byte*)text, count);
+        return self;
+    }
+
+    /// <summary>basic_string&lt;wchar_t&gt;::assign(pointer, count).</summary>
+    internal static std.fr* blp(std.fr* self, char* text, uint count)
+    {
+        StringAssign(self, 2, (byte*)text, count);
+        return self;
+    }
+
+    /// <summary>
+    /// basic_string&lt;char&gt;::compare(offset, n0, pointer, count): the string's characters from
+    /// <paramref name="offset"/> (at most <paramref name="n0"/>) against <paramref name="count"/>
+    /// characters at <paramref name="text"/>, as unsigned bytes; the shorter is less when one begins
+    /// the other.
+    /// </summary>
+    internal static int ali(std.de* self, uint offset, uint n0, sbyte* text, uint count)
+    {
+        uint size = StringSize(self);
+        if (size < offset)
+        {
+            _Xout_of_range("invalid string position");
+        }
+        if (size - offset < n0)
+        {
+            n0 = size - offset;
+        }
+        byte* mine = StringData(self, 1) + offset;
+        uint shorter = n0 < count ? n0 : count;
+        for (uint index = 0; index < shorter; index++)
+        {
+            byte left = mine[index];
+            byte right = (byte)text[index];
+            if (left != right)
+            {
+                return left < right ? -1 : 1;
+            }
+        }
+        return n0 < count ? -1 : n0 == count ? 0 : 1;
+    }
+
+    /// <summary>
+    /// basic_string&lt;wchar_t&gt;::_Construct(first, last, forward_iterator_tag) from a narrow
+    /// string's characters: each char becomes the wchar_t that C++ converts it to (sign-extended).
+    /// </summary>
+    internal static void bfe(std.fr* self, std.ds first, std.ds last, std.forward_iterator_tag category)
+    {
+        uint count = (uint)(last._Ptr - first._Ptr);
+        if (StringGrow(self, 2, count, false))
+        {
+            char* target = (char*)StringData(self, 2);
+            for (uint index = 0; index < count; index++)
+            {
+                target[index] = (char)(short)first._Ptr[index];
+            }
+            StringSetEnd(self, 2, count);
+        }
+    }
+
+    // ---- the shared implementation, for characters of 1 or 2 bytes ------------------------------
+
+    private static uint StringSize(void* self) => *(uint*)((byte*)self + 16);
+
+    private static uint StringCapacity(void* self) => *(uint*)((byte*)self + 20);
+
+    private static uint StringInline(int width) => (uint)(16 / width);
+
+    private static uint StringMax(int width) => width == 1 ? NarrowStringMax : WideStringMax;
+
+    private static byte* StringData(void* self, int width)
+    {
+        return StringCapacity(self) >= StringInline(width) ? (byte*)*(int*)self : (byte*)self;
+    }
+
+    /// <summary>_Eos: sets the size and puts the null character after it.</summary>
+    private static void StringSetEnd(void* self, int width, uint size)
+    {
+        *(uint*)((byte*)self + 16) = size;
+        byte* end = StringData(self, width) + size * (uint)width;
+        end[0] = 0;
+        if (width == 2)
+        {
+            end[1] = 0;
+        }
+    }
+
+    private static void StringTidy(void* self, int width, bool built, uint newSize)
+    {
+        if (built && StringCapacity(self) >= StringInline(width))
+        {
+            byte* block = (byte*)*(int*)self;
+            if (newSize > 0)
+            {
+                memmove(self, block, newSize * (uint)width);
+            }
+            delete(block);
+        }
+        *(uint*)((byte*)self + 20) = StringInline(width) - 1;
+        StringSetEnd(self, width, newSize);
+    }
+
+    /// <summary>_Copy: a new block for <paramref name="newSize"/> characters or more (half again the
+    /// old capacity when that is larger), keeping the first <paramref name="keep"/> characters.</summary>
+    private static void StringReallocate(void* self, int width, uint newSize, uint keep)
+    {
+        uint mask = width == 1 ? 15u : 7u;
+        uint capacity = StringCapacity(self);
+        uint newCapacity = newSize | mask;
+        if (StringMax(width) < newCapacity)
+        {
+            newCapacity = newSize;
+        }
+        else if (capacity / 2 > newCapacity / 3 && capacity <= StringMax(width) - capacity / 2)
+        {
+            newCapacity = capacity + capacity / 2;
+        }
+        byte* block = (byte*)LowMemory.Allocate(((ulong)newCapacity + 1) * (ulong)width);
+        if (block == null)
+        {
+            newCapacity = newSize;
+            block = (byte*)LowMemory.Allocate(((ulong)newCapacity + 1) * (ulong)width);
+            if (block == null)
+            {
+                bxf();
+            }
+        }
+        if (keep > 0)
+        {
+            memmove(block, StringData(self, width), keep * (uint)width);
+        }
+        StringTidy(self, width, true, 0);
+        *(long*)self = (long)(nint)block;
+        *(uint*)((byte*)self + 20) = newCapacity;
+        StringSetEnd(self, width, keep);
+    }
+
+    private static bool StringGrow(void* self, int width, uint newSize, bool trim)
+    {
+        if (StringMax(width) < newSize)
+        {
+            _Xlength_error("string too long");
+        }
+        uint size = StringSize(self);
+        if (StringCapacity(self) < newSize)
+        {
+            StringReallocate(self, width, newSize, size);
+        }
+        else if (trim && newSize < StringInline(width))
+        {
+            StringTidy(self, width, true, newSize < size ? newSize : size);
+        }
+        else if (newSize == 0)
+        {
+            StringSetEnd(self, width, 0);
+        }
+        return newSize > 0;
+    }
+
+    private static void StringAssign(void* self, int width, byte* text, uint count)
+    {
+        byte* data = StringData(self, width);
+        uint size = StringSize(self);
+        if (text != null && data <= text && text < data + size * (uint)width)
+        {
+            StringAssignOwn(self, width, (uint)((text - data) / width), count);
+            return;
+        }
+        if (StringGrow(self, width, count, false))
+        {
+            memmove(StringData(self, width), text, count * (uint)width);
+            StringSetEnd(self, width, count);
+        }
+    }
+
+    private static void StringAssignFrom(void* self, int width, void* right, uint offset, uint count)
+    {
+        uint rightSize = StringSize(right);
+        if (rightSize < offset)
+        {
+            _Xout_of_range("invalid string position");
+        }
+        uint taken = rightSize - offset < count ? rightSize - offset : count;
+        if (self == right)
+        {
+            StringAssignOwn(self, width, offset, taken);
+        }
+        else if (StringGrow(self, width, taken, false))
+        {
+            memmove(StringData(self, width), StringData(right, width) + offset * (uint)width, taken * (uint)width);
+            StringSetEnd(self, width, taken);
+        }
+    }
+
+    /// <summary>The string becomes its own characters from <paramref name="offset"/> on (at most
+    /// <paramref name="count"/>).</summary>
+    private static void StringAssignOwn(void* self, int width, uint offset, uint count)
+    {
+        uint size = StringSize(self);
+        uint taken = size - offset < count ? size - offset : count;
+        byte* data = StringData(self, width);
+        memmove(data, data + offset * (uint)width, taken * (uint)width);
+        StringSetEnd(self, width, taken);
+    }
+}

@@ -1,0 +1,226 @@
+// Stand-in for OLE Automation and the compiler's COM support that the decompiled module 004_AdvMdl
+// calls: BSTR (SysAllocString, SysAllocStringByteLen, SysFreeString, SysStringByteLen), VARIANT
+// (tagVARIANT, VariantCopy, VariantClear, ATL.CComVariant), _bstr_t with its Data_t, the BSTR to
+// char string conversion (ccz) and the COM error throws (blm, _com_issue_error). Compiled into that
+// module; there is no COM on this machine.
+//
+// Layouts are the 32-bit ones the module reads. A BSTR is a block from the module's operator new:
+// the byte length in a 4-byte prefix, then the characters and a terminating null character; the
+// BSTR points at the characters. A VARIANT is 16 bytes: the type at 0, the value at 8 (a BSTR there
+// is a 32-bit word).
+using System;
+using System.Runtime.InteropServices;
+using System.Text;
+
+/// <summary>VARIANT: the type (VarEnum) at 0, three reserved words, the value at 8.</summary>
+[StructLayout(LayoutKind.Explicit, Size = 16)]
+internal struct tagVARIANT
+{
+    [FieldOffset(0)] public ushort vt;
+    [FieldOffset(8)] public int lVal;
+    [FieldOffset(8)] public long llVal;
+    [FieldOffset(8)] public double dblVal;
+    [FieldOffset(8)] public int bstrVal;   // char*, a 32-bit word
+}
+
+namespace ATL
+{
+    /// <summary>CComVariant: a VARIANT that copies and clears itself.</summary>
+    [StructLayout(LayoutKind.Sequential, Size = 16)]
+    internal struct CComVariant { public tagVARIANT Value; }
+}
+
+/// <summary>_bstr_t: a pointer to its shared, counted data.</summary>
+internal unsafe struct _bstr_t
+{
+    public Data_t* m_Data;
+
+    /// <summary>
+    /// The shared data: the BSTR at 0, its char string (made on demand) at 4 and the reference count
+    /// at 8, each a 32-bit word.
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential, Size = 12)]
+    internal struct Data_t
+    {
+        public int m_wstr;
+        public int m_str;
+        public int m_RefCount;
+    }
+}
+
+internal unsafe partial class Module1
+{
+    private const int S_OK = 0;
+    private const int DISP_E_BADVARTYPE = unchecked((int)0x80020008);
+    private const int E_OUTOFMEMORY = unchecked((int)0x8007000E);
+
+    /// <summary>SysAllocString: a BSTR holding a copy of the null-terminated string; null for null.</summary>
+    internal static char* SysAllocString(char* text)
+    {
+        if (text == null)
+        {
+            return null;
+        }
+        uint length = 0;
+        while (text[length] != '\0')
+        {
+            length++;
+        }
+        return SysAllocStringByteLen((sbyte*)text, length * 2);
+    }
+
+    /// <summary>
+    /// SysAllocStringByteLen: a BSTR of <paramref name="length"/> bytes, copied from
+    /// <paramref name="source"/> when it is not null (else zero), followed by a null character.
+    /// </summary>
+    internal static char* SysAllocStringByteLen(sbyte* source, uint length)
+    {
+        byte* block = (byte*)@new(length + 4 + 2);
+        if (block == null)
+        {
+            return null;
+        }
+        *(uint*)block = length;
+        if (source != null)
+        {
+            Buffer.MemoryCopy(source, block + 4, length, length);
+        }
+        block[4 + length] = 0;
+        block[4 + length + 1] = 0;
+        return (char*)(block + 4);
+    }
+
+    /// <summary>SysFreeString: frees a BSTR; null is ignored.</summary>
+    internal static void SysFreeString(char* bstr)
+    {
+        if (bstr != null)
+        {
+            delete((byte*)bstr - 4);
+        }
+    }
+
+    /// <summary>SysStringByteLen: the BSTR's length in bytes; 0 for null.</summary>
+    internal static uint SysStringByteLen(char* bstr)
+    {
+        return bstr == null ? 0u : *(uint*)((byte*)bstr - 4);
+    }
+
+    /// <summary>
+    /// _com_util::ConvertBSTRToString: the BSTR's characters as a null-terminated char string in
+    /// this machine's narrow encoding (UTF-8), from operator new[] (the caller frees it with bxu);
+    /// null for null.
+    /// </summary>
+    internal static sbyte* ccz(char* bstr)
+    {
+        if (bstr == null)
+        {
+            return null;
+        }
+        int characters = (int)(SysStringByteLen(bstr) / 2);
+        int bytes = Encoding.UTF8.GetByteCount(bstr, characters);
+        byte* result = (byte*)cea((uint)bytes + 1);
+        if (result == null)
+        {
+            _com_issue_error(E_OUTOFMEMORY);
+        }
+        Encoding.UTF8.GetBytes(bstr, characters, result, bytes);
+        result[bytes] = 0;
+        return (sbyte*)result;
+    }
+
+    /// <summary>VariantClear: frees what the VARIANT owns and makes it VT_EMPTY.</summary>
+    internal static int VariantClear(tagVARIANT* variant)
+    {
+        VarEnum type = (VarEnum)variant->vt;
+        if (!IsPlainType(type) && type != VarEnum.VT_BSTR)
+        {
+            return DISP_E_BADVARTYPE;
+        }
+        if (type == VarEnum.VT_BSTR)
+        {
+            SysFreeString((char*)variant->bstrVal);
+        }
+        variant->vt = (ushort)VarEnum.VT_EMPTY;
+        variant->llVal = 0;
+        return S_OK;
+    }
+
+    /// <summary>
+    /// VariantCopy: clears the target, then copies the source into it; a BSTR is copied, not
+    /// shared. Types that need COM objects or arrays are refused with DISP_E_BADVARTYPE.
+    /// </summary>
+    internal static int VariantCopy(tagVARIANT* target, tagVARIANT* source)
+    {
+        VarEnum type = (VarEnum)source->vt;
+        if (!IsPlainType(type) && type != VarEnum.VT_BSTR)
+        {
+            return DISP_E_BADVARTYPE;
+        }
+        if (target == source)
+        {
+            return S_OK;
+        }
+        int cleared = VariantClear(target);
+        if (cleared < 0)
+        {
+            return cleared;
+        }
+        if (type == VarEnum.VT_BSTR)
+        {
+            char* bstr = (char*)source->bstrVal;
+            char* copy = bstr == null ? null : SysAllocStringByteLen((sbyte*)bstr, SysStringByteLen(bstr));
+            if (bstr != null && copy == null)
+            {
+                return E_OUTOFMEMORY;
+            }
+            target->llVal = 0;
+            target->bstrVal = (int)copy;
+        }
+        else
+        {
+            target->llVal = source->llVal;
+        }
+        target->vt = source->vt;
+        return S_OK;
+    }
+
+    private static bool IsPlainType(VarEnum type)
+    {
+        switch (type)
+        {
+            case VarEnum.VT_EMPTY:
+            case VarEnum.VT_NULL:
+            case VarEnum.VT_I2:
+            case VarEnum.VT_I4:
+            case VarEnum.VT_R4:
+            case VarEnum.VT_R8:
+            case VarEnum.VT_CY:
+            case VarEnum.VT_DATE:
+            case VarEnum.VT_ERROR:
+            case VarEnum.VT_BOOL:
+            case VarEnum.VT_I1:
+            case VarEnum.VT_UI1:
+            case VarEnum.VT_UI2:
+            case VarEnum.VT_UI4:
+            case VarEnum.VT_I8:
+            case VarEnum.VT_UI8:
+            case VarEnum.VT_INT:
+            case VarEnum.VT_UINT:
+                return true;
+            default:
+                return false;
+        }
+    }
+
+    /// <summary>AtlThrow: throws the COM error of the HRESULT.</summary>
+    internal static void blm(int hr)
+    {
+        throw new COMException("ATL error", hr);
+    }
+
+    /// <summary>_com_issue_error: throws the COM error of the HRESULT.</summary>
+    internal static void _com_issue_error(int hr)
+    {
+        throw new COMException("COM error", hr);
+    }
+}
