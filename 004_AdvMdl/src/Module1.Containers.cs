@@ -16,21 +16,6 @@ internal unsafe partial class Module1
 
     // ---- vectors: shared pieces ----------------------------------------------------------------
 
-    /// <summary>Frees a vector's storage (its elements already destroyed or needing no destruction)
-    /// and clears its three pointers.</summary>
-    private static void FreeVectorStorage(void* vector)
-    {
-        bxh((std._Container_base0*)vector);
-        int* words = (int*)vector;
-        if (words[0] != 0)
-        {
-            delete((void*)words[0]);
-            words[0] = 0;
-            words[1] = 0;
-            words[2] = 0;
-        }
-    }
-
     /// <summary>Makes a vector with no elements (its old ones destroyed) hold room for
     /// <paramref name="count"/> elements, keeping its storage when that is large enough.</summary>
     private static void ReserveEmptyVector(void* vector, uint count, uint elementSize)
@@ -42,7 +27,7 @@ internal unsafe partial class Module1
         {
             return;
         }
-        FreeVectorStorage(vector);
+        bjr((std.jv*)vector);
         AllocateVector(vector, count, elementSize);
     }
 
@@ -228,13 +213,14 @@ internal unsafe partial class Module1
         }
     }
 
-    // vector<int> (er, fi, fj, fk) and vector<double> (fc, fd)::_Tidy.
-    internal static void axr(std.er* self) => FreeVectorStorage(self);
-    internal static void ayn(std.fc* self) => FreeVectorStorage(self);
-    internal static void ays(std.fd* self) => FreeVectorStorage(self);
-    internal static void azc(std.fi* self) => FreeVectorStorage(self);
-    internal static void azf(std.fj* self) => FreeVectorStorage(self);
-    internal static void azk(std.fk* self) => FreeVectorStorage(self);
+    // vector<int> (er, fi, fj, fk) and vector<double> (fc, fd)::_Tidy: their elements need no
+    // destruction, so each frees its storage as vector<unsigned int>'s (bjr) does.
+    internal static void axr(std.er* self) => bjr((std.jv*)self);
+    internal static void ayn(std.fc* self) => bjr((std.jv*)self);
+    internal static void ays(std.fd* self) => bjr((std.jv*)self);
+    internal static void azc(std.fi* self) => bjr((std.jv*)self);
+    internal static void azf(std.fj* self) => bjr((std.jv*)self);
+    internal static void azk(std.fk* self) => bjr((std.jv*)self);
 
     // ---- the vector of holes -------------------------------------------------------------------
 

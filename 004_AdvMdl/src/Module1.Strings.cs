@@ -162,11 +162,11 @@ internal unsafe partial class Module1
         {
             newCapacity = capacity + capacity / 2;
         }
-        byte* block = (byte*)LowMemory.Allocate(((ulong)newCapacity + 1) * (ulong)width);
+        byte* block = (byte*)@new((newCapacity + 1) * (uint)width);
         if (block == null)
         {
             newCapacity = newSize;
-            block = (byte*)LowMemory.Allocate(((ulong)newCapacity + 1) * (ulong)width);
+            block = (byte*)@new((newCapacity + 1) * (uint)width);
             if (block == null)
             {
                 bxf();
