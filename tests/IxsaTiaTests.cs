@@ -30,7 +30,7 @@ public class IxsaTiaProfileManagerTests
     public void GetSectionsOfAStandardOrOfAnUnknownOne()
     {
         List<ProfilePair> sections = ProfileManager.GetSections("HEA");
-        Assert.Equal(new[] { new ProfilePair("HEA 100", "HEA"), new ProfilePair("HEA 120", "HEA") }, sections.OrderBy(p => p.Name));
+        Assert.Equal(new[] { new ProfilePair("HEA 100", "HE 100 A"), new ProfilePair("HEA 120", "HE 120 A") }, sections.OrderBy(p => p.Name));
         Assert.Empty(ProfileManager.GetSections("NoSuchStandard"));
     }
 }
@@ -59,12 +59,12 @@ public class IxsaTiaSortAndReaderTests
         string database = CopyOfProfileDatabase();
         DatabaseReader reader = new DatabaseReader(database, "INSERT INTO IPE_Sections (StandardName, SectionName) VALUES (?, ?)", false);
         Assert.True(reader.OpenConnection());
-        reader.AddCommandParameter("StandardName", OdbcType.VarChar, "IPE");
+        reader.AddCommandParameter("StandardName", OdbcType.VarChar, "IPE 300 (300x150)");
         reader.AddCommandParameter(new OdbcParameter("SectionName", OdbcType.VarChar), "IPE 300");
         Assert.Equal(1, reader.ExecuteNonQuery());
 
-        reader.SetQuery("SELECT SectionName FROM IPE_Sections WHERE StandardName=? ORDER BY rowid");
-        reader.AddCommandParameter("StandardName", OdbcType.VarChar, "IPE");
+        reader.SetQuery("SELECT StandardName FROM IPE_Sections WHERE SectionName<>? ORDER BY rowid");
+        reader.AddCommandParameter("SectionName", OdbcType.VarChar, "IPE 100");
         Assert.True(reader.ExecuteReader());
         List<string> read = new List<string>();
         string section = null;
@@ -73,7 +73,7 @@ public class IxsaTiaSortAndReaderTests
             reader.GetString(0, ref section);
             read.Add(section);
         }
-        Assert.Equal(new[] { "IPE 80", "IPE 100", "IPE 200", "IPE 300" }, read);
+        Assert.Equal(new[] { "IPE 80 (80x46)", "IPE 200 (200x100)", "IPE 300 (300x150)" }, read);
         Assert.True(reader.CloseConnection());
         File.Delete(database);
     }
@@ -81,7 +81,7 @@ public class IxsaTiaSortAndReaderTests
     [Fact]
     public void DatabaseReaderFailsSoftlyOnBadSqlAndWithoutAnOpenConnection()
     {
-        DatabaseReader missing = new DatabaseReader("/no/such/folder/profiles.mdb", "SELECT 1", true);
+        DatabaseReader missing = new DatabaseReader(Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".mdb"), "SELECT 1", true);
         Assert.False(missing.OpenConnection());
         Assert.False(missing.Read());
 

@@ -4,7 +4,7 @@
 # database script into the file that ProfileManager's DBQ path names. Run as root; safe to re-run.
 set -e
 here="$(cd "$(dirname "$0")" && pwd)"
-packages="unixodbc unixodbc-dev libsqliteodbc sqlite3"
+packages="unixodbc unixodbc-dev libsqliteodbc sqlite3 gcc libc6-dev"
 if ! dpkg -s $packages >/dev/null 2>&1; then
     apt-get update
     DEBIAN_FRONTEND=noninteractive apt-get install -y $packages

@@ -1,7 +1,7 @@
 /* Stand-in for the "Welvidex ODBC Driver", which can't be had here: an ODBC driver library linked
    to the SQLite ODBC driver (libsqliteodbc), which serves every function this file does not define.
    SQLDriverConnect renames the connection's DBQ key to Database, so the DBQ path, backslashes and
-   all, is the SQLite database file. */
+   all, is the SQLite database file, and adds NoCreat=1, so that a missing file fails to open. */
 #define _GNU_SOURCE
 #include <dlfcn.h>
 #include <stdlib.h>
@@ -40,7 +40,7 @@ SQLRETURN SQL_API SQLDriverConnect(SQLHDBC hdbc, SQLHWND hwnd, SQLCHAR *connIn, 
         memcpy(o, key, p - key);
         o += p - key;
     }
-    *o = '\0';
+    strcpy(o, ";NoCreat=1");
     SQLRETURN ret = sqliteConnect(hdbc, hwnd, (SQLCHAR *)out, SQL_NTS, connOut, connOutMax, connOutLen, completion);
     free(out);
     return ret;
