@@ -6,18 +6,13 @@ internal unsafe partial class Module1
 {
     // ---- the container base ------------------------------------------------------------------
 
-    /// <summary>
-    /// _Container_base0::_Orphan_all: a release build keeps no list of iterators, so there are none
-    /// to orphan.
-    /// </summary>
+    // _Container_base0::_Orphan_all
     internal static void bxh(std._Container_base0* self)
     {
     }
 
     // ---- vectors: shared pieces ----------------------------------------------------------------
 
-    /// <summary>Makes a vector with no elements (its old ones destroyed) hold room for
-    /// <paramref name="count"/> elements, keeping its storage when that is large enough.</summary>
     private static void ReserveEmptyVector(void* vector, uint count, uint elementSize)
     {
         int* words = (int*)vector;
@@ -31,7 +26,6 @@ internal unsafe partial class Module1
         AllocateVector(vector, count, elementSize);
     }
 
-    /// <summary>Gives a vector with no storage room for <paramref name="count"/> elements.</summary>
     private static void AllocateVector(void* vector, uint count, uint elementSize)
     {
         int* words = (int*)vector;
@@ -64,7 +58,7 @@ internal unsafe partial class Module1
 
     // ---- vector assignment: the elements destroyed, then copies of the right side's -------------
 
-    /// <summary>vector&lt;fx&gt;::operator=.</summary>
+    // vector<fx>::operator=
     internal static std.fz* ath(std.fz* self, std.fz* right)
     {
         if (self != right)
@@ -76,7 +70,7 @@ internal unsafe partial class Module1
         return self;
     }
 
-    /// <summary>vector&lt;ga&gt;::operator=.</summary>
+    // vector<ga>::operator=
     internal static std.gc* atk(std.gc* self, std.gc* right)
     {
         if (self != right)
@@ -88,7 +82,7 @@ internal unsafe partial class Module1
         return self;
     }
 
-    /// <summary>vector&lt;bi&gt;::operator=.</summary>
+    // vector<bi>::operator=
     internal static std.gd* atm(std.gd* self, std.gd* right)
     {
         if (self != right)
@@ -100,7 +94,7 @@ internal unsafe partial class Module1
         return self;
     }
 
-    /// <summary>vector&lt;n&gt;::operator=.</summary>
+    // vector<n>::operator=
     internal static std.ge* ato(std.ge* self, std.ge* right)
     {
         if (self != right)
@@ -112,7 +106,7 @@ internal unsafe partial class Module1
         return self;
     }
 
-    /// <summary>vector&lt;unsigned int&gt;::operator=.</summary>
+    // vector<unsigned int>::operator=
     internal static std.jv* bjm(std.jv* self, std.jv* right)
     {
         if (self != right)
@@ -125,7 +119,6 @@ internal unsafe partial class Module1
 
     // ---- uninitialized copies: each element copy-constructed, the end returned --------------------
 
-    /// <summary>Copies of vector&lt;fy&gt; elements.</summary>
     internal static std.fx* bhh(std.fx* first, std.fx* last, std.fx* dest, std.ib* allocator, std._Nonscalar_ptr_iterator_tag category)
     {
         for (; first != last; first++, dest++)
@@ -136,7 +129,6 @@ internal unsafe partial class Module1
         return dest;
     }
 
-    /// <summary>Copies of vector&lt;gb&gt; elements.</summary>
     internal static std.ga* bhi(std.ga* first, std.ga* last, std.ga* dest, std.ic* allocator, std._Nonscalar_ptr_iterator_tag category)
     {
         for (; first != last; first++, dest++)
@@ -147,7 +139,6 @@ internal unsafe partial class Module1
         return dest;
     }
 
-    /// <summary>Copies of bi elements (int arrays).</summary>
     internal static bi* bhj(bi* first, bi* last, bi* dest, std.ie* allocator, std._Nonscalar_ptr_iterator_tag category)
     {
         for (; first != last; first++, dest++)
@@ -158,7 +149,6 @@ internal unsafe partial class Module1
         return dest;
     }
 
-    /// <summary>Copies of vector&lt;int&gt; elements.</summary>
     internal static std.n* bhk(std.n* first, std.n* last, std.n* dest, std.ig* allocator, std._Nonscalar_ptr_iterator_tag category)
     {
         for (; first != last; first++, dest++)
@@ -169,7 +159,6 @@ internal unsafe partial class Module1
         return dest;
     }
 
-    /// <summary>Copies of vector&lt;bool&gt; elements.</summary>
     internal static std.fy* bju(std.fy* first, std.fy* last, std.fy* dest, std.ke* allocator, std._Nonscalar_ptr_iterator_tag category)
     {
         for (; first != last; first++, dest++)
@@ -180,7 +169,6 @@ internal unsafe partial class Module1
         return dest;
     }
 
-    /// <summary>Copies of gb elements (vectors of gm).</summary>
     internal static std.gb* bjv(std.gb* first, std.gb* last, std.gb* dest, std.kf* allocator, std._Nonscalar_ptr_iterator_tag category)
     {
         for (; first != last; first++, dest++)
@@ -192,7 +180,6 @@ internal unsafe partial class Module1
         return dest;
     }
 
-    /// <summary>Copies of gm elements.</summary>
     internal static std.gm* bkh(std.gm* first, std.gm* last, std.gm* dest, std.ik* allocator, std._Nonscalar_ptr_iterator_tag category)
     {
         for (; first != last; first++, dest++)
@@ -204,7 +191,6 @@ internal unsafe partial class Module1
 
     // ---- destruction ---------------------------------------------------------------------------
 
-    /// <summary>Destroys the vector&lt;bool&gt; elements of a vector&lt;fy&gt;.</summary>
     internal static void bgl(std.fx* self, std.fy* first, std.fy* last)
     {
         for (; first != last; first++)
@@ -226,17 +212,14 @@ internal unsafe partial class Module1
 
     private const uint HoleSize = 328;
 
-    /// <summary>ALDENORHoleGeometry's copy constructor: the hole's 328 bytes.</summary>
+    // ALDENORHoleGeometry's copy constructor
     internal static ALDENORHoleGeometry* aoz(ALDENORHoleGeometry* target, ALDENORHoleGeometry* source)
     {
         *target = *source;
         return target;
     }
 
-    /// <summary>
-    /// vector&lt;ALDENORHoleGeometry&gt;::_Reserve: room for <paramref name="count"/> more holes,
-    /// growing by half its capacity (at least what is asked); the holes move to the new storage.
-    /// </summary>
+    // vector<ALDENORHoleGeometry>::_Reserve
     internal static void awx(std.br* self, uint count)
     {
         const uint maxHoles = uint.MaxValue / HoleSize;
@@ -288,7 +271,6 @@ internal unsafe partial class Module1
         }
     }
 
-    /// <summary>Grows a word vector to <paramref name="count"/> words, the new ones 0.</summary>
     private static void GrowWords(std.jv* words, uint count)
     {
         uint size = VectorCount(words, 4);
@@ -310,10 +292,7 @@ internal unsafe partial class Module1
         words->_Mylast = (int)bih((uint*)words->_Mylast, count - size, &zero);
     }
 
-    /// <summary>
-    /// vector&lt;bool&gt;::_Insertn: inserts <paramref name="count"/> copies of *<paramref name="value"/>
-    /// at <paramref name="where"/>; <paramref name="result"/> is the iterator to the first of them.
-    /// </summary>
+    // vector<bool>::_Insertn
     internal static std.ef* bak(std.fy* self, std.ef* result, std.dx where, uint count, bool* value)
     {
         uint size = (uint)self->_Mysize;
@@ -347,8 +326,6 @@ internal unsafe partial class Module1
 
     // ---- trees and lists: the head node ----------------------------------------------------------
 
-    /// <summary>A tree's head node: its left, parent and right links point at itself, it is black and
-    /// it is the nil node.</summary>
     private static void* MakeHeadNode(void* node)
     {
         std.TreeNodeHeader* header = (std.TreeNodeHeader*)node;
@@ -360,29 +337,25 @@ internal unsafe partial class Module1
         return node;
     }
 
-    /// <summary>_Buyheadnode of the tree whose nodes are iq.</summary>
+    // _Buyheadnode
     internal static std.iq* bcc(std.ir* self)
     {
         return (std.iq*)MakeHeadNode(bdv(1u, null));
     }
 
-    /// <summary>_Buyheadnode of the tree whose nodes are iw.</summary>
+    // _Buyheadnode
     internal static std.iw* bcd(std.ix* self)
     {
         return (std.iw*)MakeHeadNode(bdw(1u, null));
     }
 
-    /// <summary>_Buyheadnode of the tree whose nodes are jg.</summary>
+    // _Buyheadnode
     internal static std.jg* bcf(std.jh* self)
     {
         return (std.jg*)MakeHeadNode(bdx(1u, null));
     }
 
-    /// <summary>
-    /// list&lt;int&gt;::_Buynode(next, prev): a node (next at 0, previous at 4, value at 8) linked to
-    /// <paramref name="next"/> and <paramref name="prev"/>, or to itself where they are null (the
-    /// list's head).
-    /// </summary>
+    // list<int>::_Buynode
     internal static void* bbu(std.je* self, void* next, void* prev)
     {
         int* node = (int*)@new(12u);
@@ -398,8 +371,6 @@ internal unsafe partial class Module1
 
     // ---- the module's growable arrays ----------------------------------------------------------
 
-    /// <summary>The element block of an array: <paramref name="count"/> elements from operator new[],
-    /// zeroed; null for none.</summary>
     private static void* NewArrayBlock(int count, int elementSize)
     {
         if (count <= 0)
@@ -418,28 +389,23 @@ internal unsafe partial class Module1
         return block;
     }
 
-    /// <summary>Frees an array's element block, whose address is the 32-bit word at
-    /// <paramref name="slot"/> (operator delete[]).</summary>
     internal static void bxd(byte** slot)
     {
         bxu((void*)*(int*)slot);
     }
 
-    /// <summary>Gives a double array (cg) a block of <paramref name="count"/> elements.</summary>
     internal static void alc(cg* self, int count)
     {
         self->Data = (int)NewArrayBlock(count, 8);
         self->Allocated = count;
     }
 
-    /// <summary>Gives an int array (ck) a block of <paramref name="count"/> elements.</summary>
     internal static void alf(ck* self, int count)
     {
         self->Data = (int)NewArrayBlock(count, 4);
         self->Allocated = count;
     }
 
-    /// <summary>Gives a point array (cl) a block of <paramref name="count"/> points, each constructed.</summary>
     internal static void bin(cl* self, int count)
     {
         aldenorGeomPoint3d* points = (aldenorGeomPoint3d*)NewArrayBlock(count, sizeof(aldenorGeomPoint3d));
@@ -451,10 +417,6 @@ internal unsafe partial class Module1
         self->Allocated = count;
     }
 
-    /// <summary>
-    /// Releases a point array's block of *<paramref name="count"/> points: the points own nothing,
-    /// so the block is freed.
-    /// </summary>
     internal static void acv(aa* helper, aldenorGeomPoint3d** points, int* count)
     {
         if (*(int*)points != 0)
@@ -463,14 +425,14 @@ internal unsafe partial class Module1
         }
     }
 
-    /// <summary>aldenorGeomPoint3d's copy constructor.</summary>
+    // aldenorGeomPoint3d's copy constructor
     internal static aldenorGeomPoint3d* bxb(aldenorGeomPoint3d* target, aldenorGeomPoint3d* source)
     {
         *target = *source;
         return target;
     }
 
-    /// <summary>bi's destructor: frees its block and leaves it empty.</summary>
+    // bi's destructor
     internal static void app(bi* self)
     {
         if (self->Data != 0)

@@ -5,10 +5,8 @@ using System.Runtime.InteropServices;
 
 internal unsafe partial class Module1
 {
-    /// <summary>Whether the tools are enabled.</summary>
     internal static bool tx = true;
 
-    /// <summary>The module's static objects, in memory from operator new.</summary>
     [StructLayout(LayoutKind.Sequential)]
     internal struct StaticObjects
     {
@@ -35,38 +33,32 @@ internal unsafe partial class Module1
         return statics;
     }
 
-    /// <summary>Destroys the first static string.</summary>
     internal static void aqf()
     {
         alk(&Statics->String1, true, 0u);
     }
 
-    /// <summary>Destroys the second static string.</summary>
     internal static void aqj()
     {
         alk(&Statics->String2, true, 0u);
     }
 
-    /// <summary>Destroys the static wide string.</summary>
     internal static void aql()
     {
         blu(&Statics->WideString, true, 0u);
     }
 
-    /// <summary>Destroys the static vector of bit tables.</summary>
     internal static void aqn()
     {
         Tidy(&Statics->BitTables);
     }
 
-    /// <summary>Destroys the static bit vector.</summary>
     internal static void aqp()
     {
         bkm((std.jv*)&Statics->Bits);
         Statics->Bits._Mysize = 0;
     }
 
-    /// <summary>Destroys the static string buffer.</summary>
     internal static void aqr()
     {
         Tidy(&Statics->Buffer);

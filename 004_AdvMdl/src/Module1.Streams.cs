@@ -2,22 +2,22 @@
 // destruction of an ostringstream (std.fb) with its basic_ios (std.ht).
 internal unsafe partial class Module1
 {
-    /// <summary>eback: the start of the get area.</summary>
+    // eback
     internal static sbyte* cbu(std.hs* self) => (sbyte*)self->_Gfirst;
 
-    /// <summary>gptr: the next character to read.</summary>
+    // gptr
     internal static sbyte* cce(std.hs* self) => (sbyte*)self->_Gnext;
 
-    /// <summary>egptr: the end of the get area.</summary>
+    // egptr
     internal static sbyte* cbw(std.hs* self) => (sbyte*)self->_Gend;
 
-    /// <summary>pptr: the next place to write.</summary>
+    // pptr
     internal static sbyte* ccg(std.hs* self) => (sbyte*)self->_Pnext;
 
-    /// <summary>epptr: the end of the put area.</summary>
+    // epptr
     internal static sbyte* cby(std.hs* self) => (sbyte*)self->_Pend;
 
-    /// <summary>setg: sets the get area.</summary>
+    // setg
     internal static void cbx(std.hs* self, sbyte* first, sbyte* next, sbyte* last)
     {
         self->_Gfirst = (int)first;
@@ -25,7 +25,7 @@ internal unsafe partial class Module1
         self->_Gend = (int)last;
     }
 
-    /// <summary>setp: sets the put area, empty.</summary>
+    // setp
     internal static void cbz(std.hs* self, sbyte* first, sbyte* last)
     {
         self->_Pfirst = (int)first;
@@ -33,16 +33,13 @@ internal unsafe partial class Module1
         self->_Pend = (int)last;
     }
 
-    /// <summary>gbump: moves the next character to read by <paramref name="count"/>.</summary>
+    // gbump
     internal static void ccd(std.hs* self, int count)
     {
         self->_Gnext += count;
     }
 
-    /// <summary>
-    /// basic_ostringstream&lt;char&gt;'s destructor, called with its basic_ios (at 80): frees the
-    /// string buffer's storage and detaches the buffer from the basic_ios.
-    /// </summary>
+    // basic_ostringstream<char>'s destructor
     internal static void aue(std.fb* ios)
     {
         std.fb* stream = (std.fb*)((byte*)ios - 80);
@@ -50,7 +47,7 @@ internal unsafe partial class Module1
         stream->_Ios._Mystrbuf = 0;
     }
 
-    /// <summary>basic_ios&lt;char&gt;'s destructor: it reads through no buffer any more.</summary>
+    // basic_ios<char>'s destructor
     internal static void ccx(std.ht* self)
     {
         self->_Mystrbuf = 0;

@@ -14,54 +14,47 @@ internal unsafe partial class Module1
 
     // ---- the routines the module calls -------------------------------------------------------
 
-    /// <summary>basic_string&lt;char&gt;::_Tidy: frees the block if any (keeping the first
-    /// <paramref name="newSize"/> characters inline) and leaves the inline buffer, of that size.</summary>
+    // basic_string<char>::_Tidy
     internal static void alk(std.de* self, [MarshalAs(UnmanagedType.U1)] bool built, uint newSize)
     {
         StringTidy(self, 1, built, newSize);
     }
 
-    /// <summary>basic_string&lt;wchar_t&gt;::_Tidy.</summary>
+    // basic_string<wchar_t>::_Tidy
     internal static void blu(std.fr* self, [MarshalAs(UnmanagedType.U1)] bool built, uint newSize)
     {
         StringTidy(self, 2, built, newSize);
     }
 
-    /// <summary>basic_string&lt;wchar_t&gt;::_Grow: room for <paramref name="newSize"/> characters, the
-    /// characters kept; true when the string is to hold any.</summary>
+    // basic_string<wchar_t>::_Grow
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool blr(std.fr* self, uint newSize, [MarshalAs(UnmanagedType.U1)] bool trim)
     {
         return StringGrow(self, 2, newSize, trim);
     }
 
-    /// <summary>basic_string&lt;char&gt;::assign(right, offset, count).</summary>
+    // basic_string<char>::assign(right, offset, count)
     internal static std.de* bmd(std.de* self, std.de* right, uint offset, uint count)
     {
         StringAssignFrom(self, 1, right, offset, count);
         return self;
     }
 
-    /// <summary>basic_string&lt;char&gt;::assign(pointer, count).</summary>
+    // basic_string<char>::assign(pointer, count)
     internal static std.de* bmd(std.de* self, sbyte* text, uint count)
     {
         StringAssign(self, 1, (byte*)text, count);
         return self;
     }
 
-    /// <summary>basic_string&lt;wchar_t&gt;::assign(pointer, count).</summary>
+    // basic_string<wchar_t>::assign(pointer, count)
     internal static std.fr* blp(std.fr* self, char* text, uint count)
     {
         StringAssign(self, 2, (byte*)text, count);
         return self;
     }
 
-    /// <summary>
-    /// basic_string&lt;char&gt;::compare(offset, n0, pointer, count): the string's characters from
-    /// <paramref name="offset"/> (at most <paramref name="n0"/>) against <paramref name="count"/>
-    /// characters at <paramref name="text"/>, as unsigned bytes; the shorter is less when one begins
-    /// the other.
-    /// </summary>
+    // basic_string<char>::compare
     internal static int ali(std.de* self, uint offset, uint n0, sbyte* text, uint count)
     {
         uint size = StringSize(self);
@@ -87,10 +80,7 @@ internal unsafe partial class Module1
         return n0 < count ? -1 : n0 == count ? 0 : 1;
     }
 
-    /// <summary>
-    /// basic_string&lt;wchar_t&gt;::_Construct(first, last, forward_iterator_tag) from a narrow
-    /// string's characters: each char becomes the wchar_t that C++ converts it to (sign-extended).
-    /// </summary>
+    // basic_string<wchar_t>::_Construct
     internal static void bfe(std.fr* self, std.ds first, std.ds last, std.forward_iterator_tag category)
     {
         uint count = (uint)(last._Ptr - first._Ptr);
@@ -120,7 +110,6 @@ internal unsafe partial class Module1
         return StringCapacity(self) >= StringInline(width) ? (byte*)*(int*)self : (byte*)self;
     }
 
-    /// <summary>_Eos: sets the size and puts the null character after it.</summary>
     private static void StringSetEnd(void* self, int width, uint size)
     {
         *(uint*)((byte*)self + 16) = size;
@@ -147,8 +136,6 @@ internal unsafe partial class Module1
         StringSetEnd(self, width, newSize);
     }
 
-    /// <summary>_Copy: a new block for <paramref name="newSize"/> characters or more (half again the
-    /// old capacity when that is larger), keeping the first <paramref name="keep"/> characters.</summary>
     private static void StringReallocate(void* self, int width, uint newSize, uint keep)
     {
         uint mask = width == 1 ? 15u : 7u;
@@ -239,8 +226,6 @@ internal unsafe partial class Module1
         }
     }
 
-    /// <summary>The string becomes its own characters from <paramref name="offset"/> on (at most
-    /// <paramref name="count"/>).</summary>
     private static void StringAssignOwn(void* self, int width, uint offset, uint count)
     {
         uint size = StringSize(self);

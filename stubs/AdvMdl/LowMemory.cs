@@ -73,7 +73,6 @@ internal static unsafe class LowMemory
         }
     }
 
-    /// <summary>Reserves the region: 1 GiB, else less, at the first hint the kernel grants below 2 GiB.</summary>
     private static void Reserve()
     {
         const int protReadWrite = 3;                                        // PROT_READ | PROT_WRITE
@@ -108,30 +107,27 @@ internal static unsafe class LowMemory
 
 internal unsafe partial class Module1
 {
-    /// <summary>operator new: a block below 2 GiB, or null when none is left.</summary>
     internal static void* @new(uint size)
     {
         return LowMemory.Allocate(size);
     }
 
-    /// <summary>operator delete.</summary>
     internal static void delete(void* memory)
     {
         LowMemory.Free(memory);
     }
 
-    /// <summary>The placement operator delete: the memory was not the placement's to free.</summary>
     internal static void delete(void* memory, void* place)
     {
     }
 
-    /// <summary>operator new[].</summary>
+    // operator new[]
     internal static void* cea(uint size)
     {
         return LowMemory.Allocate(size);
     }
 
-    /// <summary>operator delete[].</summary>
+    // operator delete[]
     internal static void bxu(void* memory)
     {
         LowMemory.Free(memory);

@@ -12,7 +12,6 @@ using System;
 using System.Runtime.InteropServices;
 using System.Text;
 
-/// <summary>VARIANT: the type (VarEnum) at 0, three reserved words, the value at 8.</summary>
 [StructLayout(LayoutKind.Explicit, Size = 16)]
 internal struct tagVARIANT
 {
@@ -25,20 +24,14 @@ internal struct tagVARIANT
 
 namespace ATL
 {
-    /// <summary>CComVariant: a VARIANT that copies and clears itself.</summary>
     [StructLayout(LayoutKind.Sequential, Size = 16)]
     internal struct CComVariant { public tagVARIANT Value; }
 }
 
-/// <summary>_bstr_t: a pointer to its shared, counted data.</summary>
 internal unsafe struct _bstr_t
 {
     public Data_t* m_Data;
 
-    /// <summary>
-    /// The shared data: the BSTR at 0, its char string (made on demand) at 4 and the reference count
-    /// at 8, each a 32-bit word.
-    /// </summary>
     [StructLayout(LayoutKind.Sequential, Size = 12)]
     internal struct Data_t
     {
@@ -54,7 +47,6 @@ internal unsafe partial class Module1
     private const int DISP_E_BADVARTYPE = unchecked((int)0x80020008);
     private const int E_OUTOFMEMORY = unchecked((int)0x8007000E);
 
-    /// <summary>SysAllocString: a BSTR holding a copy of the null-terminated string; null for null.</summary>
     internal static char* SysAllocString(char* text)
     {
         if (text == null)
@@ -69,10 +61,6 @@ internal unsafe partial class Module1
         return SysAllocStringByteLen((sbyte*)text, length * 2);
     }
 
-    /// <summary>
-    /// SysAllocStringByteLen: a BSTR of <paramref name="length"/> bytes, copied from
-    /// <paramref name="source"/> when it is not null (else zero), followed by a null character.
-    /// </summary>
     internal static char* SysAllocStringByteLen(sbyte* source, uint length)
     {
         byte* block = (byte*)@new(length + 4 + 2);
@@ -90,7 +78,6 @@ internal unsafe partial class Module1
         return (char*)(block + 4);
     }
 
-    /// <summary>SysFreeString: frees a BSTR; null is ignored.</summary>
     internal static void SysFreeString(char* bstr)
     {
         if (bstr != null)
@@ -99,17 +86,12 @@ internal unsafe partial class Module1
         }
     }
 
-    /// <summary>SysStringByteLen: the BSTR's length in bytes; 0 for null.</summary>
     internal static uint SysStringByteLen(char* bstr)
     {
         return bstr == null ? 0u : *(uint*)((byte*)bstr - 4);
     }
 
-    /// <summary>
-    /// _com_util::ConvertBSTRToString: the BSTR's characters as a null-terminated char string in
-    /// this machine's narrow encoding (UTF-8), from operator new[] (the caller frees it with bxu);
-    /// null for null.
-    /// </summary>
+    // _com_util::ConvertBSTRToString
     internal static sbyte* ccz(char* bstr)
     {
         if (bstr == null)
@@ -128,7 +110,6 @@ internal unsafe partial class Module1
         return (sbyte*)result;
     }
 
-    /// <summary>VariantClear: frees what the VARIANT owns and makes it VT_EMPTY.</summary>
     internal static int VariantClear(tagVARIANT* variant)
     {
         VarEnum type = (VarEnum)variant->vt;
@@ -145,10 +126,6 @@ internal unsafe partial class Module1
         return S_OK;
     }
 
-    /// <summary>
-    /// VariantCopy: clears the target, then copies the source into it; a BSTR is copied, not
-    /// shared. Types that need COM objects or arrays are refused with DISP_E_BADVARTYPE.
-    /// </summary>
     internal static int VariantCopy(tagVARIANT* target, tagVARIANT* source)
     {
         VarEnum type = (VarEnum)source->vt;
@@ -212,13 +189,12 @@ internal unsafe partial class Module1
         }
     }
 
-    /// <summary>AtlThrow: throws the COM error of the HRESULT.</summary>
+    // AtlThrow
     internal static void blm(int hr)
     {
         throw new COMException("ATL error", hr);
     }
 
-    /// <summary>_com_issue_error: throws the COM error of the HRESULT.</summary>
     internal static void _com_issue_error(int hr)
     {
         throw new COMException("COM error", hr);

@@ -16,7 +16,6 @@ namespace AdvMdl
         internal KeyOverride oKeyOverride;
     }
 
-    /// <summary>The key overrides a sandwich carries.</summary>
     internal class KeyOverride
     {
     }

@@ -16,10 +16,8 @@ internal partial class ALDENORElementGeometry
 
     protected ElementType m_elementType;
 
-    /// <summary>The lowest and the highest corner of the element's box.</summary>
     internal aldenorGeomPoint3d m_boxMin, m_boxMax;
 
-    /// <summary>The element this one belongs to (a beam for an array of holes), or null.</summary>
     internal ALDENORElementGeometry m_owner;
 
     protected ALDENORElementGeometry(ElementType elementType)
@@ -27,12 +25,6 @@ internal partial class ALDENORElementGeometry
         m_elementType = elementType;
     }
 
-    /// <summary>
-    /// Whether the infinite line through <paramref name="Vert"/> along <paramref name="Dir"/> meets
-    /// the element's box (touching counts). Per axis, the line's parameters where it crosses the box's
-    /// two faces (ContourIntersection with the face's plane) bound the part inside; the line meets the
-    /// box where the three ranges overlap. Parallel to a face pair, it must lie between the faces.
-    /// </summary>
     public bool IntersectsLine(aldenorGeomPoint3d Vert, aldenorGeomVector3d Dir)
     {
         double enter = double.NegativeInfinity;
@@ -64,10 +56,6 @@ internal partial class ALDENORElementGeometry
         return true;
     }
 
-    /// <summary>
-    /// Whether this element's box lies inside the box of the element it belongs to; an element that
-    /// belongs to none is inside.
-    /// </summary>
     public bool InsideThisElementBox()
     {
         if (m_owner == null)
@@ -92,7 +80,6 @@ internal partial class ALDENORColumnGeometry : ALDENORElementGeometry
 
 internal partial class ALDENORBeamGeometry : ALDENORElementGeometry
 {
-    /// <summary>A straight beam, or a curved one.</summary>
     public ALDENORBeamGeometry(bool curved = false) : base(curved ? ElementType.CURVEDBEAM : ElementType.BEAM) { }
 }
 

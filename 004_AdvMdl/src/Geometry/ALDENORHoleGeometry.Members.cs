@@ -30,19 +30,11 @@ internal unsafe partial struct ALDENORHoleGeometry
     [FieldOffset(48)] public double Ray6;
     [FieldOffset(56)] public double len;
     [FieldOffset(64)] public int HoleType;
-    /// <summary>The thickness of the plate the hole is in (SetPlateInfo).</summary>
     [FieldOffset(72)] public double* PlateThickness;
-    /// <summary>The coordinate system the hole is defined in.</summary>
     [FieldOffset(80)] public aldenorCS3d HoleDefCS;
-    /// <summary>The plate's system, for a hole in a plate (the same place as HoleDefCS).</summary>
     [FieldOffset(80)] public aldenorCS3d PlateCS;
-    /// <summary>The beam's system, for a hole in a beam's wall (the same place as HoleDefCS).</summary>
     [FieldOffset(80)] public aldenorCS3d BeamCS;
 
-    /// <summary>
-    /// The thickness of the part the hole goes through: the plate's, or for a wall the thickness the
-    /// caller gave in Ray6. A plate whose thickness is not known yet gives 0.
-    /// </summary>
     private double PartThickness()
     {
         if (HoleDefCS.cse2d)
@@ -52,7 +44,6 @@ internal unsafe partial struct ALDENORHoleGeometry
         return Ray6;
     }
 
-    /// <summary>A through hole is as high as its part is thick.</summary>
     private void AdjustThroughHoleHeight()
     {
         len = PartThickness();
@@ -78,13 +69,11 @@ internal unsafe partial struct ALDENORHoleGeometry
         AdjustThroughHoleHeight();
     }
 
-    /// <summary>The rectangular hole (type 5), a square hole with two half sides.</summary>
     public void AdjuestSquareHoleHeight()
     {
         AdjustThroughHoleHeight();
     }
 
-    /// <summary>A countersunk hole goes through; its countersink is no deeper than the part.</summary>
     public void AdjuestSocketHoleHeight()
     {
         double thickness = PartThickness();
@@ -92,7 +81,6 @@ internal unsafe partial struct ALDENORHoleGeometry
         Ray3 = Math.Min(Ray3, thickness);
     }
 
-    /// <summary>A punch mark cuts only its own depth (Ray3), and never deeper than the part.</summary>
     public void AdjuestSocketPunchmarkHoleHeight()
     {
         len = Math.Min(Ray3, PartThickness());

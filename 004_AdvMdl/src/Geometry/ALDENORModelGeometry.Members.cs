@@ -14,13 +14,8 @@ internal partial class ALDENORModelGeometry
 
     internal bool bFilling;
 
-    /// <summary>The drawing's coordinate system, given in model coordinates.</summary>
     internal aldenorCS3d LocalCS = aldenorCS3d.World;
 
-    /// <summary>
-    /// Carries each element's box from the drawing's system into the model: its eight corners are
-    /// carried over, and the new box is the smallest that holds them.
-    /// </summary>
     internal void apply_local_coordinate_system_transform_to_drawing()
     {
         foreach (ALDENORElementGeometry element in m_staticElements)

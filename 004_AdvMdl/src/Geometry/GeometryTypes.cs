@@ -3,7 +3,6 @@
 // raw memory, bpj among them, read them there).
 using System.Runtime.InteropServices;
 
-/// <summary>A point of a plane: x at 8 and y at 16.</summary>
 [StructLayout(LayoutKind.Explicit, Size = 24)]
 internal struct aldenorGeomPoint2d
 {
@@ -11,7 +10,6 @@ internal struct aldenorGeomPoint2d
     [FieldOffset(16)] public double y;
 }
 
-/// <summary>A point of space: x, y and z at 8, 16 and 24.</summary>
 [StructLayout(LayoutKind.Explicit, Size = 32)]
 internal partial struct aldenorGeomPoint3d
 {
@@ -20,7 +18,6 @@ internal partial struct aldenorGeomPoint3d
     [FieldOffset(24)] public double z;
 }
 
-/// <summary>A vector of space: its x, y and z components b, g and r at 8, 16 and 24.</summary>
 [StructLayout(LayoutKind.Explicit, Size = 32)]
 internal partial struct aldenorGeomVector3d
 {
@@ -29,10 +26,6 @@ internal partial struct aldenorGeomVector3d
     [FieldOffset(24)] public double r;
 }
 
-/// <summary>
-/// A coordinate system of space: its origin and its three axes. cse2d (in the native object's
-/// padding, at 4) marks a system that stands for a plate's plane, whose z axis is the plate normal.
-/// </summary>
 [StructLayout(LayoutKind.Explicit, Size = 136)]
 internal struct aldenorCS3d
 {
@@ -42,7 +35,6 @@ internal struct aldenorCS3d
     [FieldOffset(72)] public aldenorGeomVector3d YAxis;
     [FieldOffset(104)] public aldenorGeomVector3d ZAxis;
 
-    /// <summary>The world system: origin 0, axes x, y and z.</summary>
     public static aldenorCS3d World
     {
         get
@@ -56,7 +48,6 @@ internal struct aldenorCS3d
         }
     }
 
-    /// <summary>The point whose coordinates in this system are those of <paramref name="local"/>.</summary>
     public aldenorGeomPoint3d ToGlobal(aldenorGeomPoint3d local)
     {
         return new aldenorGeomPoint3d(
@@ -66,7 +57,6 @@ internal struct aldenorCS3d
     }
 }
 
-/// <summary>A polyline of space.</summary>
 internal class aldenorGeomPolyline3d
 {
 }

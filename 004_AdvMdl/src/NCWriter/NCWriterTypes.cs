@@ -2,11 +2,6 @@
 // A pointer is kept in a 32-bit word (the module's memory lies below 2 GiB).
 using System.Runtime.InteropServices;
 
-/// <summary>
-/// The writer of a beam's NC file: its identification, its profile's numbers and cuts, 13 pointers
-/// to the geometry it writes (152 to 200), and four code arrays (ck) at 204, 224, 244 and 264.
-/// The first 51 words are copied as they are by AssignBeamWriter.
-/// </summary>
 [StructLayout(LayoutKind.Explicit, Size = 284)]
 internal struct GTCNCWriterForBeams
 {
@@ -48,11 +43,6 @@ internal struct GTCNCWriterForBeams
     [FieldOffset(264)] public ck CodeArray4;
 }
 
-/// <summary>
-/// The writer of a plate's NC file: 26 words copied as they are (its identification among them),
-/// then the containers AssignPlateWriter copies one by one, and two coordinate systems at 208 and
-/// 344. Only the offsets and types of those members are known, so they are named by kind.
-/// </summary>
 [StructLayout(LayoutKind.Explicit, Size = 480)]
 internal struct GTCNCWriterForPlates
 {
@@ -73,54 +63,41 @@ internal struct GTCNCWriterForPlates
 // ---- the module's growable arrays: count at 0, allocated length at 4, growth step at 8, the
 // ---- element block at 12, and the element helper's word at 16 (kept 0) -------------------------
 
-/// <summary>Array of int codes.</summary>
 [StructLayout(LayoutKind.Sequential, Size = 20)]
 internal struct ck { public int Count, Allocated, GrowBy, Data, Helper; }
 
-/// <summary>Array of int values (an element of std.gd).</summary>
 [StructLayout(LayoutKind.Sequential, Size = 20)]
 internal struct bi { public int Count, Allocated, GrowBy, Data, Helper; }
 
-/// <summary>Array of double values (the bulges of a contour).</summary>
 [StructLayout(LayoutKind.Sequential, Size = 20)]
 internal struct cg { public int Count, Allocated, GrowBy, Data, Helper; }
 
-/// <summary>Array of aldenorGeomPoint3d (a contour); its element helper (aa) sits at 16.</summary>
 [StructLayout(LayoutKind.Sequential, Size = 20)]
 internal struct cl { public int Count, Allocated, GrowBy, Data; public aa Helper; }
 
-/// <summary>Array of contours (cl).</summary>
 [StructLayout(LayoutKind.Sequential, Size = 20)]
 internal struct cm { }
 
-/// <summary>Array of bulge arrays (cg).</summary>
 [StructLayout(LayoutKind.Sequential, Size = 20)]
 internal struct cn { }
 
-/// <summary>Array of coordinate systems (aldenorCS3d).</summary>
 [StructLayout(LayoutKind.Sequential, Size = 20)]
 internal struct bq { }
 
-/// <summary>Array of planes.</summary>
 [StructLayout(LayoutKind.Sequential, Size = 20)]
 internal struct bt { }
 
-/// <summary>The element helper of a point array: it constructs and destroys the points (acv).</summary>
 [StructLayout(LayoutKind.Sequential, Size = 4)]
 internal struct aa { }
 
-/// <summary>The element helper of an array of std.fg: it destroys the elements (bji).</summary>
 [StructLayout(LayoutKind.Sequential, Size = 4)]
 internal struct km { }
 
-/// <summary>A helper with nothing to release: its destructor (bdz) is empty.</summary>
 [StructLayout(LayoutKind.Sequential, Size = 4)]
 internal struct kb { }
 
-/// <summary>A helper with nothing to release: its destructor (bee) is empty.</summary>
 [StructLayout(LayoutKind.Sequential, Size = 4)]
 internal struct kc { }
 
-/// <summary>The model processor: it holds no state of its own (ConstructModelProcessor).</summary>
 [StructLayout(LayoutKind.Sequential, Size = 4)]
 internal struct DrariNia { }
