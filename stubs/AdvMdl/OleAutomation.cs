@@ -113,7 +113,7 @@ internal unsafe partial class Module1
     internal static int VariantClear(tagVARIANT* variant)
     {
         VarEnum type = (VarEnum)variant->vt;
-        if (!IsPlainType(type) && type != VarEnum.VT_BSTR)
+        if (!IsKnownType(type))
         {
             return DISP_E_BADVARTYPE;
         }
@@ -129,7 +129,7 @@ internal unsafe partial class Module1
     internal static int VariantCopy(tagVARIANT* target, tagVARIANT* source)
     {
         VarEnum type = (VarEnum)source->vt;
-        if (!IsPlainType(type) && type != VarEnum.VT_BSTR)
+        if (!IsKnownType(type))
         {
             return DISP_E_BADVARTYPE;
         }
@@ -161,7 +161,7 @@ internal unsafe partial class Module1
         return S_OK;
     }
 
-    private static bool IsPlainType(VarEnum type)
+    private static bool IsKnownType(VarEnum type)
     {
         switch (type)
         {
@@ -183,6 +183,7 @@ internal unsafe partial class Module1
             case VarEnum.VT_UI8:
             case VarEnum.VT_INT:
             case VarEnum.VT_UINT:
+            case VarEnum.VT_BSTR:
                 return true;
             default:
                 return false;
