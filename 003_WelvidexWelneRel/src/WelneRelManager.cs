@@ -55,24 +55,12 @@ namespace Welvidex.WelneRel
 
 		public void AddPanelCategory(ePanel nPanel, ePanelCategory nPanelCategory)
 		{
-			try
-			{
-				m_MainWindow.GetPanel(nPanel).AddCategory(nPanelCategory, "");
-			}
-			catch (Exception)
-			{
-			}
+			AddPanelCategoryWithData(nPanel, nPanelCategory, "");
 		}
 
 		public void AddPanelCustomCategory(ePanel nPanel, ePanelCategory nPanelCategory, string strData)
 		{
-			try
-			{
-				m_MainWindow.GetPanel(nPanel).AddCategory(nPanelCategory, strData);
-			}
-			catch (Exception)
-			{
-			}
+			AddPanelCategoryWithData(nPanel, nPanelCategory, strData);
 		}
 
 		public void AddPanelCategoryWithData(ePanel nPanel, ePanelCategory nPanelCategory, string strData)
