@@ -57,6 +57,8 @@ public class RalsaDexTests
         Assert.Equal(8, arguments[1]);
         Assert.False(InvokerCs.InvokeMethod(sample, "NoSuchMethod", arguments));
         Assert.False(InvokerCs.InvokeMethod(sample, "Add", new object[] { 4 }));
+        Assert.True(InvokerCs.InvokeMethod(sample, "ToString", null, ref result));
+        Assert.Equal("RalsaDexSample", result);
     }
 
     [Fact]
@@ -68,5 +70,6 @@ public class RalsaDexTests
         int touched = RalsaDexSample.Touched;
         InvokerCs.InvokeStaticMethod("Tests.dll", "RalsaDexSample", "Touch");
         Assert.Equal(touched + 1, RalsaDexSample.Touched);
+        Assert.ThrowsAny<System.Exception>(() => InvokerCs.InvokeStaticMethod("Tests.dll", "RalsaDexSample", "NoSuchMethod"));
     }
 }

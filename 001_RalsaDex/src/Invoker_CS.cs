@@ -46,8 +46,10 @@ namespace RalsaDex
 
                 return foundFlag ? lAss.CreateInstance(fullName, false, BindingFlags.CreateInstance, null, parms, null, null) : null;
             }
-            catch (Exception)
+            catch (Exception e)
             {
+                Debug.WriteLine(" * * * ");
+                Debug.WriteLine(e.Message);
             }
 
             return null;
@@ -134,10 +136,10 @@ namespace RalsaDex
                 }
 
                 ParameterInfo[] pinfo = mi.GetParameters();
-                if (pinfo.Length != ps.Length)
+                if (pinfo.Length != (ps?.Length ?? 0))
                 {
                     throw new Exception(string.Format(
-                        "Number of parameters does not match for method {1}",
+                        "Number of parameters does not match for method {0}",
                         methodName));
                 }
 
@@ -219,7 +221,7 @@ namespace RalsaDex
                     {
                         throw new Exception(string.Format(
                             "Number of parameters in calss {0} does not match for method {1}",
-                            methodName, className));
+                            className, methodName));
                     }
                 }
 
@@ -237,6 +239,7 @@ namespace RalsaDex
             }
             catch (Exception)
             {
+                throw;
             }
         }
 
