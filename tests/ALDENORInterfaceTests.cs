@@ -16,10 +16,17 @@ public class ALDENORInterfaceTests : IDisposable
         File.WriteAllText(Path.Combine(work, "a.xml"), "<a/>");
         File.WriteAllText(Path.Combine(work, "b.xml"), "<b/>");
         File.WriteAllText(Path.Combine(work, "c.xml"), "<c/>");
-        package = Path.Combine(work, Guid.NewGuid().ToString("N") + ".pkg");
-        converter.CreatePackage(Path.Combine(work, "model.spc"), package, new[] { "NC1", "NC2", "NC3" },
+        package = CreatePackage("Contents");
+    }
+
+    // With "Main" the main document is not the package's first part: /Drawings/b.xml comes before it.
+    private string CreatePackage(string mainFolder)
+    {
+        string created = Path.Combine(work, Guid.NewGuid().ToString("N") + ".pkg");
+        converter.CreatePackage(Path.Combine(work, "model.spc"), created, new[] { "NC1", "NC2", "NC3" },
             new[] { Path.Combine(work, "a.xml"), Path.Combine(work, "b.xml"), Path.Combine(work, "c.xml") },
-            "Contents", new[] { "", "Drawings", "Own/renamed.xml" });
+            mainFolder, new[] { "", "Drawings", "Own/renamed.xml" });
+        return created;
     }
 
     public void Dispose()
@@ -30,10 +37,12 @@ public class ALDENORInterfaceTests : IDisposable
             Directory.Delete(unpacked, true);
     }
 
-    [Fact]
-    public void ReferencesComeBackWithTheirIdsNamesAndFolders()
+    [Theory]
+    [InlineData("Contents")]
+    [InlineData("Main")]
+    public void ReferencesComeBackWithTheirIdsNamesAndFolders(string mainFolder)
     {
-        converter.GetExternalReferencesInfo(package, out string[] ids, out string[] names, out string[] folders);
+        converter.GetExternalReferencesInfo(CreatePackage(mainFolder), out string[] ids, out string[] names, out string[] folders);
         Assert.Equal(new[] { "NC1", "NC2", "NC3" }, ids);
         Assert.Equal(new[] { "a.xml", "b.xml", "renamed.xml" }, names);
         Assert.Equal(new[] { "References", "Drawings", "Own" }, folders);
@@ -46,6 +55,12 @@ public class ALDENORInterfaceTests : IDisposable
         converter.ExtractPackage(package, "NC2", target);
         Assert.Equal(new[] { Path.Combine(target, "b.xml") }, Directory.GetFiles(target));
         Assert.Equal("<b/>", File.ReadAllText(Path.Combine(target, "b.xml")));
+
+        converter.ExtractPackage(CreatePackage("Main"), "NC3", target);
+        Assert.Equal("<c/>", File.ReadAllText(Path.Combine(target, "renamed.xml")));
+
+        Directory.CreateDirectory(Path.Combine(work, "taken", "b.xml"));
+        Assert.ThrowsAny<Exception>(() => converter.ExtractPackage(package, "NC2", Path.Combine(work, "taken")));
     }
 
     [Fact]

@@ -127,7 +127,7 @@ namespace ALDENORInterface
 
             using (Package pkg = System.IO.Packaging.Package.Open(source, FileMode.Open))
             {
-                PackagePart part = pkg.GetParts().FirstOrDefault();
+                PackagePart part = pkg.GetPart(pkg.GetRelationships().First().TargetUri);
 
                 string[] arryFileFullPath = part.Uri.ToString().Split('/');
                     
@@ -147,7 +147,7 @@ namespace ALDENORInterface
                 }
                 catch (Exception)
                 {
-                    return;
+                    throw;
                 }
             }
         }//end of UnzipALDENORFileFromStream
@@ -226,7 +226,7 @@ namespace ALDENORInterface
 
             using (Package package = System.IO.Packaging.Package.Open(packagePath, FileMode.Open, FileAccess.Read))
             {
-                PackagePart part = package.GetParts().FirstOrDefault();
+                PackagePart part = package.GetPart(package.GetRelationships().First().TargetUri);
                 var relationships = part.GetRelationships(); //this part has relationships
                 foreach (PackageRelationship existingRelationship in relationships)
                 {
@@ -258,7 +258,7 @@ namespace ALDENORInterface
 
             using (Package pkg = System.IO.Packaging.Package.Open(source, FileMode.Open))
             {
-                PackagePart part = pkg.GetParts().FirstOrDefault();
+                PackagePart part = pkg.GetPart(pkg.GetRelationships().First().TargetUri);
                 var relationships = part.GetRelationships();
                 foreach (PackageRelationship rel in relationships)
                 {
@@ -283,7 +283,7 @@ namespace ALDENORInterface
                         }
                         catch (Exception)
                         {
-                            return;
+                            throw;
                         }
                     }
                 }
