@@ -107,7 +107,7 @@ internal static class ALDENORModelFunctions
     internal static bool DoubleEquality(double Value1, double Value2)
     {
         float Coeff = 100000.0f;
-        return ((float)Math.Floor((float)(Value1 * Coeff)) == (float)Math.Floor((float)(Value2 * Coeff)));
+        return (Math.Abs(Value1 - Value2) * Coeff < 1.0);
     }
 }
 #endregion

@@ -834,6 +834,10 @@ internal partial class Module1
                         break;
                     }
                 }
+                if (isNegative)
+                {
+                    *(NumberOfDigits + retval - 6) = 45;
+                }
             }
         }
         else if (isNegative)
