@@ -32,6 +32,7 @@ public class IxsaTiaProfileManagerTests
         List<ProfilePair> sections = ProfileManager.GetSections("HEA");
         Assert.Equal(new[] { new ProfilePair("HEA 100", "HE 100 A"), new ProfilePair("HEA 120", "HE 120 A") }, sections.OrderBy(p => p.Name));
         Assert.Empty(ProfileManager.GetSections("NoSuchStandard"));
+        Assert.True(ProfileManager.odbcReader.IsClosed);
     }
 }
 

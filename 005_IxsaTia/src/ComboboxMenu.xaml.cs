@@ -150,7 +150,7 @@ namespace IxsaTia
         }
         public static MenuItems ContainsLeaf(MenuItems menuItems, string leafName)
         {
-            if ((string)menuItems.Tag == leafName)
+            if ((menuItems.Tag as string) == leafName)
                 return (menuItems);
             foreach (MenuItems item in menuItems.SubmenuItems)
             {
@@ -166,7 +166,7 @@ namespace IxsaTia
         }
         public static MenuItems ContainsLeaf(MenuItems menuItems, int leafId)
         {
-            if ((int)menuItems.Tag == leafId && menuItems.IsLeaf)
+            if (menuItems.Tag is int tagId && tagId == leafId && menuItems.IsLeaf)
                 return (menuItems);
             foreach (MenuItems item in menuItems.SubmenuItems)
             {

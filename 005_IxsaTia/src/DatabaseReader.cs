@@ -154,7 +154,7 @@ namespace IxsaTia
             if (databaseConnection == null)
                 return 0;
             int result = 0;
-            OdbcCommand command = new OdbcCommand(query, databaseConnection);
+            using OdbcCommand command = new OdbcCommand(query, databaseConnection);
             foreach (OdbcParameter p in parameters)
                 command.Parameters.Add(p);
             try
@@ -173,7 +173,7 @@ namespace IxsaTia
         {
             if (databaseConnection == null)
                 return false;
-            OdbcCommand command = new OdbcCommand(query, databaseConnection);
+            using OdbcCommand command = new OdbcCommand(query, databaseConnection);
             foreach (OdbcParameter p in parameters)
                 command.Parameters.Add(p);
             try

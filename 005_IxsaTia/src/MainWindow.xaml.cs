@@ -74,7 +74,11 @@ namespace IxsaTia
 		{
 			if (profile.Standard.Length == 0 || profile.Section.Length == 0)
 				return;
-			SetProfile(profile.Standard, profile.Section, WhatChanged.eStandardChanged, "");
+			string className = "";
+			foreach (ProfilePair item in ProfileManager.GetClasses())
+				if (ProfileManager.GetStandards(item.Name).Exists(standard => standard.Name == profile.Standard))
+					className = item.Name;
+			SetProfile(profile.Standard, profile.Section, WhatChanged.eClassChanged, className);
 		}
 		public void SetProfile(string standardName, string sectionName, WhatChanged whatChanged, string className = "")
 		{
@@ -122,7 +126,7 @@ namespace IxsaTia
 				lcv2.SortDescriptions.Add(new SortDescription("Content", ListSortDirection.Ascending));
 				Standard.SelectedIndex = indexOf(Standard, standardName);
 			}
-			standardName = (Standard.SelectedItem as ComboBoxItem).Tag as string;
+			standardName = (Standard.SelectedItem as ComboBoxItem)?.Tag as string;
 
             if (Section.Items.Count == 0 || whatChanged == WhatChanged.eStandardChanged || whatChanged == WhatChanged.eClassChanged)
             {
@@ -169,7 +173,7 @@ namespace IxsaTia
             string s1 = x.Name;
             if (s1.StartsWith("zzzObsolete"))
             {
-                s1.Replace("zzzObsolete", "ZZZObsolete");
+                s1 = s1.Replace("zzzObsolete", "ZZZObsolete");
             }
 
             if (s1 == null)
@@ -180,7 +184,7 @@ namespace IxsaTia
             string s2 = y.Name;
             if (s2.StartsWith("zzzObsolete"))
             {
-                s2.Replace("zzzObsolete", "ZZZObsolete");
+                s2 = s2.Replace("zzzObsolete", "ZZZObsolete");
             }
             
             if (s2 == null)

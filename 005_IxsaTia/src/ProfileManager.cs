@@ -85,6 +85,10 @@ namespace IxsaTia
 			catch (Exception)
 			{
 			}
+			finally
+			{
+				odbcReader?.Close();
+			}
 			return (sections);
 		}
 	}
