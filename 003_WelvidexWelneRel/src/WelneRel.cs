@@ -396,32 +396,34 @@ namespace Welvidex.WelneRel
 		private PanelCtrl m_ParentPanel;
 		/// <summary>
 		/// Written by the first worker thread and read on the UI thread in its completion handler,
-		/// after the work has finished.
+		/// after the work has finished, and in the activation handler.
 		/// </summary>
 		private bool m_bFoundServicePack = false;
 		private System.ComponentModel.BackgroundWorker bw1, bw2;
 
 		/// <summary>
 		/// Requests cancellation of any worker that is still running, then disposes both. A worker
-		/// that has already finished has set its own field to null, so it is skipped here.
+		/// that has already finished has set its own field to null, so it is skipped here; each
+		/// field is read once, as the worker thread may clear it at any moment.
 		/// </summary>
 		public void Dispose()
 		{
-			if (bw1 != null)
+			System.ComponentModel.BackgroundWorker worker1 = bw1, worker2 = bw2;
+			if (worker1 != null)
 			{
-				if (bw1.IsBusy == true)
+				if (worker1.IsBusy == true)
 				{
-					bw1.CancelAsync();
+					worker1.CancelAsync();
 				}
-				bw1.Dispose();
+				worker1.Dispose();
 			}
-			if (bw2 != null)
+			if (worker2 != null)
 			{
-				if(bw2.IsBusy == true)
+				if(worker2.IsBusy == true)
 				{
-					bw2.CancelAsync();
+					worker2.CancelAsync();
 				}
-				bw2.Dispose();
+				worker2.Dispose();
 			}
 		}
 
@@ -463,13 +465,14 @@ namespace Welvidex.WelneRel
 		/// </summary>
 		private void UserControl_Unloaded(object sender, EventArgs e)
 		{
-			if (bw1 != null && bw1.IsBusy)
+			System.ComponentModel.BackgroundWorker worker1 = bw1, worker2 = bw2;
+			if (worker1 != null && worker1.IsBusy)
 			{
-				bw1.CancelAsync();
+				worker1.CancelAsync();
 			}
-			if (bw2 != null && bw2.IsBusy)
+			if (worker2 != null && worker2.IsBusy)
 			{
-				bw2.CancelAsync();
+				worker2.CancelAsync();
 			}
 		}
 
@@ -545,7 +548,7 @@ namespace Welvidex.WelneRel
 		/// <summary>
 		/// Runs on a worker thread. Any application not listed keeps product id 0 and version
 		/// "2019". The result reaches the UI only through m_bFoundServicePack, which
-		/// BackgroundWorkCompleted1 reads.
+		/// BackgroundWorkCompleted1 and the activation handler read.
 		/// </summary>
 		private void BackgroundDoWork1(object sender, System.ComponentModel.DoWorkEventArgs e)
 		{
@@ -833,7 +836,8 @@ namespace Welvidex.WelneRel
 
 		/// <summary>
 		/// Switches every text block between the active and inactive style sets. The
-		/// published-documents link keeps an underlined style in both states.
+		/// published-documents link, and the service-pack line once a newer pack was found, keep an
+		/// underlined style in both states.
 		/// </summary>
 		private void OnParentPanelActivationStatusChanged(object sender, EventArgs e)
 		{
@@ -844,7 +848,7 @@ namespace Welvidex.WelneRel
 					tbLicInfo1.Style = (System.Windows.Style)this.FindResource("TextBlockSimpleItemsOnActivePanel");
 					tbLicInfo2.Style = (System.Windows.Style)this.FindResource("TextBlockSimpleItemsOnActivePanel");
 					tbLicInfo3.Style = (System.Windows.Style)this.FindResource("TextBlockSimpleItemsOnActivePanel");
-					tbSPInfo.Style = (System.Windows.Style)this.FindResource("TextBlockSimpleItemsOnActivePanel");
+					tbSPInfo.Style = (System.Windows.Style)this.FindResource(m_bFoundServicePack ? "TextBlockWithUnderlineOnActivePanel" : "TextBlockSimpleItemsOnActivePanel");
 					tbPublishedDocuments.Style = (System.Windows.Style)this.FindResource("TextBlockWithUnderlineOnActivePanel");
 				}
 				else
@@ -852,7 +856,7 @@ namespace Welvidex.WelneRel
 					tbLicInfo1.Style = (System.Windows.Style)this.FindResource("TextBlockSimpleItems");
 					tbLicInfo2.Style = (System.Windows.Style)this.FindResource("TextBlockSimpleItems");
 					tbLicInfo3.Style = (System.Windows.Style)this.FindResource("TextBlockSimpleItems");
-					tbSPInfo.Style = (System.Windows.Style)this.FindResource("TextBlockSimpleItems");
+					tbSPInfo.Style = (System.Windows.Style)this.FindResource(m_bFoundServicePack ? "TextBlockWithUnderline" : "TextBlockSimpleItems");
 					tbPublishedDocuments.Style = (System.Windows.Style)this.FindResource("TextBlockWithUnderline");
 				}
 			}
