@@ -100,6 +100,7 @@ public unsafe class AdvMdlTests
         Assert.Equal(" -12.50", new string(Module1.bmz(-12.5, 8)));
         Assert.Equal("   0.00", new string(Module1.bmz(0, 8)));
         Assert.Equal("  -0.25", new string(Module1.bmz(-0.25, 8)));
+        Assert.Equal("   1.15", new string(Module1.bmz(1.15, 8)));
 
         var writer = new GTCNCWriterForBeams();
         Module1.bmm(&writer, -12.5);

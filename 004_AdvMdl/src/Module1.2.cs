@@ -812,7 +812,7 @@ internal partial class Module1
         }
         var retval = (sbyte*)cea((uint)NumberOfDigits);
         *(NumberOfDigits + retval - 1) = 0;
-        var hundredths = (int)(Value * 100d);
+        var hundredths = (int)System.Math.Round(Value * 100d);
         var tenths = hundredths / 10;
         *(NumberOfDigits + retval - 2) = (sbyte)(hundredths - tenths * 10 + 48);
         var units = tenths / 10;
