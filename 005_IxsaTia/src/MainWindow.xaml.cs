@@ -77,7 +77,10 @@ namespace IxsaTia
 			string className = "";
 			foreach (ProfilePair item in ProfileManager.GetClasses())
 				if (ProfileManager.GetStandards(item.Name).Exists(standard => standard.Name == profile.Standard))
+				{
 					className = item.Name;
+					break;
+				}
 			SetProfile(profile.Standard, profile.Section, WhatChanged.eClassChanged, className);
 		}
 		public void SetProfile(string standardName, string sectionName, WhatChanged whatChanged, string className = "")
