@@ -17,15 +17,15 @@ public unsafe class AdvMdlTests
     }
 
     [Fact]
-    public void IsClockwiseAndBpjTellTheTurnOfThreePoints()
+    public void IsClockwiseAndIsCounterClockwiseTellTheTurnOfThreePoints()
     {
         var a = new aldenorGeomPoint2d { x = 0, y = 0 };
         var b = new aldenorGeomPoint2d { x = 1, y = 0 };
         var c = new aldenorGeomPoint2d { x = 0, y = 1 };
         Assert.False(Module1.IsClockwise(&a, &b, &c));
-        Assert.True(Module1.bpj(&a, &b, &c));
+        Assert.True(Module1.IsCounterClockwise(&a, &b, &c));
         Assert.True(Module1.IsClockwise(&a, &c, &b));
-        Assert.False(Module1.bpj(&a, &c, &b));
+        Assert.False(Module1.IsCounterClockwise(&a, &c, &b));
     }
 
     [Fact]
@@ -94,20 +94,20 @@ public unsafe class AdvMdlTests
     }
 
     [Fact]
-    public void BmzWritesAtAFixedWidthAndBnaCountsDigits()
+    public void FormatNumberWritesAtAFixedWidthAndGetNumberOfDigitsCountsDigits()
     {
-        Assert.Equal("  12.50", new string(Module1.bmz(12.5, 8)));
-        Assert.Equal(" -12.50", new string(Module1.bmz(-12.5, 8)));
-        Assert.Equal("   0.00", new string(Module1.bmz(0, 8)));
-        Assert.Equal("  -0.25", new string(Module1.bmz(-0.25, 8)));
-        Assert.Equal("   1.15", new string(Module1.bmz(1.15, 8)));
+        Assert.Equal("  12.50", new string(Module1.FormatNumber(12.5, 8)));
+        Assert.Equal(" -12.50", new string(Module1.FormatNumber(-12.5, 8)));
+        Assert.Equal("   0.00", new string(Module1.FormatNumber(0, 8)));
+        Assert.Equal("  -0.25", new string(Module1.FormatNumber(-0.25, 8)));
+        Assert.Equal("   1.15", new string(Module1.FormatNumber(1.15, 8)));
 
         var writer = new GTCNCWriterForBeams();
-        Module1.bmm(&writer, -12.5);
-        Module1.bmo(&writer, 0.25);
-        Assert.Equal(5, Module1.bna(&writer));
-        Module1.bmo(&writer, 123.5);
-        Assert.Equal(6, Module1.bna(&writer));
+        Module1.SetLength(&writer, -12.5);
+        Module1.SetProfileHeight(&writer, 0.25);
+        Assert.Equal(5, Module1.GetNumberOfDigits(&writer));
+        Module1.SetProfileHeight(&writer, 123.5);
+        Assert.Equal(6, Module1.GetNumberOfDigits(&writer));
     }
 
     [Fact]
@@ -116,7 +116,7 @@ public unsafe class AdvMdlTests
         std.fr text;
         fixed (char* hello = "hello world", o = "o", none = "xyz", hi = "hi")
         {
-            Module1.bls(&text, hello);
+            Module1.ConstructWideString(&text, hello);
             Assert.Equal("hello world", Wide(&text));
             Assert.Equal(4u, Module1.FindWide(&text, o, 0, 1));
             Assert.Equal(7u, Module1.FindWide(&text, o, 5, 1));
@@ -125,31 +125,31 @@ public unsafe class AdvMdlTests
             Module1.AssignWideString(&text, hi);
             Assert.Equal("hi", Wide(&text));
         }
-        Module1.blt(&text);
+        Module1.ReleaseWideString(&text);
     }
 
     [Fact]
     public void StringsCopyAssignAndCompare()
     {
         std.de longer, copy, moved, abc, abd;
-        Module1.all(&longer, NativeChars("longer than the inline buffer"));
+        Module1.ConstructString(&longer, NativeChars("longer than the inline buffer"));
         Module1.CopyConstructString(&copy, &longer);
         Assert.Equal("longer than the inline buffer", Narrow(&copy));
         Assert.NotEqual(longer._Ptr, copy._Ptr);
 
-        Module1.all(&moved, NativeChars("short"));
-        Module1.AssignString(&moved, &copy);
+        Module1.ConstructString(&moved, NativeChars("short"));
+        Module1.MoveAssignString(&moved, &copy);
         Assert.Equal("longer than the inline buffer", Narrow(&moved));
         Assert.Equal("", Narrow(&copy));
 
-        Module1.all(&abc, NativeChars("abc"));
-        Module1.all(&abd, NativeChars("abd"));
+        Module1.ConstructString(&abc, NativeChars("abc"));
+        Module1.ConstructString(&abd, NativeChars("abd"));
         Assert.True(Module1.IsLess(&abc, &abd));
         Assert.False(Module1.IsLess(&abd, &abc));
-        Module1.bmd(&abd, &abc, 0, 2);
+        Module1.AssignString(&abd, &abc, 0, 2);
         Assert.True(Module1.IsLess(&abd, &abc));
         Assert.False(Module1.IsLess(&abc, &abc));
-        foreach (std.de* s in new[] { &longer, &copy, &moved, &abc, &abd }) Module1.alk(s, true, 0);
+        foreach (std.de* s in new[] { &longer, &copy, &moved, &abc, &abd }) Module1.TidyString(s, true, 0);
     }
 
     [Fact]
@@ -208,23 +208,23 @@ public unsafe class AdvMdlTests
         std.gk buffer = default;
         var get = (std.hs*)&buffer;
         sbyte* chars = NativeChars("abcdef");
-        Module1.cbx(get, chars, chars + 1, chars + 3);
+        Module1.Setg(get, chars, chars + 1, chars + 3);
         Assert.Equal('a', Module1.PutBackFail(&buffer, 'a'));
         Assert.Equal(-1, Module1.PutBackFail(&buffer, 'a'));
-        Module1.ccd(get, 1);
+        Module1.Gbump(get, 1);
         buffer._Mystate = 2;
         Assert.Equal(-1, Module1.PutBackFail(&buffer, 'x'));
         buffer._Mystate = 0;
         Assert.Equal('x', Module1.PutBackFail(&buffer, 'x'));
         Assert.Equal((sbyte)'x', chars[0]);
 
-        Module1.cbx(get, chars, chars + 3, chars + 3);
-        Module1.cbz(get, chars, chars + 6);
-        Module1.ccd(get, 0);
+        Module1.Setg(get, chars, chars + 3, chars + 3);
+        Module1.Setp(get, chars, chars + 6);
+        Module1.Gbump(get, 0);
         ((std.hs*)&buffer)->_Pnext = (int)(chars + 5);
         Assert.Equal('d', Module1.Underflow(&buffer));
         Assert.Equal((int)(chars + 5), buffer._Seekhigh);
-        Module1.cbx(get, chars, chars + 5, chars + 5);
+        Module1.Setg(get, chars, chars + 5, chars + 5);
         buffer._Mystate = 4;
         Assert.Equal(-1, Module1.Underflow(&buffer));
 
@@ -241,14 +241,14 @@ public unsafe class AdvMdlTests
         _bstr_t text;
         fixed (char* wide = "wörd")
         {
-            Module1.bli(&text, wide);
+            Module1.ConstructBstr(&text, wide);
         }
         var data = text.m_Data;
         Assert.Equal("wörd", new string((char*)data->m_wstr));
         Assert.Equal(8u, Module1.SysStringByteLen((char*)data->m_wstr));
-        Assert.Equal("wörd", new string(Module1.blz(data), 0, 5, System.Text.Encoding.UTF8));
+        Assert.Equal("wörd", new string(Module1.GetBstrString(data), 0, 5, System.Text.Encoding.UTF8));
         Assert.Equal(1, data->m_RefCount);
-        Module1.blx(&text);
+        Module1.DestroyBstr(&text);
         Assert.True(text.m_Data == null);
     }
 }

@@ -7,7 +7,7 @@ internal unsafe partial class Module1
     // ---- the container base ------------------------------------------------------------------
 
     // _Container_base0::_Orphan_all
-    internal static void bxh(std._Container_base0* self)
+    internal static void OrphanAll(std._Container_base0* self)
     {
     }
 
@@ -22,7 +22,7 @@ internal unsafe partial class Module1
         {
             return;
         }
-        bjr((std.jv*)vector);
+        Tidy((std.jv*)vector);
         AllocateVector(vector, count, elementSize);
     }
 
@@ -43,7 +43,7 @@ internal unsafe partial class Module1
         byte* storage = (byte*)@new(count * elementSize);
         if (storage == null)
         {
-            bxf();
+            _Xbad_alloc();
         }
         words[0] = (int)storage;
         words[1] = (int)storage;
@@ -59,87 +59,87 @@ internal unsafe partial class Module1
     // ---- vector assignment: the elements destroyed, then copies of the right side's -------------
 
     // vector<fx>::operator=
-    internal static std.fz* ath(std.fz* self, std.fz* right)
+    internal static std.fz* AssignVector(std.fz* self, std.fz* right)
     {
         if (self != right)
         {
             DestroyRange(self, (std.fx*)self->_Myfirst, (std.fx*)self->_Mylast);
             ReserveEmptyVector(self, VectorCount(right, 12), 12);
-            self->_Mylast = (int)bfj((std.fx*)right->_Myfirst, (std.fx*)right->_Mylast, (std.fx*)self->_Myfirst, null);
+            self->_Mylast = (int)UninitializedCopy((std.fx*)right->_Myfirst, (std.fx*)right->_Mylast, (std.fx*)self->_Myfirst, null);
         }
         return self;
     }
 
     // vector<ga>::operator=
-    internal static std.gc* atk(std.gc* self, std.gc* right)
+    internal static std.gc* AssignVector(std.gc* self, std.gc* right)
     {
         if (self != right)
         {
             DestroyRange(self, (std.ga*)self->_Myfirst, (std.ga*)self->_Mylast);
             ReserveEmptyVector(self, VectorCount(right, 12), 12);
-            self->_Mylast = (int)bfk((std.ga*)right->_Myfirst, (std.ga*)right->_Mylast, (std.ga*)self->_Myfirst, null);
+            self->_Mylast = (int)UninitializedCopy((std.ga*)right->_Myfirst, (std.ga*)right->_Mylast, (std.ga*)self->_Myfirst, null);
         }
         return self;
     }
 
     // vector<bi>::operator=
-    internal static std.gd* atm(std.gd* self, std.gd* right)
+    internal static std.gd* AssignVector(std.gd* self, std.gd* right)
     {
         if (self != right)
         {
             DestroyRange(self, (bi*)self->_Myfirst, (bi*)self->_Mylast);
             ReserveEmptyVector(self, VectorCount(right, 20), 20);
-            self->_Mylast = (int)bfl((bi*)right->_Myfirst, (bi*)right->_Mylast, (bi*)self->_Myfirst, null);
+            self->_Mylast = (int)UninitializedCopy((bi*)right->_Myfirst, (bi*)right->_Mylast, (bi*)self->_Myfirst, null);
         }
         return self;
     }
 
     // vector<n>::operator=
-    internal static std.ge* ato(std.ge* self, std.ge* right)
+    internal static std.ge* AssignVector(std.ge* self, std.ge* right)
     {
         if (self != right)
         {
             DestroyRange(self, (std.n*)self->_Myfirst, (std.n*)self->_Mylast);
             ReserveEmptyVector(self, VectorCount(right, 12), 12);
-            self->_Mylast = (int)bfm((std.n*)right->_Myfirst, (std.n*)right->_Mylast, (std.n*)self->_Myfirst, null);
+            self->_Mylast = (int)UninitializedCopy((std.n*)right->_Myfirst, (std.n*)right->_Mylast, (std.n*)self->_Myfirst, null);
         }
         return self;
     }
 
     // vector<unsigned int>::operator=
-    internal static std.jv* bjm(std.jv* self, std.jv* right)
+    internal static std.jv* AssignVector(std.jv* self, std.jv* right)
     {
         if (self != right)
         {
             ReserveEmptyVector(self, VectorCount(right, 4), 4);
-            self->_Mylast = (int)bkd((uint*)right->_Myfirst, (uint*)right->_Mylast, (uint*)self->_Myfirst, null);
+            self->_Mylast = (int)UninitializedCopy((uint*)right->_Myfirst, (uint*)right->_Mylast, (uint*)self->_Myfirst, null);
         }
         return self;
     }
 
     // ---- uninitialized copies: each element copy-constructed, the end returned --------------------
 
-    internal static std.fx* bhh(std.fx* first, std.fx* last, std.fx* dest, std.ib* allocator, std._Nonscalar_ptr_iterator_tag category)
+    internal static std.fx* UninitializedCopy(std.fx* first, std.fx* last, std.fx* dest, std.ib* allocator, std._Nonscalar_ptr_iterator_tag category)
     {
         for (; first != last; first++, dest++)
         {
             AllocateVector(dest, VectorCount(first, 16), 16);
-            dest->_Mylast = (int)bjf((std.fy*)first->_Myfirst, (std.fy*)first->_Mylast, (std.fy*)dest->_Myfirst, null);
+            dest->_Mylast = (int)UninitializedCopy((std.fy*)first->_Myfirst, (std.fy*)first->_Mylast, (std.fy*)dest->_Myfirst, null);
         }
         return dest;
     }
 
-    internal static std.ga* bhi(std.ga* first, std.ga* last, std.ga* dest, std.ic* allocator, std._Nonscalar_ptr_iterator_tag category)
+    internal static std.ga* UninitializedCopy(std.ga* first, std.ga* last, std.ga* dest, std.ic* allocator, std._Nonscalar_ptr_iterator_tag category)
     {
         for (; first != last; first++, dest++)
         {
             AllocateVector(dest, VectorCount(first, 16), 16);
-            dest->_Mylast = (int)bjg((std.gb*)first->_Myfirst, (std.gb*)first->_Mylast, (std.gb*)dest->_Myfirst, null);
+            dest->_Mylast = (int)UninitializedCopy((std.gb*)first->_Myfirst, (std.gb*)first->_Mylast, (std.gb*)dest->_Myfirst, null);
         }
         return dest;
     }
 
-    internal static bi* bhj(bi* first, bi* last, bi* dest, std.ie* allocator, std._Nonscalar_ptr_iterator_tag category)
+    internal static bi* UninitializedCopy(bi* first, bi* last, bi* dest, std.ie* allocator, std._Nonscalar_ptr_iterator_tag category)
     {
         for (; first != last; first++, dest++)
         {
@@ -149,38 +149,38 @@ internal unsafe partial class Module1
         return dest;
     }
 
-    internal static std.n* bhk(std.n* first, std.n* last, std.n* dest, std.ig* allocator, std._Nonscalar_ptr_iterator_tag category)
+    internal static std.n* UninitializedCopy(std.n* first, std.n* last, std.n* dest, std.ig* allocator, std._Nonscalar_ptr_iterator_tag category)
     {
         for (; first != last; first++, dest++)
         {
             AllocateVector(dest, VectorCount(first, 4), 4);
-            dest->_Mylast = (int)bkd((uint*)first->_Myfirst, (uint*)first->_Mylast, (uint*)dest->_Myfirst, null);
+            dest->_Mylast = (int)UninitializedCopy((uint*)first->_Myfirst, (uint*)first->_Mylast, (uint*)dest->_Myfirst, null);
         }
         return dest;
     }
 
-    internal static std.fy* bju(std.fy* first, std.fy* last, std.fy* dest, std.ke* allocator, std._Nonscalar_ptr_iterator_tag category)
+    internal static std.fy* UninitializedCopy(std.fy* first, std.fy* last, std.fy* dest, std.ke* allocator, std._Nonscalar_ptr_iterator_tag category)
     {
         for (; first != last; first++, dest++)
         {
             *dest = default;
-            bjj(dest, first);
+            AssignVector(dest, first);
         }
         return dest;
     }
 
-    internal static std.gb* bjv(std.gb* first, std.gb* last, std.gb* dest, std.kf* allocator, std._Nonscalar_ptr_iterator_tag category)
+    internal static std.gb* UninitializedCopy(std.gb* first, std.gb* last, std.gb* dest, std.kf* allocator, std._Nonscalar_ptr_iterator_tag category)
     {
         for (; first != last; first++, dest++)
         {
             *dest = default;
             AllocateVector(dest, VectorCount(first, 16), 16);
-            dest->_Mylast = (int)bkc((std.gm*)first->_Myfirst, (std.gm*)first->_Mylast, (std.gm*)dest->_Myfirst, null);
+            dest->_Mylast = (int)UninitializedCopy((std.gm*)first->_Myfirst, (std.gm*)first->_Mylast, (std.gm*)dest->_Myfirst, null);
         }
         return dest;
     }
 
-    internal static std.gm* bkh(std.gm* first, std.gm* last, std.gm* dest, std.ik* allocator, std._Nonscalar_ptr_iterator_tag category)
+    internal static std.gm* UninitializedCopy(std.gm* first, std.gm* last, std.gm* dest, std.ik* allocator, std._Nonscalar_ptr_iterator_tag category)
     {
         for (; first != last; first++, dest++)
         {
@@ -191,36 +191,36 @@ internal unsafe partial class Module1
 
     // ---- destruction ---------------------------------------------------------------------------
 
-    internal static void bgl(std.fx* self, std.fy* first, std.fy* last)
+    internal static void DestroyRange(std.fx* self, std.fy* first, std.fy* last)
     {
         for (; first != last; first++)
         {
-            bkm((std.jv*)first);
+            Destroy((std.jv*)first);
         }
     }
 
     // vector<int> (er, fi, fj, fk) and vector<double> (fc, fd)::_Tidy: their elements need no
-    // destruction, so each frees its storage as vector<unsigned int>'s (bjr) does.
-    internal static void axr(std.er* self) => bjr((std.jv*)self);
-    internal static void ayn(std.fc* self) => bjr((std.jv*)self);
-    internal static void ays(std.fd* self) => bjr((std.jv*)self);
-    internal static void azc(std.fi* self) => bjr((std.jv*)self);
-    internal static void azf(std.fj* self) => bjr((std.jv*)self);
-    internal static void azk(std.fk* self) => bjr((std.jv*)self);
+    // destruction, so each frees its storage as vector<unsigned int>'s Tidy does.
+    internal static void Tidy(std.er* self) => Tidy((std.jv*)self);
+    internal static void Tidy(std.fc* self) => Tidy((std.jv*)self);
+    internal static void Tidy(std.fd* self) => Tidy((std.jv*)self);
+    internal static void Tidy(std.fi* self) => Tidy((std.jv*)self);
+    internal static void Tidy(std.fj* self) => Tidy((std.jv*)self);
+    internal static void Tidy(std.fk* self) => Tidy((std.jv*)self);
 
     // ---- the vector of holes -------------------------------------------------------------------
 
     private const uint HoleSize = 328;
 
     // ALDENORHoleGeometry's copy constructor
-    internal static ALDENORHoleGeometry* aoz(ALDENORHoleGeometry* target, ALDENORHoleGeometry* source)
+    internal static ALDENORHoleGeometry* CopyConstructHole(ALDENORHoleGeometry* target, ALDENORHoleGeometry* source)
     {
         *target = *source;
         return target;
     }
 
     // vector<ALDENORHoleGeometry>::_Reserve
-    internal static void awx(std.br* self, uint count)
+    internal static void Reserve(std.br* self, uint count)
     {
         const uint maxHoles = uint.MaxValue / HoleSize;
         uint size = VectorCount(self, HoleSize);
@@ -241,12 +241,12 @@ internal unsafe partial class Module1
         ALDENORHoleGeometry* storage = (ALDENORHoleGeometry*)@new(newCapacity * HoleSize);
         if (storage == null)
         {
-            bxf();
+            _Xbad_alloc();
         }
         ALDENORHoleGeometry* target = storage;
         for (ALDENORHoleGeometry* hole = (ALDENORHoleGeometry*)self->_Myfirst; hole != (ALDENORHoleGeometry*)self->_Mylast; hole++, target++)
         {
-            aoz(target, hole);
+            CopyConstructHole(target, hole);
         }
         delete((void*)self->_Myfirst);
         self->_Myfirst = (int)storage;
@@ -284,16 +284,16 @@ internal unsafe partial class Module1
             uint newCapacity = capacity + capacity / 2 < count ? count : capacity + capacity / 2;
             std.jv grown;
             AllocateVector(&grown, newCapacity, 4);
-            grown._Mylast = (int)bkd((uint*)words->_Myfirst, (uint*)words->_Mylast, (uint*)grown._Myfirst, null);
-            bjr(words);
+            grown._Mylast = (int)UninitializedCopy((uint*)words->_Myfirst, (uint*)words->_Mylast, (uint*)grown._Myfirst, null);
+            Tidy(words);
             *words = grown;
         }
         uint zero = 0;
-        words->_Mylast = (int)bih((uint*)words->_Mylast, count - size, &zero);
+        words->_Mylast = (int)UninitializedFill((uint*)words->_Mylast, count - size, &zero);
     }
 
     // vector<bool>::_Insertn
-    internal static std.ef* bak(std.fy* self, std.ef* result, std.dx where, uint count, bool* value)
+    internal static std.ef* Insert(std.fy* self, std.ef* result, std.dx where, uint count, bool* value)
     {
         uint size = (uint)self->_Mysize;
         uint offset = (uint)((where._Myptr - self->_Myfirst) * 8 + where._Myoff);
@@ -338,30 +338,30 @@ internal unsafe partial class Module1
     }
 
     // _Buyheadnode
-    internal static std.iq* bcc(std.ir* self)
+    internal static std.iq* AllocateHeadNode(std.ir* self)
     {
-        return (std.iq*)MakeHeadNode(bdv(1u, null));
+        return (std.iq*)MakeHeadNode(AllocateNodes(1u, (std.iq*)null));
     }
 
     // _Buyheadnode
-    internal static std.iw* bcd(std.ix* self)
+    internal static std.iw* AllocateHeadNode(std.ix* self)
     {
-        return (std.iw*)MakeHeadNode(bdw(1u, null));
+        return (std.iw*)MakeHeadNode(AllocateNodes(1u, (std.iw*)null));
     }
 
     // _Buyheadnode
-    internal static std.jg* bcf(std.jh* self)
+    internal static std.jg* AllocateHeadNode(std.jh* self)
     {
-        return (std.jg*)MakeHeadNode(bdx(1u, null));
+        return (std.jg*)MakeHeadNode(AllocateNodes(1u, (std.jg*)null));
     }
 
     // list<int>::_Buynode
-    internal static void* bbu(std.je* self, void* next, void* prev)
+    internal static void* AllocateListNode(std.je* self, void* next, void* prev)
     {
         int* node = (int*)@new(12u);
         if (node == null)
         {
-            bxf();
+            _Xbad_alloc();
         }
         node[0] = next != null ? (int)next : (int)node;
         node[1] = prev != null ? (int)prev : (int)node;
@@ -379,34 +379,34 @@ internal unsafe partial class Module1
         }
         if ((ulong)count * (ulong)elementSize > int.MaxValue)
         {
-            bxf();
+            _Xbad_alloc();
         }
-        void* block = cea((uint)(count * elementSize));
+        void* block = NewArray((uint)(count * elementSize));
         if (block == null)
         {
-            bxf();
+            _Xbad_alloc();
         }
         return block;
     }
 
-    internal static void bxd(byte** slot)
+    internal static void FreeArrayBlock(byte** slot)
     {
-        bxu((void*)*(int*)slot);
+        DeleteArray((void*)*(int*)slot);
     }
 
-    internal static void alc(cg* self, int count)
+    internal static void AllocateDoubleArray(cg* self, int count)
     {
         self->Data = (int)NewArrayBlock(count, 8);
         self->Allocated = count;
     }
 
-    internal static void alf(ck* self, int count)
+    internal static void AllocateWordArray(ck* self, int count)
     {
         self->Data = (int)NewArrayBlock(count, 4);
         self->Allocated = count;
     }
 
-    internal static void bin(cl* self, int count)
+    internal static void AllocatePointArray(cl* self, int count)
     {
         aldenorGeomPoint3d* points = (aldenorGeomPoint3d*)NewArrayBlock(count, sizeof(aldenorGeomPoint3d));
         for (int index = 0; index < count; index++)
@@ -417,27 +417,27 @@ internal unsafe partial class Module1
         self->Allocated = count;
     }
 
-    internal static void acv(aa* helper, aldenorGeomPoint3d** points, int* count)
+    internal static void DestroyElements(aa* helper, aldenorGeomPoint3d** points, int* count)
     {
         if (*(int*)points != 0)
         {
-            bxd((byte**)points);
+            FreeArrayBlock((byte**)points);
         }
     }
 
     // aldenorGeomPoint3d's copy constructor
-    internal static aldenorGeomPoint3d* bxb(aldenorGeomPoint3d* target, aldenorGeomPoint3d* source)
+    internal static aldenorGeomPoint3d* CopyConstructPoint(aldenorGeomPoint3d* target, aldenorGeomPoint3d* source)
     {
         *target = *source;
         return target;
     }
 
     // bi's destructor
-    internal static void app(bi* self)
+    internal static void Destroy(bi* self)
     {
         if (self->Data != 0)
         {
-            bxd((byte**)&self->Data);
+            FreeArrayBlock((byte**)&self->Data);
             self->Data = 0;
         }
         self->Allocated = 0;

@@ -2,69 +2,69 @@ using System.Runtime.InteropServices;
 
 internal partial class Module1
 {
-    internal unsafe static std.iq* bdv(uint _Count, std.iq* hint)
+    internal unsafe static std.iq* AllocateNodes(uint _Count, std.iq* hint)
     {
         void* memory = null;
         if (_Count != 0)
         {
             if (_Count > 8259552)
             {
-                bxf();
+                _Xbad_alloc();
                 return null;
             }
             memory = @new(_Count * 520);
             if (memory == null)
             {
-                bxf();
+                _Xbad_alloc();
                 return null;
             }
         }
         return (std.iq*)memory;
     }
-    internal unsafe static std.iw* bdw(uint _Count, std.iw* hint)
+    internal unsafe static std.iw* AllocateNodes(uint _Count, std.iw* hint)
     {
         void* memory = null;
         if (_Count != 0)
         {
             if (_Count > 13094412)
             {
-                bxf();
+                _Xbad_alloc();
                 return null;
             }
             memory = @new(_Count * 328);
             if (memory == null)
             {
-                bxf();
+                _Xbad_alloc();
                 return null;
             }
         }
         return (std.iw*)memory;
     }
-    internal unsafe static std.jg* bdx(uint _Count, std.jg* hint)
+    internal unsafe static std.jg* AllocateNodes(uint _Count, std.jg* hint)
     {
         void* memory = null;
         if (_Count != 0)
         {
             if (_Count > 97612893)
             {
-                bxf();
+                _Xbad_alloc();
                 return null;
             }
             memory = @new(_Count * 44);
             if (memory == null)
             {
-                bxf();
+                _Xbad_alloc();
                 return null;
             }
         }
         return (std.jg*)memory;
     }
-    internal unsafe static void bdy(std.fr* this_, uint _Newcap)
+    internal unsafe static void ReserveWideString(std.fr* this_, uint _Newcap)
     {
         uint _Oldsize = *(uint*)((byte*)this_ + 16);
         if (_Oldsize <= _Newcap && *(uint*)((byte*)this_ + 20) != _Newcap)
         {
-            if (blr(this_, _Newcap, true))
+            if (GrowWideString(this_, _Newcap, true))
             {
                 *(uint*)((byte*)this_ + 16) = _Oldsize;
                 char* buffer = *(uint*)((byte*)this_ + 20) >= 8 ? *(char**)this_ : (char*)this_;
@@ -78,108 +78,108 @@ internal partial class Module1
     internal unsafe static void bee(kc* this_)
     {
     }
-    internal unsafe static std.fx* bfj(std.fx* _First, std.fx* _Last, std.fx* _Dest, std.ib* _Al)
+    internal unsafe static std.fx* UninitializedCopy(std.fx* _First, std.fx* _Last, std.fx* _Dest, std.ib* _Al)
     {
-        return bhh(_First, _Last, _Dest, _Al, default(std._Nonscalar_ptr_iterator_tag));
+        return UninitializedCopy(_First, _Last, _Dest, _Al, default(std._Nonscalar_ptr_iterator_tag));
     }
-    internal unsafe static std.ga* bfk(std.ga* _First, std.ga* _Last, std.ga* _Dest, std.ic* _Al)
+    internal unsafe static std.ga* UninitializedCopy(std.ga* _First, std.ga* _Last, std.ga* _Dest, std.ic* _Al)
     {
-        return bhi(_First, _Last, _Dest, _Al, default(std._Nonscalar_ptr_iterator_tag));
+        return UninitializedCopy(_First, _Last, _Dest, _Al, default(std._Nonscalar_ptr_iterator_tag));
     }
-    internal unsafe static bi* bfl(bi* _First, bi* _Last, bi* _Dest, std.ie* _Al)
+    internal unsafe static bi* UninitializedCopy(bi* _First, bi* _Last, bi* _Dest, std.ie* _Al)
     {
-        return bhj(_First, _Last, _Dest, _Al, default(std._Nonscalar_ptr_iterator_tag));
+        return UninitializedCopy(_First, _Last, _Dest, _Al, default(std._Nonscalar_ptr_iterator_tag));
     }
-    internal unsafe static std.n* bfm(std.n* _First, std.n* _Last, std.n* _Dest, std.ig* _Al)
+    internal unsafe static std.n* UninitializedCopy(std.n* _First, std.n* _Last, std.n* _Dest, std.ig* _Al)
     {
-        return bhk(_First, _Last, _Dest, _Al, default(std._Nonscalar_ptr_iterator_tag));
+        return UninitializedCopy(_First, _Last, _Dest, _Al, default(std._Nonscalar_ptr_iterator_tag));
     }
-    internal unsafe static void bfv(std.ft* this_, std.hv* _Newnode)
+    internal unsafe static void DestroyNode(std.ft* this_, std.hv* _Newnode)
     {
         delete(_Newnode);
     }
-    internal unsafe static void bfx(std.fu* this_, std.hy* _Newnode)
+    internal unsafe static void DestroyNode(std.fu* this_, std.hy* _Newnode)
     {
         var _Value = (std.de*)((byte*)_Newnode + 16);
-        alk(_Value, true, 0U);
+        TidyString(_Value, true, 0U);
         delete(_Newnode);
     }
-    internal unsafe static void bgf(std.ha* this_, std.jg* _Newnode)
+    internal unsafe static void DestroyNode(std.ha* this_, std.jg* _Newnode)
     {
         var _Value = (std.de*)((byte*)_Newnode + 16);
-        alk(_Value, true, 0U);
+        TidyString(_Value, true, 0U);
         delete(_Newnode);
     }
-    internal unsafe static uint bgi(std.fx* this_)
+    internal unsafe static uint Count(std.fx* this_)
     {
         return (uint)(*(int*)((byte*)this_ + 4) - *(int*)this_ >> 4);
     }
-    internal unsafe static void bgj(std.fx* this_)
+    internal unsafe static void Clear(std.fx* this_)
     {
         var items = (int*)this_;
-        bxh((std._Container_base0*)this_);
-        bgl(this_, (std.fy*)items[0], (std.fy*)items[1]);
+        OrphanAll((std._Container_base0*)this_);
+        DestroyRange(this_, (std.fy*)items[0], (std.fy*)items[1]);
         items[1] = items[0];
     }
-    internal unsafe static void bgm(std.fx* this_)
+    internal unsafe static void Tidy(std.fx* this_)
     {
         var items = (int*)this_;
         if (items[0] != 0)
         {
-            bxh((std._Container_base0*)this_);
-            bgl(this_, (std.fy*)items[0], (std.fy*)items[1]);
+            OrphanAll((std._Container_base0*)this_);
+            DestroyRange(this_, (std.fy*)items[0], (std.fy*)items[1]);
             delete((void*)items[0]);
             items[0] = 0;
             items[1] = 0;
             items[2] = 0;
         }
     }
-    internal unsafe static void bgn(std.ga* this_)
+    internal unsafe static void Clear(std.ga* this_)
     {
         var items = (int*)this_;
-        bxh((std._Container_base0*)this_);
-        bgp(this_, (std.gb*)items[0], (std.gb*)items[1]);
+        OrphanAll((std._Container_base0*)this_);
+        DestroyRange(this_, (std.gb*)items[0], (std.gb*)items[1]);
         items[1] = items[0];
     }
-    internal unsafe static void bgp(std.ga* this_, std.gb* _First, std.gb* _Last)
+    internal unsafe static void DestroyRange(std.ga* this_, std.gb* _First, std.gb* _Last)
     {
         for (var _Dest = _First; _Dest != _Last; ++_Dest)
         {
-            bjp(_Dest);
+            Tidy(_Dest);
         }
     }
-    internal unsafe static void bgq(std.ga* this_)
+    internal unsafe static void Tidy(std.ga* this_)
     {
         var items = (int*)this_;
         if (items[0] != 0)
         {
-            bxh((std._Container_base0*)this_);
-            bgp(this_, (std.gb*)items[0], (std.gb*)items[1]);
+            OrphanAll((std._Container_base0*)this_);
+            DestroyRange(this_, (std.gb*)items[0], (std.gb*)items[1]);
             delete((void*)items[0]);
             items[0] = 0;
             items[1] = 0;
             items[2] = 0;
         }
     }
-    internal unsafe static void bgw(std.n* this_)
+    internal unsafe static void Clear(std.n* this_)
     {
         var items = (int*)this_;
-        bxh((std._Container_base0*)this_);
+        OrphanAll((std._Container_base0*)this_);
         items[1] = items[0];
     }
-    internal unsafe static void bgy(std.n* this_)
+    internal unsafe static void Tidy(std.n* this_)
     {
         var items = (int*)this_;
         if (items[0] != 0)
         {
-            bxh((std._Container_base0*)this_);
+            OrphanAll((std._Container_base0*)this_);
             delete((void*)items[0]);
             items[0] = 0;
             items[1] = 0;
             items[2] = 0;
         }
     }
-    internal unsafe static std.kd* bgz(std.kd* _Mytail2, std.jx* _Right)
+    internal unsafe static std.kd* ConstructBitIterator(std.kd* _Mytail2, std.jx* _Right)
     {
         var target = (int*)_Mytail2;
         var source = (int*)_Right;
@@ -187,7 +187,7 @@ internal partial class Module1
         target[1] = source[1];
         return _Mytail2;
     }
-    internal unsafe static cg* bha(cg* this_, cg* _Right)
+    internal unsafe static cg* AssignDoubleArray(cg* this_, cg* _Right)
     {
         if (this_ != _Right)
         {
@@ -196,12 +196,12 @@ internal partial class Module1
             var _Vptr = (double**)((byte*)this_ + 12);
             if (*_Vptr != null)
             {
-                bxd((byte**)_Vptr);
+                FreeArrayBlock((byte**)_Vptr);
                 *_Vptr = null;
                 fields[1] = 0;
                 fields[0] = 0;
             }
-            alc(this_, rightFields[0]);
+            AllocateDoubleArray(this_, rightFields[0]);
             fields[0] = rightFields[0];
             fields[2] = rightFields[2];
             var _Count = fields[0];
@@ -220,7 +220,7 @@ internal partial class Module1
         }
         return this_;
     }
-    internal unsafe static cl* bhb(cl* this_, cl* _Right)
+    internal unsafe static cl* AssignPointArray(cl* this_, cl* _Right)
     {
         if (this_ != _Right)
         {
@@ -229,12 +229,12 @@ internal partial class Module1
             var _Vptr = (aldenorGeomPoint3d**)((byte*)this_ + 12);
             if (*_Vptr != null)
             {
-                acv((aa*)((byte*)this_ + 16), _Vptr, (int*)((byte*)this_ + 4));
+                DestroyElements((aa*)((byte*)this_ + 16), _Vptr, (int*)((byte*)this_ + 4));
                 *_Vptr = null;
                 fields[1] = 0;
                 fields[0] = 0;
             }
-            bin(this_, rightFields[0]);
+            AllocatePointArray(this_, rightFields[0]);
             fields[0] = rightFields[0];
             fields[2] = rightFields[2];
             var _Count = fields[0];
@@ -245,7 +245,7 @@ internal partial class Module1
                 do
                 {
                     --_Count;
-                    bxb(_Dest, _Val);
+                    CopyConstructPoint(_Dest, _Val);
                     ++_Dest;
                     ++_Val;
                 } while (_Count != 0);
@@ -253,12 +253,12 @@ internal partial class Module1
         }
         return this_;
     }
-    internal unsafe static uint* big(uint* _First, uint* _Last, uint* _Dest, std.jy* allocator, uint* unused, std._Scalar_ptr_iterator_tag category)
+    internal unsafe static uint* UninitializedCopy(uint* _First, uint* _Last, uint* _Dest, std.jy* allocator, uint* unused, std._Scalar_ptr_iterator_tag category)
     {
         uint _Count = (uint)(((byte*)_Last - (byte*)_First >> 2) * 4);
         return (uint*)((byte*)memmove(_Dest, _First, _Count) + _Count);
     }
-    internal unsafe static uint* bih(uint* _Dest, uint _Count, uint* _Val)
+    internal unsafe static uint* UninitializedFill(uint* _Dest, uint _Count, uint* _Val)
     {
         if (0 < _Count)
         {
@@ -271,20 +271,20 @@ internal partial class Module1
         }
         return _Dest;
     }
-    internal unsafe static std.fy* bjf(std.fy* _First, std.fy* _Last, std.fy* _Dest, std.ke* _Al)
+    internal unsafe static std.fy* UninitializedCopy(std.fy* _First, std.fy* _Last, std.fy* _Dest, std.ke* _Al)
     {
-        return bju(_First, _Last, _Dest, _Al, default(std._Nonscalar_ptr_iterator_tag));
+        return UninitializedCopy(_First, _Last, _Dest, _Al, default(std._Nonscalar_ptr_iterator_tag));
     }
-    internal unsafe static std.gb* bjg(std.gb* _First, std.gb* _Last, std.gb* _Dest, std.kf* _Al)
+    internal unsafe static std.gb* UninitializedCopy(std.gb* _First, std.gb* _Last, std.gb* _Dest, std.kf* _Al)
     {
-        return bjv(_First, _Last, _Dest, _Al, default(std._Nonscalar_ptr_iterator_tag));
+        return UninitializedCopy(_First, _Last, _Dest, _Al, default(std._Nonscalar_ptr_iterator_tag));
     }
-    internal unsafe static double* bjh(double* _First, double* _Last, double* _Dest, std.w* _Al)
+    internal unsafe static double* UninitializedCopy(double* _First, double* _Last, double* _Dest, std.w* _Al)
     {
         var _Count = (uint)(((byte*)_Last - (byte*)_First >> 3) * 8);
         return (double*)((byte*)memmove(_Dest, _First, _Count) + _Count);
     }
-    internal unsafe static void bji(km* this_, std.fg** curArray, int* numElements)
+    internal unsafe static void DestroyElements(km* this_, std.fg** curArray, int* numElements)
     {
         var _SrcBegin = *curArray;
         if (_SrcBegin != null)
@@ -297,93 +297,93 @@ internal partial class Module1
                 do
                 {
                     --remaining;
-                    caq((aldenorGeomVector3d*)((byte*)_DstBegin + 8));
+                    Destroy((aldenorGeomVector3d*)((byte*)_DstBegin + 8));
                     ++_DstBegin;
                 } while (remaining != 0);
             }
-            bxd((byte**)curArray);
+            FreeArrayBlock((byte**)curArray);
         }
     }
-    internal unsafe static std.fy* bjj(std.fy* this_, std.fy* _Right)
+    internal unsafe static std.fy* AssignVector(std.fy* this_, std.fy* _Right)
     {
         *(int*)((byte*)this_ + 12) = *(int*)((byte*)_Right + 12);
-        bjm((std.jv*)this_, (std.jv*)_Right);
+        AssignVector((std.jv*)this_, (std.jv*)_Right);
         return this_;
     }
-    internal unsafe static void bjn(std.gb* this_)
+    internal unsafe static void Clear(std.gb* this_)
     {
         var items = (int*)this_;
-        bxh((std._Container_base0*)this_);
+        OrphanAll((std._Container_base0*)this_);
         items[1] = items[0];
     }
-    internal unsafe static void bjp(std.gb* this_)
+    internal unsafe static void Tidy(std.gb* this_)
     {
         var items = (int*)this_;
         if (items[0] != 0)
         {
-            bxh((std._Container_base0*)this_);
+            OrphanAll((std._Container_base0*)this_);
             delete((void*)items[0]);
             items[0] = 0;
             items[1] = 0;
             items[2] = 0;
         }
     }
-    internal unsafe static void bjr(std.jv* this_)
+    internal unsafe static void Tidy(std.jv* this_)
     {
         var items = (int*)this_;
         if (items[0] != 0)
         {
-            bxh((std._Container_base0*)this_);
+            OrphanAll((std._Container_base0*)this_);
             delete((void*)items[0]);
             items[0] = 0;
             items[1] = 0;
             items[2] = 0;
         }
     }
-    internal unsafe static double* bjw(double* _First, double* _Last, double* _Dest, std.w* allocator, std._Scalar_ptr_iterator_tag category)
+    internal unsafe static double* UninitializedCopy(double* _First, double* _Last, double* _Dest, std.w* allocator, std._Scalar_ptr_iterator_tag category)
     {
         uint _Count = (uint)(((byte*)_Last - (byte*)_First >> 3) * 8);
         return (double*)((byte*)memmove(_Dest, _First, _Count) + _Count);
     }
-    internal unsafe static void bjx(std.fx* this_)
+    internal unsafe static void Destroy(std.fx* this_)
     {
-        bgm(this_);
+        Tidy(this_);
     }
-    internal unsafe static void bjy(std.ga* this_)
+    internal unsafe static void Destroy(std.ga* this_)
     {
-        bgq(this_);
+        Tidy(this_);
     }
-    internal unsafe static void bjz(std.n* this_)
+    internal unsafe static void Destroy(std.n* this_)
     {
-        bgy(this_);
+        Tidy(this_);
     }
-    internal unsafe static std.gm* bkc(std.gm* _First, std.gm* _Last, std.gm* _Dest, std.ik* _Al)
+    internal unsafe static std.gm* UninitializedCopy(std.gm* _First, std.gm* _Last, std.gm* _Dest, std.ik* _Al)
     {
-        return bkh(_First, _Last, _Dest, _Al, default(std._Nonscalar_ptr_iterator_tag));
+        return UninitializedCopy(_First, _Last, _Dest, _Al, default(std._Nonscalar_ptr_iterator_tag));
     }
-    internal unsafe static uint* bkd(uint* _First, uint* _Last, uint* _Dest, std.jy* _Al)
-    {
-        uint _Count = (uint)(((byte*)_Last - (byte*)_First >> 2) * 4);
-        return (uint*)((byte*)memmove(_Dest, _First, _Count) + _Count);
-    }
-    internal unsafe static uint* bki(uint* _First, uint* _Last, uint* _Dest, std.jy* allocator, std._Scalar_ptr_iterator_tag category)
+    internal unsafe static uint* UninitializedCopy(uint* _First, uint* _Last, uint* _Dest, std.jy* _Al)
     {
         uint _Count = (uint)(((byte*)_Last - (byte*)_First >> 2) * 4);
         return (uint*)((byte*)memmove(_Dest, _First, _Count) + _Count);
     }
-    internal unsafe static void bkk(std.gb* this_)
+    internal unsafe static uint* UninitializedCopy(uint* _First, uint* _Last, uint* _Dest, std.jy* allocator, std._Scalar_ptr_iterator_tag category)
     {
-        bjp(this_);
+        uint _Count = (uint)(((byte*)_Last - (byte*)_First >> 2) * 4);
+        return (uint*)((byte*)memmove(_Dest, _First, _Count) + _Count);
     }
-    internal unsafe static void bkl(std.ju* this_)
+    internal unsafe static void Destroy(std.gb* this_)
     {
-        bjr((std.jv*)this_);
+        Tidy(this_);
     }
-    internal unsafe static void bkm(std.jv* this_)
+    internal unsafe static void Destroy(std.ju* this_)
     {
-        bjr(this_);
+        Tidy((std.jv*)this_);
     }
-    internal unsafe static void bkx(std.fr* this_, uint _Off, uint _Count, [MarshalAs(UnmanagedType.U2)] char _Ch)
+    internal unsafe static void Destroy(std.jv* this_)
+    {
+        Tidy(this_);
+    }
+    internal unsafe static void FillWideString(std.fr* this_, uint _Off, uint _Count, [MarshalAs(UnmanagedType.U2)] char _Ch)
     {
         char* _Ptr;
         _Ptr = *(uint*)((byte*)this_ + 20) >= 8 ? *(char**)this_ : (char*)this_;
@@ -405,13 +405,13 @@ internal partial class Module1
             } while (_Count > 0);
         }
     }
-    internal unsafe static int ali(std.de* this_, std.de* _Right)
+    internal unsafe static int CompareString(std.de* this_, std.de* _Right)
     {
         uint _Length = *(uint*)((byte*)_Right + 16);
         sbyte* _Myptr = *(uint*)((byte*)_Right + 20) >= 16 ? *(sbyte**)_Right : (sbyte*)_Right;
-        return ali(this_, 0U, *(uint*)((byte*)this_ + 16), _Myptr, _Length);
+        return CompareString(this_, 0U, *(uint*)((byte*)this_ + 16), _Myptr, _Length);
     }
-    internal unsafe static void bkz(std.fr* this_, std.fr* _Right)
+    internal unsafe static void MoveWideString(std.fr* this_, std.fr* _Right)
     {
         if (*(uint*)((byte*)_Right + 20) < 8)
         {
@@ -444,9 +444,9 @@ internal partial class Module1
         }
         *(int*)((byte*)this_ + 16) = *(int*)((byte*)_Right + 16);
         *(int*)((byte*)this_ + 20) = *(int*)((byte*)_Right + 20);
-        blu(_Right, false, 0U);
+        TidyWideString(_Right, false, 0U);
     }
-    internal unsafe static int bla(char* _First1, char* _First2, uint _Count)
+    internal unsafe static int CompareWideChars(char* _First1, char* _First2, uint _Count)
     {
         if (_Count == 0)
         {
@@ -461,7 +461,7 @@ internal partial class Module1
         }
         return 0;
     }
-    internal unsafe static _bstr_t.Data_t* blh(_bstr_t.Data_t* this_, char* bstr, [MarshalAs(UnmanagedType.U1)] bool fCopy)
+    internal unsafe static _bstr_t.Data_t* ConstructBstrData(_bstr_t.Data_t* this_, char* bstr, [MarshalAs(UnmanagedType.U1)] bool fCopy)
     {
         *(int*)((byte*)this_ + 4) = 0;
         *(int*)((byte*)this_ + 8) = 1;
@@ -478,14 +478,14 @@ internal partial class Module1
         *(int*)this_ = (int)bstr;
         return this_;
     }
-    internal unsafe static _bstr_t* bli(_bstr_t* this_, char* bstr, [MarshalAs(UnmanagedType.U1)] bool fCopy)
+    internal unsafe static _bstr_t* ConstructBstr(_bstr_t* this_, char* bstr, [MarshalAs(UnmanagedType.U1)] bool fCopy)
     {
         var _Ptr = (_bstr_t.Data_t*)@new(12);
         _bstr_t.Data_t* _Data;
         var _Success = false;
         try
         {
-            _Data = _Ptr != null ? blh(_Ptr, bstr, fCopy) : null;
+            _Data = _Ptr != null ? ConstructBstrData(_Ptr, bstr, fCopy) : null;
             _Success = true;
         }
         finally
@@ -502,39 +502,39 @@ internal partial class Module1
         }
         return this_;
     }
-    internal unsafe static std.ds* blj(std.de* this_, std.ds* result)
+    internal unsafe static std.ds* GetBegin(std.de* this_, std.ds* result)
     {
         sbyte* _Retval;
         _Retval = *(uint*)((byte*)this_ + 20) >= 16 ? *(sbyte**)this_ : (sbyte*)this_;
         *(sbyte**)result = _Retval;
         return result;
     }
-    internal unsafe static std.f* blk(std.f* this_, sbyte* _Parg, std._Container_base0* _Pstring)
+    internal unsafe static std.f* ConstructIterator(std.f* this_, sbyte* _Parg, std._Container_base0* _Pstring)
     {
         *(sbyte**)this_ = _Parg;
         return this_;
     }
-    internal unsafe static std.ds* bll(std.de* this_, std.ds* result)
+    internal unsafe static std.ds* GetEnd(std.de* this_, std.ds* result)
     {
         sbyte* _Myptr = *(uint*)((byte*)this_ + 20) >= 16 ? *(sbyte**)this_ : (sbyte*)this_;
         *(sbyte**)result = _Myptr + *(int*)((byte*)this_ + 16);
         return result;
     }
-    internal unsafe static void bln(ATL.CComVariant* this_, tagVARIANT* pSrc)
+    internal unsafe static void CopyVariant(ATL.CComVariant* this_, tagVARIANT* pSrc)
     {
         var _Hr = VariantCopy((tagVARIANT*)this_, pSrc);
         if (_Hr < 0)
         {
             *(short*)this_ = (short)VarEnum.VT_ERROR;
             *(int*)((byte*)this_ + 8) = _Hr;
-            blm(_Hr);
+            AtlThrow(_Hr);
         }
     }
-    internal unsafe static std.fr* bls(std.fr* this_, char* _Ptr)
+    internal unsafe static std.fr* ConstructWideString(std.fr* this_, char* _Ptr)
     {
         *(int*)((byte*)this_ + 16) = 0;
         *(int*)((byte*)this_ + 20) = 0;
-        blu(this_, false, 0U);
+        TidyWideString(this_, false, 0U);
         char* p;
         uint value;
         if (*_Ptr == 0)
@@ -550,22 +550,22 @@ internal partial class Module1
             } while (*p != 0);
             value = (uint)(p - _Ptr);
         }
-        blp(this_, _Ptr, value);
+        AssignWideString(this_, _Ptr, value);
         return this_;
     }
-    internal unsafe static void blt(std.fr* this_)
+    internal unsafe static void ReleaseWideString(std.fr* this_)
     {
-        blu(this_, true, 0U);
+        TidyWideString(this_, true, 0U);
     }
-    internal unsafe static std.de* chp(std.de* this_, std.de* _Right)
+    internal unsafe static std.de* CopyAssignString(std.de* this_, std.de* _Right)
     {
         if (_Right != this_)
         {
-            bmd(this_, _Right, 0U, uint.MaxValue);
+            AssignString(this_, _Right, 0U, uint.MaxValue);
         }
         return this_;
     }
-    internal unsafe static void blv(_bstr_t.Data_t* this_)
+    internal unsafe static void FreeBstrData(_bstr_t.Data_t* this_)
     {
         var _Bstr = (char*)*(int*)this_;
         if (_Bstr != null)
@@ -576,39 +576,39 @@ internal partial class Module1
         var _Tmp = (sbyte*)*(int*)((byte*)this_ + 4);
         if (_Tmp != null)
         {
-            bxu(_Tmp);
+            DeleteArray(_Tmp);
             *(int*)((byte*)this_ + 4) = 0;
         }
     }
-    internal unsafe static uint blw(_bstr_t.Data_t* this_)
+    internal unsafe static uint ReleaseBstrData(_bstr_t.Data_t* this_)
     {
         var _Refs = (uint)InterlockedDecrement((int*)((byte*)this_ + 8));
         if (_Refs == 0 && this_ != null)
         {
-            blv(this_);
+            FreeBstrData(this_);
             delete(this_);
         }
         return _Refs;
     }
-    internal unsafe static void blx(_bstr_t* this_)
+    internal unsafe static void DestroyBstr(_bstr_t* this_)
     {
         var _Tmp = *(_bstr_t.Data_t**)this_;
         if (_Tmp != null)
         {
-            blw(_Tmp);
+            ReleaseBstrData(_Tmp);
             *(_bstr_t.Data_t**)this_ = null;
         }
     }
-    internal unsafe static void bly(_bstr_t* this_)
+    internal unsafe static void FreeBstr(_bstr_t* this_)
     {
         var _Tmp = *(_bstr_t.Data_t**)this_;
         if (_Tmp != null)
         {
-            blw(_Tmp);
+            ReleaseBstrData(_Tmp);
             *(_bstr_t.Data_t**)this_ = null;
         }
     }
-    internal unsafe static _bstr_t* bli(_bstr_t* this_, char* s)
+    internal unsafe static _bstr_t* ConstructBstr(_bstr_t* this_, char* s)
     {
         var _Ptr = (_bstr_t.Data_t*)@new(12);
         _bstr_t.Data_t* _Data;
@@ -647,20 +647,20 @@ internal partial class Module1
         }
         return this_;
     }
-    internal unsafe static sbyte* blz(_bstr_t.Data_t* this_)
+    internal unsafe static sbyte* GetBstrString(_bstr_t.Data_t* this_)
     {
         var _Str = (int*)((byte*)this_ + 4);
         if (*_Str == 0)
         {
-            *_Str = (int)ccz((char*)*(int*)this_);
+            *_Str = (int)ConvertBSTRToString((char*)*(int*)this_);
         }
         return (sbyte*)*_Str;
     }
-    internal unsafe static void bma(ATL.CComVariant* this_)
+    internal unsafe static void ClearVariant(ATL.CComVariant* this_)
     {
         VariantClear((tagVARIANT*)this_);
     }
-    internal unsafe static void bmb(std.de* this_, std.de* _Right)
+    internal unsafe static void MoveString(std.de* this_, std.de* _Right)
     {
         if (*(uint*)((byte*)_Right + 20) < 16)
         {
@@ -693,21 +693,21 @@ internal partial class Module1
         }
         *(int*)((byte*)this_ + 16) = *(int*)((byte*)_Right + 16);
         *(int*)((byte*)this_ + 20) = *(int*)((byte*)_Right + 20);
-        alk(_Right, false, 0U);
+        TidyString(_Right, false, 0U);
     }
-    internal unsafe static std.de* cho(std.de* this_, std.de* _Right)
+    internal unsafe static std.de* MoveConstructString(std.de* this_, std.de* _Right)
     {
         *(int*)((byte*)this_ + 16) = 0;
         *(int*)((byte*)this_ + 20) = 0;
-        alk(this_, false, 0U);
-        bmb(this_, _Right);
+        TidyString(this_, false, 0U);
+        MoveString(this_, _Right);
         return this_;
     }
-    internal unsafe static std.de* all(std.de* this_, sbyte* _Ptr)
+    internal unsafe static std.de* ConstructString(std.de* this_, sbyte* _Ptr)
     {
         *(int*)((byte*)this_ + 16) = 0;
         *(int*)((byte*)this_ + 20) = 0;
-        alk(this_, false, 0U);
+        TidyString(this_, false, 0U);
         sbyte* p;
         uint value;
         if (*_Ptr == 0)
@@ -723,86 +723,86 @@ internal partial class Module1
             } while (*p != 0);
             value = (uint)(p - _Ptr);
         }
-        bmd(this_, _Ptr, value);
+        AssignString(this_, _Ptr, value);
         return this_;
     }
-    internal unsafe static void bmg(GTCNCWriterForBeams* this_, sbyte* PhaseIdentification)
+    internal unsafe static void SetPhaseIdentification(GTCNCWriterForBeams* this_, sbyte* PhaseIdentification)
     {
         *(int*)((byte*)this_ + 8) = (int)PhaseIdentification;
     }
-    internal unsafe static void bmh(GTCNCWriterForBeams* this_, sbyte* PieceIdentification)
+    internal unsafe static void SetPieceIdentification(GTCNCWriterForBeams* this_, sbyte* PieceIdentification)
     {
         *(int*)((byte*)this_ + 12) = (int)PieceIdentification;
     }
-    internal unsafe static void bmi(GTCNCWriterForBeams* this_, sbyte* SteelQuality)
+    internal unsafe static void SetSteelQuality(GTCNCWriterForBeams* this_, sbyte* SteelQuality)
     {
         *(int*)((byte*)this_ + 16) = (int)SteelQuality;
     }
-    internal unsafe static void bmj(GTCNCWriterForBeams* this_, uint QuantityOfPieces)
+    internal unsafe static void SetQuantityOfPieces(GTCNCWriterForBeams* this_, uint QuantityOfPieces)
     {
         *(int*)((byte*)this_ + 20) = (int)QuantityOfPieces;
     }
-    internal unsafe static void bmk(GTCNCWriterForBeams* this_, sbyte* Profile)
+    internal unsafe static void SetProfile(GTCNCWriterForBeams* this_, sbyte* Profile)
     {
         *(int*)((byte*)this_ + 24) = (int)Profile;
     }
-    internal unsafe static void bml(GTCNCWriterForBeams* this_, sbyte* CodeProfile)
+    internal unsafe static void SetCodeProfile(GTCNCWriterForBeams* this_, sbyte* CodeProfile)
     {
         *(int*)((byte*)this_ + 28) = (int)CodeProfile;
     }
-    internal unsafe static void bmm(GTCNCWriterForBeams* this_, double Length)
+    internal unsafe static void SetLength(GTCNCWriterForBeams* this_, double Length)
     {
         *(double*)((byte*)this_ + 32) = Length;
     }
-    internal unsafe static void bmn(GTCNCWriterForBeams* this_, double SawLength)
+    internal unsafe static void SetSawLength(GTCNCWriterForBeams* this_, double SawLength)
     {
         *(double*)((byte*)this_ + 40) = SawLength;
     }
-    internal unsafe static void bmo(GTCNCWriterForBeams* this_, double ProfileHeight)
+    internal unsafe static void SetProfileHeight(GTCNCWriterForBeams* this_, double ProfileHeight)
     {
         *(double*)((byte*)this_ + 48) = ProfileHeight;
     }
-    internal unsafe static void bmp(GTCNCWriterForBeams* this_, double FlangeWidth)
+    internal unsafe static void SetFlangeWidth(GTCNCWriterForBeams* this_, double FlangeWidth)
     {
         *(double*)((byte*)this_ + 56) = FlangeWidth;
     }
-    internal unsafe static void bmq(GTCNCWriterForBeams* this_, double FlangeThickness)
+    internal unsafe static void SetFlangeThickness(GTCNCWriterForBeams* this_, double FlangeThickness)
     {
         *(double*)((byte*)this_ + 64) = FlangeThickness;
     }
-    internal unsafe static void bmr(GTCNCWriterForBeams* this_, double WebThickness)
+    internal unsafe static void SetWebThickness(GTCNCWriterForBeams* this_, double WebThickness)
     {
         *(double*)((byte*)this_ + 72) = WebThickness;
     }
-    internal unsafe static void bms(GTCNCWriterForBeams* this_, double Radius)
+    internal unsafe static void SetRadius(GTCNCWriterForBeams* this_, double Radius)
     {
         *(double*)((byte*)this_ + 80) = Radius;
     }
-    internal unsafe static void bmt(GTCNCWriterForBeams* this_, double WeightByMeter)
+    internal unsafe static void SetWeightByMeter(GTCNCWriterForBeams* this_, double WeightByMeter)
     {
         *(double*)((byte*)this_ + 88) = WeightByMeter;
     }
-    internal unsafe static void bmu(GTCNCWriterForBeams* this_, double PaintingSurfaceByMeter)
+    internal unsafe static void SetPaintingSurfaceByMeter(GTCNCWriterForBeams* this_, double PaintingSurfaceByMeter)
     {
         *(double*)((byte*)this_ + 96) = PaintingSurfaceByMeter;
     }
-    internal unsafe static void bmv(GTCNCWriterForBeams* this_, double WebStartCut)
+    internal unsafe static void SetWebStartCut(GTCNCWriterForBeams* this_, double WebStartCut)
     {
         *(double*)((byte*)this_ + 104) = WebStartCut;
     }
-    internal unsafe static void bmw(GTCNCWriterForBeams* this_, double WebEndCut)
+    internal unsafe static void SetWebEndCut(GTCNCWriterForBeams* this_, double WebEndCut)
     {
         *(double*)((byte*)this_ + 112) = WebEndCut;
     }
-    internal unsafe static void bmx(GTCNCWriterForBeams* this_, double FlangeStartCut)
+    internal unsafe static void SetFlangeStartCut(GTCNCWriterForBeams* this_, double FlangeStartCut)
     {
         *(double*)((byte*)this_ + 120) = FlangeStartCut;
     }
-    internal unsafe static void bmy(GTCNCWriterForBeams* this_, double FlangeEndCut)
+    internal unsafe static void SetFlangeEndCut(GTCNCWriterForBeams* this_, double FlangeEndCut)
     {
         *(double*)((byte*)this_ + 128) = FlangeEndCut;
     }
-    internal unsafe static sbyte* bmz(double Value, int NumberOfDigits)
+    internal unsafe static sbyte* FormatNumber(double Value, int NumberOfDigits)
     {
         var isNegative = false;
         if (Value < 0d)
@@ -810,7 +810,7 @@ internal partial class Module1
             isNegative = true;
             Value = Value * -1d;
         }
-        var retval = (sbyte*)cea((uint)NumberOfDigits);
+        var retval = (sbyte*)NewArray((uint)NumberOfDigits);
         *(NumberOfDigits + retval - 1) = 0;
         var hundredths = (int)System.Math.Round(Value * 100d);
         var tenths = hundredths / 10;
@@ -898,7 +898,7 @@ internal partial class Module1
         }
         return retval;
     }
-    internal unsafe static int bna(GTCNCWriterForBeams* this_)
+    internal unsafe static int GetNumberOfDigits(GTCNCWriterForBeams* this_)
     {
         var length = *(double*)((byte*)this_ + 32) * 1000d;
         if (length < 0d)
@@ -932,60 +932,60 @@ internal partial class Module1
         }
         return (lengthDigits <= heightDigits) ? heightDigits : lengthDigits;
     }
-    internal unsafe static void bos(GTCNCWriterForBeams* this_, std.bo* OuterContours)
+    internal unsafe static void SetOuterContours(GTCNCWriterForBeams* this_, std.bo* OuterContours)
     {
         *(int*)((byte*)this_ + 152) = (int)OuterContours;
     }
-    internal unsafe static void bot(GTCNCWriterForBeams* this_, std.bp* InnerContours)
+    internal unsafe static void SetInnerContours(GTCNCWriterForBeams* this_, std.bp* InnerContours)
     {
         *(int*)((byte*)this_ + 156) = (int)InnerContours;
     }
-    internal unsafe static void bou(GTCNCWriterForBeams* this_, bt* ArrayOfPlanes)
+    internal unsafe static void SetArrayOfPlanes(GTCNCWriterForBeams* this_, bt* ArrayOfPlanes)
     {
         *(int*)((byte*)this_ + 168) = (int)ArrayOfPlanes;
     }
-    internal unsafe static void bov(GTCNCWriterForBeams* this_, bq* ArrayOfPlanesCS)
+    internal unsafe static void SetArrayOfPlanesCS(GTCNCWriterForBeams* this_, bq* ArrayOfPlanesCS)
     {
         *(int*)((byte*)this_ + 176) = (int)ArrayOfPlanesCS;
     }
-    internal unsafe static void bow(GTCNCWriterForBeams* this_, bq* ArrayOfTransformationPlanesCS)
+    internal unsafe static void SetArrayOfTransformationPlanesCS(GTCNCWriterForBeams* this_, bq* ArrayOfTransformationPlanesCS)
     {
         *(int*)((byte*)this_ + 180) = (int)ArrayOfTransformationPlanesCS;
     }
-    internal unsafe static void box(GTCNCWriterForBeams* this_, ck* ArrayOfCodePlanes)
+    internal unsafe static void SetArrayOfCodePlanes(GTCNCWriterForBeams* this_, ck* ArrayOfCodePlanes)
     {
         *(int*)((byte*)this_ + 172) = (int)ArrayOfCodePlanes;
     }
-    internal unsafe static void boy(GTCNCWriterForBeams* this_, std.br* HolesGeometries)
+    internal unsafe static void SetHolesGeometries(GTCNCWriterForBeams* this_, std.br* HolesGeometries)
     {
         *(int*)((byte*)this_ + 160) = (int)HolesGeometries;
     }
-    internal unsafe static void boz(GTCNCWriterForBeams* this_, std.bs* HolePlanes)
+    internal unsafe static void SetHolePlanes(GTCNCWriterForBeams* this_, std.bs* HolePlanes)
     {
         *(int*)((byte*)this_ + 164) = (int)HolePlanes;
     }
-    internal unsafe static void bpa(GTCNCWriterForBeams* this_, cl* BlocProfile)
+    internal unsafe static void SetBlocProfile(GTCNCWriterForBeams* this_, cl* BlocProfile)
     {
         *(int*)((byte*)this_ + 184) = (int)BlocProfile;
     }
-    internal unsafe static void bpb(GTCNCWriterForBeams* this_, cg* BulgesBlocProfile)
+    internal unsafe static void SetBulgesBlocProfile(GTCNCWriterForBeams* this_, cg* BulgesBlocProfile)
     {
         *(int*)((byte*)this_ + 188) = (int)BulgesBlocProfile;
     }
-    internal unsafe static void bpc(GTCNCWriterForBeams* this_, cm* BlocProfileInnerContour)
+    internal unsafe static void SetBlocProfileInnerContour(GTCNCWriterForBeams* this_, cm* BlocProfileInnerContour)
     {
         *(int*)((byte*)this_ + 192) = (int)BlocProfileInnerContour;
     }
-    internal unsafe static void bpd(GTCNCWriterForBeams* this_, cn* BulgesBlocProfileInnerContour)
+    internal unsafe static void SetBulgesBlocProfileInnerContour(GTCNCWriterForBeams* this_, cn* BulgesBlocProfileInnerContour)
     {
         *(int*)((byte*)this_ + 196) = (int)BulgesBlocProfileInnerContour;
     }
-    internal unsafe static void bpe(GTCNCWriterForBeams* this_, aldenorCS3d* BeamCS)
+    internal unsafe static void SetBeamCS(GTCNCWriterForBeams* this_, aldenorCS3d* BeamCS)
     {
         *(int*)((byte*)this_ + 200) = (int)BeamCS;
     }
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool bpj(aldenorGeomPoint2d* Point1, aldenorGeomPoint2d* Point2, aldenorGeomPoint2d* Point3)
+    internal unsafe static bool IsCounterClockwise(aldenorGeomPoint2d* Point1, aldenorGeomPoint2d* Point2, aldenorGeomPoint2d* Point3)
     {
         var x1 = *(double*)((byte*)Point1 + 8);
         var y1 = *(double*)((byte*)Point1 + 16);
@@ -995,7 +995,7 @@ internal partial class Module1
         var y3 = *(double*)((byte*)Point3 + 16);
         return (x2 - x1) * (y3 - y1) - (x3 - x1) * (y2 - y1) > 0d;
     }
-    internal unsafe static void bpx(GTCNCWriterForPlates* this_, sbyte* PhaseIdentification)
+    internal unsafe static void SetPhaseIdentification(GTCNCWriterForPlates* this_, sbyte* PhaseIdentification)
     {
         *(int*)((byte*)this_ + 8) = (int)PhaseIdentification;
     }

@@ -1,11 +1,11 @@
-// The module's static state: tx (whether the tools are enabled, DisableTools) and the six static
-// objects whose destructors (aqf, aqj, aql, aqn, aqp, aqr) RegisterAtExit1 to 6 hand to _atexit_m,
-// one each, after the objects are made.
+// The module's static state: ToolsEnabled (which DisableTools sets) and the six static objects
+// whose destructors (DestroyStaticString1 to DestroyStaticBuffer) RegisterAtExit1 to 6 hand to
+// _atexit_m, one each, after the objects are made.
 using System.Runtime.InteropServices;
 
 internal unsafe partial class Module1
 {
-    internal static bool tx = true;
+    internal static bool ToolsEnabled = true;
 
     [StructLayout(LayoutKind.Sequential)]
     internal struct StaticObjects
@@ -25,41 +25,41 @@ internal unsafe partial class Module1
         StaticObjects* statics = (StaticObjects*)@new((uint)sizeof(StaticObjects));
         if (statics == null)
         {
-            bxf();
+            _Xbad_alloc();
         }
-        alk(&statics->String1, false, 0u);
-        alk(&statics->String2, false, 0u);
-        blu(&statics->WideString, false, 0u);
+        TidyString(&statics->String1, false, 0u);
+        TidyString(&statics->String2, false, 0u);
+        TidyWideString(&statics->WideString, false, 0u);
         return statics;
     }
 
-    internal static void aqf()
+    internal static void DestroyStaticString1()
     {
-        alk(&Statics->String1, true, 0u);
+        TidyString(&Statics->String1, true, 0u);
     }
 
-    internal static void aqj()
+    internal static void DestroyStaticString2()
     {
-        alk(&Statics->String2, true, 0u);
+        TidyString(&Statics->String2, true, 0u);
     }
 
-    internal static void aql()
+    internal static void DestroyStaticWideString()
     {
-        blu(&Statics->WideString, true, 0u);
+        TidyWideString(&Statics->WideString, true, 0u);
     }
 
-    internal static void aqn()
+    internal static void DestroyStaticBitTables()
     {
         Tidy(&Statics->BitTables);
     }
 
-    internal static void aqp()
+    internal static void DestroyStaticBits()
     {
-        bkm((std.jv*)&Statics->Bits);
+        Destroy((std.jv*)&Statics->Bits);
         Statics->Bits._Mysize = 0;
     }
 
-    internal static void aqr()
+    internal static void DestroyStaticBuffer()
     {
         Tidy(&Statics->Buffer);
     }

@@ -2,45 +2,37 @@
 // destruction of an ostringstream (std.fb) with its basic_ios (std.ht).
 internal unsafe partial class Module1
 {
-    // eback
-    internal static sbyte* cbu(std.hs* self) => (sbyte*)self->_Gfirst;
+    internal static sbyte* Eback(std.hs* self) => (sbyte*)self->_Gfirst;
 
-    // gptr
-    internal static sbyte* cce(std.hs* self) => (sbyte*)self->_Gnext;
+    internal static sbyte* Gptr(std.hs* self) => (sbyte*)self->_Gnext;
 
-    // egptr
-    internal static sbyte* cbw(std.hs* self) => (sbyte*)self->_Gend;
+    internal static sbyte* Egptr(std.hs* self) => (sbyte*)self->_Gend;
 
-    // pptr
-    internal static sbyte* ccg(std.hs* self) => (sbyte*)self->_Pnext;
+    internal static sbyte* Pptr(std.hs* self) => (sbyte*)self->_Pnext;
 
-    // epptr
-    internal static sbyte* cby(std.hs* self) => (sbyte*)self->_Pend;
+    internal static sbyte* Epptr(std.hs* self) => (sbyte*)self->_Pend;
 
-    // setg
-    internal static void cbx(std.hs* self, sbyte* first, sbyte* next, sbyte* last)
+    internal static void Setg(std.hs* self, sbyte* first, sbyte* next, sbyte* last)
     {
         self->_Gfirst = (int)first;
         self->_Gnext = (int)next;
         self->_Gend = (int)last;
     }
 
-    // setp
-    internal static void cbz(std.hs* self, sbyte* first, sbyte* last)
+    internal static void Setp(std.hs* self, sbyte* first, sbyte* last)
     {
         self->_Pfirst = (int)first;
         self->_Pnext = (int)first;
         self->_Pend = (int)last;
     }
 
-    // gbump
-    internal static void ccd(std.hs* self, int count)
+    internal static void Gbump(std.hs* self, int count)
     {
         self->_Gnext += count;
     }
 
     // basic_ostringstream<char>'s destructor
-    internal static void aue(std.fb* ios)
+    internal static void Destroy(std.fb* ios)
     {
         std.fb* stream = (std.fb*)((byte*)ios - 80);
         Tidy(&stream->_Stringbuffer);
@@ -48,7 +40,7 @@ internal unsafe partial class Module1
     }
 
     // basic_ios<char>'s destructor
-    internal static void ccx(std.ht* self)
+    internal static void Destroy(std.ht* self)
     {
         self->_Mystrbuf = 0;
         self->_Mystate = 0;

@@ -15,47 +15,47 @@ internal unsafe partial class Module1
     // ---- the routines the module calls -------------------------------------------------------
 
     // basic_string<char>::_Tidy
-    internal static void alk(std.de* self, [MarshalAs(UnmanagedType.U1)] bool built, uint newSize)
+    internal static void TidyString(std.de* self, [MarshalAs(UnmanagedType.U1)] bool built, uint newSize)
     {
         StringTidy(self, 1, built, newSize);
     }
 
     // basic_string<wchar_t>::_Tidy
-    internal static void blu(std.fr* self, [MarshalAs(UnmanagedType.U1)] bool built, uint newSize)
+    internal static void TidyWideString(std.fr* self, [MarshalAs(UnmanagedType.U1)] bool built, uint newSize)
     {
         StringTidy(self, 2, built, newSize);
     }
 
     // basic_string<wchar_t>::_Grow
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool blr(std.fr* self, uint newSize, [MarshalAs(UnmanagedType.U1)] bool trim)
+    internal static bool GrowWideString(std.fr* self, uint newSize, [MarshalAs(UnmanagedType.U1)] bool trim)
     {
         return StringGrow(self, 2, newSize, trim);
     }
 
     // basic_string<char>::assign(right, offset, count)
-    internal static std.de* bmd(std.de* self, std.de* right, uint offset, uint count)
+    internal static std.de* AssignString(std.de* self, std.de* right, uint offset, uint count)
     {
         StringAssignFrom(self, 1, right, offset, count);
         return self;
     }
 
     // basic_string<char>::assign(pointer, count)
-    internal static std.de* bmd(std.de* self, sbyte* text, uint count)
+    internal static std.de* AssignString(std.de* self, sbyte* text, uint count)
     {
         StringAssign(self, 1, (byte*)text, count);
         return self;
     }
 
     // basic_string<wchar_t>::assign(pointer, count)
-    internal static std.fr* blp(std.fr* self, char* text, uint count)
+    internal static std.fr* AssignWideString(std.fr* self, char* text, uint count)
     {
         StringAssign(self, 2, (byte*)text, count);
         return self;
     }
 
     // basic_string<char>::compare
-    internal static int ali(std.de* self, uint offset, uint n0, sbyte* text, uint count)
+    internal static int CompareString(std.de* self, uint offset, uint n0, sbyte* text, uint count)
     {
         uint size = StringSize(self);
         if (size < offset)
@@ -81,7 +81,7 @@ internal unsafe partial class Module1
     }
 
     // basic_string<wchar_t>::_Construct
-    internal static void bfe(std.fr* self, std.ds first, std.ds last, std.forward_iterator_tag category)
+    internal static void ConstructWideStringFromRange(std.fr* self, std.ds first, std.ds last, std.forward_iterator_tag category)
     {
         uint count = (uint)(last._Ptr - first._Ptr);
         if (StringGrow(self, 2, count, false))
@@ -156,7 +156,7 @@ internal unsafe partial class Module1
             block = (byte*)@new((newCapacity + 1) * (uint)width);
             if (block == null)
             {
-                bxf();
+                _Xbad_alloc();
             }
         }
         if (keep > 0)

@@ -25,32 +25,32 @@ internal unsafe partial class Module1
 
     internal static void RegisterAtExit1()
     {
-        _atexit_m(&aqf);
+        _atexit_m(&DestroyStaticString1);
     }
 
     internal static void RegisterAtExit2()
     {
-        _atexit_m(&aqj);
+        _atexit_m(&DestroyStaticString2);
     }
 
     internal static void RegisterAtExit3()
     {
-        _atexit_m(&aql);
+        _atexit_m(&DestroyStaticWideString);
     }
 
     internal static void RegisterAtExit4()
     {
-        _atexit_m(&aqn);
+        _atexit_m(&DestroyStaticBitTables);
     }
 
     internal static void RegisterAtExit5()
     {
-        _atexit_m(&aqp);
+        _atexit_m(&DestroyStaticBits);
     }
 
     internal static void RegisterAtExit6()
     {
-        _atexit_m(&aqr);
+        _atexit_m(&DestroyStaticBuffer);
     }
 
     internal static DrariNia* ConstructModelProcessor(DrariNia* self)
@@ -67,13 +67,13 @@ internal unsafe partial class Module1
         std.fb* payload;
 
         payload = (std.fb*)((nint)self + 80);
-        aue(payload);
-        ccx((std.ht*)payload);
+        Destroy(payload);
+        Destroy((std.ht*)payload);
     }
 
     internal static void DestroyMembers(std.fg* self)
     {
-        caq((aldenorGeomVector3d*)((nint)self + 8));
+        Destroy((aldenorGeomVector3d*)((nint)self + 8));
     }
 
     internal static GTCNCWriterForPlates* AssignPlateWriter(GTCNCWriterForPlates* self, GTCNCWriterForPlates* source)
@@ -84,17 +84,17 @@ internal unsafe partial class Module1
         {
             targetWords[word] = sourceWords[word];
         }
-        atm((std.gd*)((nint)self + 104), (std.gd*)((nint)source + 104));
-        ato((std.ge*)((nint)self + 116), (std.ge*)((nint)source + 116));
-        atm((std.gd*)((nint)self + 128), (std.gd*)((nint)source + 128));
-        ato((std.ge*)((nint)self + 140), (std.ge*)((nint)source + 140));
+        AssignVector((std.gd*)((nint)self + 104), (std.gd*)((nint)source + 104));
+        AssignVector((std.ge*)((nint)self + 116), (std.ge*)((nint)source + 116));
+        AssignVector((std.gd*)((nint)self + 128), (std.gd*)((nint)source + 128));
+        AssignVector((std.ge*)((nint)self + 140), (std.ge*)((nint)source + 140));
         *(int*)((nint)self + 152) = *(int*)((nint)source + 152);
-        ath((std.fz*)((nint)self + 156), (std.fz*)((nint)source + 156));
-        ath((std.fz*)((nint)self + 168), (std.fz*)((nint)source + 168));
-        atk((std.gc*)((nint)self + 180), (std.gc*)((nint)source + 180));
-        atk((std.gc*)((nint)self + 192), (std.gc*)((nint)source + 192));
-        bzo((aldenorCS3d*)((nint)self + 208), (aldenorCS3d*)((nint)source + 208));
-        bzo((aldenorCS3d*)((nint)self + 344), (aldenorCS3d*)((nint)source + 344));
+        AssignVector((std.fz*)((nint)self + 156), (std.fz*)((nint)source + 156));
+        AssignVector((std.fz*)((nint)self + 168), (std.fz*)((nint)source + 168));
+        AssignVector((std.gc*)((nint)self + 180), (std.gc*)((nint)source + 180));
+        AssignVector((std.gc*)((nint)self + 192), (std.gc*)((nint)source + 192));
+        AssignCS((aldenorCS3d*)((nint)self + 208), (aldenorCS3d*)((nint)source + 208));
+        AssignCS((aldenorCS3d*)((nint)self + 344), (aldenorCS3d*)((nint)source + 344));
         return self;
     }
 
@@ -115,7 +115,7 @@ internal unsafe partial class Module1
 
     internal static void DisableTools([MarshalAs(UnmanagedType.U1)] bool bDisable)
     {
-        tx = !bDisable;
+        ToolsEnabled = !bDisable;
     }
 
     [SpecialName]
@@ -123,17 +123,17 @@ internal unsafe partial class Module1
     {
         *(int*)((nint)self + 16) = 0;
         *(int*)((nint)self + 20) = 0;
-        alk(self, false, 0u);
-        bmd(self, _Right, 0u, uint.MaxValue);
+        TidyString(self, false, 0u);
+        AssignString(self, _Right, 0u, uint.MaxValue);
         return self;
     }
 
-    internal static std.de* AssignString(std.de* self, std.de* _Right)
+    internal static std.de* MoveAssignString(std.de* self, std.de* _Right)
     {
         if (self != _Right)
         {
-            alk(self, true, 0u);
-            bmb(self, _Right);
+            TidyString(self, true, 0u);
+            MoveString(self, _Right);
         }
         return self;
     }
@@ -157,7 +157,7 @@ internal unsafe partial class Module1
             while (*cursor != '\0');
             length = (uint)(cursor - _Ptr);
         }
-        return blp(self, _Ptr, length);
+        return AssignWideString(self, _Ptr, length);
     }
 
     internal static std.fv* GetIterator(std.fu* self, std.fv* result)
@@ -186,7 +186,7 @@ internal unsafe partial class Module1
             nint index = ((nint)_Val - *(int*)self) / 328;
             if ((int)last == *(int*)((nint)self + 8))
             {
-                awx(self, 1u);
+                Reserve(self, 1u);
             }
             source = (ALDENORHoleGeometry*)(index * 328 + *(int*)self);
             target = (ALDENORHoleGeometry*)*(int*)((nint)self + 4);
@@ -195,7 +195,7 @@ internal unsafe partial class Module1
                 constructed = false;
                 try
                 {
-                    aoz(target, source);
+                    CopyConstructHole(target, source);
                     constructed = true;
                 }
                 finally
@@ -212,7 +212,7 @@ internal unsafe partial class Module1
         {
             if ((int)last == *(int*)((nint)self + 8))
             {
-                awx(self, 1u);
+                Reserve(self, 1u);
             }
             target = (ALDENORHoleGeometry*)*(int*)((nint)self + 4);
             if (target != null)
@@ -220,7 +220,7 @@ internal unsafe partial class Module1
                 constructed = false;
                 try
                 {
-                    aoz(target, _Val);
+                    CopyConstructHole(target, _Val);
                     constructed = true;
                 }
                 finally
@@ -257,27 +257,27 @@ internal unsafe partial class Module1
 
     internal static void Destroy(std.er* self)
     {
-        axr(self);
+        Tidy(self);
     }
 
     internal static int PutBackFail(std.gk* self, int _Meta)
     {
         std.hs* buffer = (std.hs*)self;
 
-        if (cce(buffer) != null && cce(buffer) > cbu(buffer))
+        if (Gptr(buffer) != null && Gptr(buffer) > Eback(buffer))
         {
             if (_Meta != -1)
             {
-                sbyte* previous = cce(buffer) - 1;
+                sbyte* previous = Gptr(buffer) - 1;
                 if ((sbyte)_Meta != *previous && (*(int*)((nint)self + 60) & 2) != 0)
                 {
                     return -1;
                 }
             }
-            ccd(buffer, -1);
+            Gbump(buffer, -1);
             if (_Meta != -1)
             {
-                *cce(buffer) = (sbyte)_Meta;
+                *Gptr(buffer) = (sbyte)_Meta;
             }
             if (_Meta == -1)
             {
@@ -292,24 +292,24 @@ internal unsafe partial class Module1
     {
         std.hs* buffer = (std.hs*)self;
 
-        if (cce(buffer) == null)
+        if (Gptr(buffer) == null)
         {
             return -1;
         }
-        if (cce(buffer) < cbw(buffer))
+        if (Gptr(buffer) < Egptr(buffer))
         {
-            return (byte)*cce(buffer);
+            return (byte)*Gptr(buffer);
         }
-        if ((*(int*)((nint)self + 60) & 4) == 0 && ccg(buffer) != null)
+        if ((*(int*)((nint)self + 60) & 4) == 0 && Pptr(buffer) != null)
         {
-            if (ccg(buffer) > cce(buffer) || (sbyte*)*(int*)((nint)self + 56) > cce(buffer))
+            if (Pptr(buffer) > Gptr(buffer) || (sbyte*)*(int*)((nint)self + 56) > Gptr(buffer))
             {
-                if ((sbyte*)*(int*)((nint)self + 56) < ccg(buffer))
+                if ((sbyte*)*(int*)((nint)self + 56) < Pptr(buffer))
                 {
-                    *(int*)((nint)self + 56) = (int)ccg(buffer);
+                    *(int*)((nint)self + 56) = (int)Pptr(buffer);
                 }
-                cbx(buffer, cbu(buffer), cce(buffer), (sbyte*)*(int*)((nint)self + 56));
-                return (byte)*cce(buffer);
+                Setg(buffer, Eback(buffer), Gptr(buffer), (sbyte*)*(int*)((nint)self + 56));
+                return (byte)*Gptr(buffer);
             }
         }
         return -1;
@@ -317,27 +317,27 @@ internal unsafe partial class Module1
 
     internal static void Destroy(std.fc* self)
     {
-        ayn(self);
+        Tidy(self);
     }
 
     internal static void Destroy(std.fd* self)
     {
-        ays(self);
+        Tidy(self);
     }
 
     internal static void Destroy(std.fi* self)
     {
-        azc(self);
+        Tidy(self);
     }
 
     internal static void Destroy(std.fj* self)
     {
-        azf(self);
+        Tidy(self);
     }
 
     internal static void Destroy(std.fk* self)
     {
-        azk(self);
+        Tidy(self);
     }
 
     internal static std.gv* GetIterator(std.gu* self, std.gv* result)
@@ -389,7 +389,7 @@ internal unsafe partial class Module1
 
     internal static void ReleaseString(std.hd* self)
     {
-        alk((std.de*)self, true, 0u);
+        TidyString((std.de*)self, true, 0u);
     }
 
     internal static void FreeStorage(std.he* self)
@@ -414,7 +414,7 @@ internal unsafe partial class Module1
 
     internal static void ReleaseString(std.hk* self)
     {
-        alk((std.de*)self, true, 0u);
+        TidyString((std.de*)self, true, 0u);
     }
 
     internal static void FreeStorage(std.hl* self)
@@ -467,7 +467,7 @@ internal unsafe partial class Module1
                             return uint.MaxValue;
                         }
                     }
-                    if (bla(match, _Ptr, _Count) == 0)
+                    if (CompareWideChars(match, _Ptr, _Count) == 0)
                     {
                         break;
                     }
@@ -520,7 +520,7 @@ internal unsafe partial class Module1
                 EraseSubtree(self, (std.hy*)*(int*)((nint)node + 8));
                 node = (std.hy*)*(int*)node;
                 std.hy* value = (std.hy*)((nint)_Rootnode + 16);
-                alk((std.de*)value, true, 0u);
+                TidyString((std.de*)value, true, 0u);
                 delete((void*)_Rootnode);
                 _Rootnode = node;
             }
@@ -535,7 +535,7 @@ internal unsafe partial class Module1
 
     internal static void Clear(std.fz* self)
     {
-        bxh((std._Container_base0*)self);
+        OrphanAll((std._Container_base0*)self);
         DestroyRange(self, (std.fx*)*(int*)self, (std.fx*)*(int*)((nint)self + 4));
         *(int*)((nint)self + 4) = *(int*)self;
     }
@@ -547,7 +547,7 @@ internal unsafe partial class Module1
         if (current != _Last)
             do
             {
-                bgm(current);
+                Tidy(current);
                 current = (std.fx*)((nint)current + 12);
             }
             while (current != _Last);
@@ -557,7 +557,7 @@ internal unsafe partial class Module1
     {
         if (*(int*)self != 0)
         {
-            bxh((std._Container_base0*)self);
+            OrphanAll((std._Container_base0*)self);
             DestroyRange(self, (std.fx*)*(int*)self, (std.fx*)*(int*)((nint)self + 4));
             delete((void*)*(int*)self);
             *(int*)self = 0;
@@ -573,7 +573,7 @@ internal unsafe partial class Module1
 
     internal static void Clear(std.gc* self)
     {
-        bxh((std._Container_base0*)self);
+        OrphanAll((std._Container_base0*)self);
         DestroyRange(self, (std.ga*)*(int*)self, (std.ga*)*(int*)((nint)self + 4));
         *(int*)((nint)self + 4) = *(int*)self;
     }
@@ -585,7 +585,7 @@ internal unsafe partial class Module1
         if (current != _Last)
             do
             {
-                bgq(current);
+                Tidy(current);
                 current = (std.ga*)((nint)current + 12);
             }
             while (current != _Last);
@@ -595,7 +595,7 @@ internal unsafe partial class Module1
     {
         if (*(int*)self != 0)
         {
-            bxh((std._Container_base0*)self);
+            OrphanAll((std._Container_base0*)self);
             DestroyRange(self, (std.ga*)*(int*)self, (std.ga*)*(int*)((nint)self + 4));
             delete((void*)*(int*)self);
             *(int*)self = 0;
@@ -606,7 +606,7 @@ internal unsafe partial class Module1
 
     internal static void Clear(std.gd* self)
     {
-        bxh((std._Container_base0*)self);
+        OrphanAll((std._Container_base0*)self);
         DestroyRange(self, (bi*)*(int*)self, (bi*)*(int*)((nint)self + 4));
         *(int*)((nint)self + 4) = *(int*)self;
     }
@@ -618,7 +618,7 @@ internal unsafe partial class Module1
         if (current != _Last)
             do
             {
-                app(current);
+                Destroy(current);
                 current = (bi*)((nint)current + 20);
             }
             while (current != _Last);
@@ -628,7 +628,7 @@ internal unsafe partial class Module1
     {
         if (*(int*)self != 0)
         {
-            bxh((std._Container_base0*)self);
+            OrphanAll((std._Container_base0*)self);
             DestroyRange(self, (bi*)*(int*)self, (bi*)*(int*)((nint)self + 4));
             delete((void*)*(int*)self);
             *(int*)self = 0;
@@ -639,7 +639,7 @@ internal unsafe partial class Module1
 
     internal static void Clear(std.ge* self)
     {
-        bxh((std._Container_base0*)self);
+        OrphanAll((std._Container_base0*)self);
         DestroyRange(self, (std.n*)*(int*)self, (std.n*)*(int*)((nint)self + 4));
         *(int*)((nint)self + 4) = *(int*)self;
     }
@@ -651,7 +651,7 @@ internal unsafe partial class Module1
         if (current != _Last)
             do
             {
-                bgy(current);
+                Tidy(current);
                 current = (std.n*)((nint)current + 12);
             }
             while (current != _Last);
@@ -661,7 +661,7 @@ internal unsafe partial class Module1
     {
         if (*(int*)self != 0)
         {
-            bxh((std._Container_base0*)self);
+            OrphanAll((std._Container_base0*)self);
             DestroyRange(self, (std.n*)*(int*)self, (std.n*)*(int*)((nint)self + 4));
             delete((void*)*(int*)self);
             *(int*)self = 0;
@@ -676,19 +676,19 @@ internal unsafe partial class Module1
 
         if ((*(int*)((nint)self + 60) & 1) != 0)
         {
-            if (ccg(buffer) != null)
+            if (Pptr(buffer) != null)
             {
-                cby(buffer);
+                Epptr(buffer);
             }
             else
             {
-                cbw(buffer);
+                Egptr(buffer);
             }
-            cbu(buffer);
-            delete((void*)cbu(buffer));
+            Eback(buffer);
+            delete((void*)Eback(buffer));
         }
-        cbx(buffer, null, null, null);
-        cbz(buffer, null, null);
+        Setg(buffer, null, null, null);
+        Setp(buffer, null, null);
         *(int*)((nint)self + 56) = 0;
         *(int*)((nint)self + 60) = *(int*)((nint)self + 60) & -2;
     }
@@ -707,7 +707,7 @@ internal unsafe partial class Module1
 
     internal static std.ef* Insert(std.fy* self, std.ef* result, std.dx _Where, bool* _Val)
     {
-        bak(self, result, _Where, 1u, _Val);
+        Insert(self, result, _Where, 1u, _Val);
         return result;
     }
 
@@ -720,7 +720,7 @@ internal unsafe partial class Module1
     {
         *(int*)self = 0;
         *(int*)((nint)self + 4) = 0;
-        *(int*)self = (int)bcc((std.ir*)self);
+        *(int*)self = (int)AllocateHeadNode((std.ir*)self);
         return self;
     }
 
@@ -728,7 +728,7 @@ internal unsafe partial class Module1
     {
         *(int*)self = 0;
         *(int*)((nint)self + 4) = 0;
-        *(int*)self = (int)bcd((std.ix*)self);
+        *(int*)self = (int)AllocateHeadNode((std.ix*)self);
         return self;
     }
 
@@ -742,7 +742,7 @@ internal unsafe partial class Module1
     {
         *(int*)self = 0;
         *(int*)((nint)self + 4) = 0;
-        *(int*)self = (int)bbu((std.je*)self, null, null);
+        *(int*)self = (int)AllocateListNode((std.je*)self, null, null);
         return self;
     }
 
@@ -750,7 +750,7 @@ internal unsafe partial class Module1
     {
         *(int*)self = 0;
         *(int*)((nint)self + 4) = 0;
-        *(int*)self = (int)bcf((std.jh*)self);
+        *(int*)self = (int)AllocateHeadNode((std.jh*)self);
         return self;
     }
 
@@ -764,7 +764,7 @@ internal unsafe partial class Module1
                 EraseSubtree(self, (std.jg*)*(int*)((nint)node + 8));
                 node = (std.jg*)*(int*)node;
                 std.jg* value = (std.jg*)((nint)_Rootnode + 16);
-                alk((std.de*)value, true, 0u);
+                TidyString((std.de*)value, true, 0u);
                 delete((void*)_Rootnode);
                 _Rootnode = node;
             }
@@ -887,7 +887,7 @@ internal unsafe partial class Module1
 
     internal static void Clear(std.jv* self)
     {
-        bxh((std._Container_base0*)self);
+        OrphanAll((std._Container_base0*)self);
         *(int*)((nint)self + 4) = *(int*)self;
     }
 
@@ -901,12 +901,12 @@ internal unsafe partial class Module1
         if (*(int*)dataSlot != 0)
         {
             nint sizeSlot = (nint)self + 4;
-            bxd((byte**)dataSlot);
+            FreeArrayBlock((byte**)dataSlot);
             *(int*)dataSlot = 0;
             *(int*)sizeSlot = 0;
             *(int*)self = 0;
         }
-        alf(self, *(int*)source);
+        AllocateWordArray(self, *(int*)source);
         *(int*)self = *(int*)source;
         *(int*)((nint)self + 8) = *(int*)((nint)source + 8);
         int remaining = *(int*)self;
@@ -930,9 +930,9 @@ internal unsafe partial class Module1
     {
         *(int*)((nint)self + 16) = 0;
         *(int*)((nint)self + 20) = 0;
-        blu(self, false, 0u);
+        TidyWideString(self, false, 0u);
         std.forward_iterator_tag category = default(std.forward_iterator_tag);
-        bfe(self, _First, _Last, category);
+        ConstructWideStringFromRange(self, _First, _Last, category);
         return self;
     }
 
@@ -949,7 +949,7 @@ internal unsafe partial class Module1
         {
             rightData = (sbyte*)_Right;
         }
-        return ali(_Left, 0u, (uint)*(int*)((nint)_Left + 16), rightData, rightSize) < 0;
+        return CompareString(_Left, 0u, (uint)*(int*)((nint)_Left + 16), rightData, rightSize) < 0;
     }
 
     internal static void DestroyElement(std.jn* self, std.hv** _Ptr)
@@ -979,7 +979,7 @@ internal unsafe partial class Module1
             }
             if (memory == null)
             {
-                bxf();
+                _Xbad_alloc();
                 return null;
             }
         }
@@ -997,7 +997,7 @@ internal unsafe partial class Module1
             }
             if (memory == null)
             {
-                bxf();
+                _Xbad_alloc();
                 return null;
             }
         }

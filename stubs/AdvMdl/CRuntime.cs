@@ -47,8 +47,7 @@ internal unsafe partial class Module1
         }
     }
 
-    // std::_Xbad_alloc
-    internal static void bxf()
+    internal static void _Xbad_alloc()
     {
         throw new OutOfMemoryException("bad allocation");
     }

@@ -5,7 +5,7 @@
 // holds the whole address. This allocator reserves one region there with libc mmap (an address
 // hint, no MAP_FIXED, so nothing already mapped is touched) and hands out zeroed blocks of
 // power-of-two size classes from it, reusing freed blocks of the same class. A request that the
-// region cannot meet returns null, and the module's callers then throw (bxf).
+// region cannot meet returns null, and the module's callers then throw (_Xbad_alloc).
 using System;
 using System.Runtime.InteropServices;
 
@@ -122,13 +122,13 @@ internal unsafe partial class Module1
     }
 
     // operator new[]
-    internal static void* cea(uint size)
+    internal static void* NewArray(uint size)
     {
         return LowMemory.Allocate(size);
     }
 
     // operator delete[]
-    internal static void bxu(void* memory)
+    internal static void DeleteArray(void* memory)
     {
         LowMemory.Free(memory);
     }

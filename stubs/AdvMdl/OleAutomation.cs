@@ -1,8 +1,8 @@
 // Stand-in for OLE Automation and the compiler's COM support that the decompiled module 004_AdvMdl
 // calls: BSTR (SysAllocString, SysAllocStringByteLen, SysFreeString, SysStringByteLen), VARIANT
 // (tagVARIANT, VariantCopy, VariantClear, ATL.CComVariant), _bstr_t with its Data_t, the BSTR to
-// char string conversion (ccz) and the COM error throws (blm, _com_issue_error). Compiled into that
-// module; there is no COM on this machine.
+// char string conversion (ConvertBSTRToString) and the COM error throws (AtlThrow,
+// _com_issue_error). Compiled into that module; there is no COM on this machine.
 //
 // Layouts are the 32-bit ones the module reads. A BSTR is a block from the module's operator new:
 // the byte length in a 4-byte prefix, then the characters and a terminating null character; the
@@ -91,8 +91,7 @@ internal unsafe partial class Module1
         return bstr == null ? 0u : *(uint*)((byte*)bstr - 4);
     }
 
-    // _com_util::ConvertBSTRToString
-    internal static sbyte* ccz(char* bstr)
+    internal static sbyte* ConvertBSTRToString(char* bstr)
     {
         if (bstr == null)
         {
@@ -100,7 +99,7 @@ internal unsafe partial class Module1
         }
         int characters = (int)(SysStringByteLen(bstr) / 2);
         int bytes = Encoding.UTF8.GetByteCount(bstr, characters);
-        byte* result = (byte*)cea((uint)bytes + 1);
+        byte* result = (byte*)NewArray((uint)bytes + 1);
         if (result == null)
         {
             _com_issue_error(E_OUTOFMEMORY);
@@ -190,8 +189,7 @@ internal unsafe partial class Module1
         }
     }
 
-    // AtlThrow
-    internal static void blm(int hr)
+    internal static void AtlThrow(int hr)
     {
         throw new COMException("ATL error", hr);
     }

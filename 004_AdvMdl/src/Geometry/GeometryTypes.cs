@@ -1,6 +1,6 @@
 // The geometry value types of the module, laid out as the 32-bit build had them: each began with the
 // native object's vtable word and its padding, so the coordinates start at 8 (the routines that walk
-// raw memory, bpj among them, read them there).
+// raw memory, IsCounterClockwise among them, read them there).
 using System.Runtime.InteropServices;
 
 [StructLayout(LayoutKind.Explicit, Size = 24)]
