@@ -59,23 +59,23 @@ internal partial class Module1
         }
         return (std.jg*)memory;
     }
-    internal unsafe static void ReserveWideString(std.fr* this_, uint _Newcap)
+    internal unsafe static void ReserveWideString(std.fr* self, uint _Newcap)
     {
-        uint _Oldsize = *(uint*)((byte*)this_ + 16);
-        if (_Oldsize <= _Newcap && *(uint*)((byte*)this_ + 20) != _Newcap)
+        uint _Oldsize = *(uint*)((byte*)self + 16);
+        if (_Oldsize <= _Newcap && *(uint*)((byte*)self + 20) != _Newcap)
         {
-            if (GrowWideString(this_, _Newcap, true))
+            if (GrowWideString(self, _Newcap, true))
             {
-                *(uint*)((byte*)this_ + 16) = _Oldsize;
-                char* buffer = *(uint*)((byte*)this_ + 20) >= 8 ? *(char**)this_ : (char*)this_;
+                *(uint*)((byte*)self + 16) = _Oldsize;
+                char* buffer = *(uint*)((byte*)self + 20) >= 8 ? *(char**)self : (char*)self;
                 buffer[_Oldsize] = '\0';
             }
         }
     }
-    internal unsafe static void bdz(kb* this_)
+    internal unsafe static void bdz(kb* self)
     {
     }
-    internal unsafe static void bee(kc* this_)
+    internal unsafe static void bee(kc* self)
     {
     }
     internal unsafe static std.fx* UninitializedCopy(std.fx* _First, std.fx* _Last, std.fx* _Dest, std.ib* _Al)
@@ -94,85 +94,85 @@ internal partial class Module1
     {
         return UninitializedCopy(_First, _Last, _Dest, _Al, default(std._Nonscalar_ptr_iterator_tag));
     }
-    internal unsafe static void DestroyNode(std.ft* this_, std.hv* _Newnode)
+    internal unsafe static void DestroyNode(std.ft* self, std.hv* _Newnode)
     {
         delete(_Newnode);
     }
-    internal unsafe static void DestroyNode(std.fu* this_, std.hy* _Newnode)
+    internal unsafe static void DestroyNode(std.fu* self, std.hy* _Newnode)
     {
         var _Value = (std.de*)((byte*)_Newnode + 16);
         TidyString(_Value, true, 0U);
         delete(_Newnode);
     }
-    internal unsafe static void DestroyNode(std.ha* this_, std.jg* _Newnode)
+    internal unsafe static void DestroyNode(std.ha* self, std.jg* _Newnode)
     {
         var _Value = (std.de*)((byte*)_Newnode + 16);
         TidyString(_Value, true, 0U);
         delete(_Newnode);
     }
-    internal unsafe static uint Count(std.fx* this_)
+    internal unsafe static uint Count(std.fx* self)
     {
-        return (uint)(*(int*)((byte*)this_ + 4) - *(int*)this_ >> 4);
+        return (uint)(*(int*)((byte*)self + 4) - *(int*)self >> 4);
     }
-    internal unsafe static void Clear(std.fx* this_)
+    internal unsafe static void Clear(std.fx* self)
     {
-        var items = (int*)this_;
-        OrphanAll((std._Container_base0*)this_);
-        DestroyRange(this_, (std.fy*)items[0], (std.fy*)items[1]);
+        var items = (int*)self;
+        OrphanAll((std._Container_base0*)self);
+        DestroyRange(self, (std.fy*)items[0], (std.fy*)items[1]);
         items[1] = items[0];
     }
-    internal unsafe static void Tidy(std.fx* this_)
+    internal unsafe static void Tidy(std.fx* self)
     {
-        var items = (int*)this_;
+        var items = (int*)self;
         if (items[0] != 0)
         {
-            OrphanAll((std._Container_base0*)this_);
-            DestroyRange(this_, (std.fy*)items[0], (std.fy*)items[1]);
+            OrphanAll((std._Container_base0*)self);
+            DestroyRange(self, (std.fy*)items[0], (std.fy*)items[1]);
             delete((void*)items[0]);
             items[0] = 0;
             items[1] = 0;
             items[2] = 0;
         }
     }
-    internal unsafe static void Clear(std.ga* this_)
+    internal unsafe static void Clear(std.ga* self)
     {
-        var items = (int*)this_;
-        OrphanAll((std._Container_base0*)this_);
-        DestroyRange(this_, (std.gb*)items[0], (std.gb*)items[1]);
+        var items = (int*)self;
+        OrphanAll((std._Container_base0*)self);
+        DestroyRange(self, (std.gb*)items[0], (std.gb*)items[1]);
         items[1] = items[0];
     }
-    internal unsafe static void DestroyRange(std.ga* this_, std.gb* _First, std.gb* _Last)
+    internal unsafe static void DestroyRange(std.ga* self, std.gb* _First, std.gb* _Last)
     {
         for (var _Dest = _First; _Dest != _Last; ++_Dest)
         {
             Tidy(_Dest);
         }
     }
-    internal unsafe static void Tidy(std.ga* this_)
+    internal unsafe static void Tidy(std.ga* self)
     {
-        var items = (int*)this_;
+        var items = (int*)self;
         if (items[0] != 0)
         {
-            OrphanAll((std._Container_base0*)this_);
-            DestroyRange(this_, (std.gb*)items[0], (std.gb*)items[1]);
+            OrphanAll((std._Container_base0*)self);
+            DestroyRange(self, (std.gb*)items[0], (std.gb*)items[1]);
             delete((void*)items[0]);
             items[0] = 0;
             items[1] = 0;
             items[2] = 0;
         }
     }
-    internal unsafe static void Clear(std.n* this_)
+    internal unsafe static void Clear(std.n* self)
     {
-        var items = (int*)this_;
-        OrphanAll((std._Container_base0*)this_);
+        var items = (int*)self;
+        OrphanAll((std._Container_base0*)self);
         items[1] = items[0];
     }
-    internal unsafe static void Tidy(std.n* this_)
+    internal unsafe static void Tidy(std.n* self)
     {
-        var items = (int*)this_;
+        var items = (int*)self;
         if (items[0] != 0)
         {
-            OrphanAll((std._Container_base0*)this_);
+            OrphanAll((std._Container_base0*)self);
             delete((void*)items[0]);
             items[0] = 0;
             items[1] = 0;
@@ -187,13 +187,13 @@ internal partial class Module1
         target[1] = source[1];
         return _Mytail2;
     }
-    internal unsafe static cg* AssignDoubleArray(cg* this_, cg* _Right)
+    internal unsafe static cg* AssignDoubleArray(cg* self, cg* _Right)
     {
-        if (this_ != _Right)
+        if (self != _Right)
         {
-            var fields = (int*)this_;
+            var fields = (int*)self;
             var rightFields = (int*)_Right;
-            var _Vptr = (double**)((byte*)this_ + 12);
+            var _Vptr = (double**)((byte*)self + 12);
             if (*_Vptr != null)
             {
                 FreeArrayBlock((byte**)_Vptr);
@@ -201,7 +201,7 @@ internal partial class Module1
                 fields[1] = 0;
                 fields[0] = 0;
             }
-            AllocateDoubleArray(this_, rightFields[0]);
+            AllocateDoubleArray(self, rightFields[0]);
             fields[0] = rightFields[0];
             fields[2] = rightFields[2];
             var _Count = fields[0];
@@ -218,23 +218,23 @@ internal partial class Module1
                 } while (_Count != 0);
             }
         }
-        return this_;
+        return self;
     }
-    internal unsafe static cl* AssignPointArray(cl* this_, cl* _Right)
+    internal unsafe static cl* AssignPointArray(cl* self, cl* _Right)
     {
-        if (this_ != _Right)
+        if (self != _Right)
         {
-            var fields = (int*)this_;
+            var fields = (int*)self;
             var rightFields = (int*)_Right;
-            var _Vptr = (aldenorGeomPoint3d**)((byte*)this_ + 12);
+            var _Vptr = (aldenorGeomPoint3d**)((byte*)self + 12);
             if (*_Vptr != null)
             {
-                DestroyElements((aa*)((byte*)this_ + 16), _Vptr, (int*)((byte*)this_ + 4));
+                DestroyElements((aa*)((byte*)self + 16), _Vptr, (int*)((byte*)self + 4));
                 *_Vptr = null;
                 fields[1] = 0;
                 fields[0] = 0;
             }
-            AllocatePointArray(this_, rightFields[0]);
+            AllocatePointArray(self, rightFields[0]);
             fields[0] = rightFields[0];
             fields[2] = rightFields[2];
             var _Count = fields[0];
@@ -251,7 +251,7 @@ internal partial class Module1
                 } while (_Count != 0);
             }
         }
-        return this_;
+        return self;
     }
     internal unsafe static uint* UninitializedCopy(uint* _First, uint* _Last, uint* _Dest, std.jy* allocator, uint* unused, std._Scalar_ptr_iterator_tag category)
     {
@@ -284,7 +284,7 @@ internal partial class Module1
         var _Count = (uint)(((byte*)_Last - (byte*)_First >> 3) * 8);
         return (double*)((byte*)memmove(_Dest, _First, _Count) + _Count);
     }
-    internal unsafe static void DestroyElements(km* this_, std.fg** curArray, int* numElements)
+    internal unsafe static void DestroyElements(km* self, std.fg** curArray, int* numElements)
     {
         var _SrcBegin = *curArray;
         if (_SrcBegin != null)
@@ -304,36 +304,36 @@ internal partial class Module1
             FreeArrayBlock((byte**)curArray);
         }
     }
-    internal unsafe static std.fy* AssignVector(std.fy* this_, std.fy* _Right)
+    internal unsafe static std.fy* AssignVector(std.fy* self, std.fy* _Right)
     {
-        *(int*)((byte*)this_ + 12) = *(int*)((byte*)_Right + 12);
-        AssignVector((std.jv*)this_, (std.jv*)_Right);
-        return this_;
+        *(int*)((byte*)self + 12) = *(int*)((byte*)_Right + 12);
+        AssignVector((std.jv*)self, (std.jv*)_Right);
+        return self;
     }
-    internal unsafe static void Clear(std.gb* this_)
+    internal unsafe static void Clear(std.gb* self)
     {
-        var items = (int*)this_;
-        OrphanAll((std._Container_base0*)this_);
+        var items = (int*)self;
+        OrphanAll((std._Container_base0*)self);
         items[1] = items[0];
     }
-    internal unsafe static void Tidy(std.gb* this_)
+    internal unsafe static void Tidy(std.gb* self)
     {
-        var items = (int*)this_;
+        var items = (int*)self;
         if (items[0] != 0)
         {
-            OrphanAll((std._Container_base0*)this_);
+            OrphanAll((std._Container_base0*)self);
             delete((void*)items[0]);
             items[0] = 0;
             items[1] = 0;
             items[2] = 0;
         }
     }
-    internal unsafe static void Tidy(std.jv* this_)
+    internal unsafe static void Tidy(std.jv* self)
     {
-        var items = (int*)this_;
+        var items = (int*)self;
         if (items[0] != 0)
         {
-            OrphanAll((std._Container_base0*)this_);
+            OrphanAll((std._Container_base0*)self);
             delete((void*)items[0]);
             items[0] = 0;
             items[1] = 0;
@@ -345,17 +345,17 @@ internal partial class Module1
         uint _Count = (uint)(((byte*)_Last - (byte*)_First >> 3) * 8);
         return (double*)((byte*)memmove(_Dest, _First, _Count) + _Count);
     }
-    internal unsafe static void Destroy(std.fx* this_)
+    internal unsafe static void Destroy(std.fx* self)
     {
-        Tidy(this_);
+        Tidy(self);
     }
-    internal unsafe static void Destroy(std.ga* this_)
+    internal unsafe static void Destroy(std.ga* self)
     {
-        Tidy(this_);
+        Tidy(self);
     }
-    internal unsafe static void Destroy(std.n* this_)
+    internal unsafe static void Destroy(std.n* self)
     {
-        Tidy(this_);
+        Tidy(self);
     }
     internal unsafe static std.gm* UninitializedCopy(std.gm* _First, std.gm* _Last, std.gm* _Dest, std.ik* _Al)
     {
@@ -371,29 +371,29 @@ internal partial class Module1
         uint _Count = (uint)(((byte*)_Last - (byte*)_First >> 2) * 4);
         return (uint*)((byte*)memmove(_Dest, _First, _Count) + _Count);
     }
-    internal unsafe static void Destroy(std.gb* this_)
+    internal unsafe static void Destroy(std.gb* self)
     {
-        Tidy(this_);
+        Tidy(self);
     }
-    internal unsafe static void Destroy(std.ju* this_)
+    internal unsafe static void Destroy(std.ju* self)
     {
-        Tidy((std.jv*)this_);
+        Tidy((std.jv*)self);
     }
-    internal unsafe static void Destroy(std.jv* this_)
+    internal unsafe static void Destroy(std.jv* self)
     {
-        Tidy(this_);
+        Tidy(self);
     }
-    internal unsafe static void FillWideString(std.fr* this_, uint _Off, uint _Count, [MarshalAs(UnmanagedType.U2)] char _Ch)
+    internal unsafe static void FillWideString(std.fr* self, uint _Off, uint _Count, [MarshalAs(UnmanagedType.U2)] char _Ch)
     {
         char* _Ptr;
-        _Ptr = *(uint*)((byte*)this_ + 20) >= 8 ? *(char**)this_ : (char*)this_;
+        _Ptr = *(uint*)((byte*)self + 20) >= 8 ? *(char**)self : (char*)self;
         if (_Count == 1)
         {
             _Ptr[_Off] = _Ch;
             return;
         }
         char* _First;
-        _First = *(uint*)((byte*)this_ + 20) >= 8 ? *(char**)this_ : (char*)this_;
+        _First = *(uint*)((byte*)self + 20) >= 8 ? *(char**)self : (char*)self;
         var _Dest = _First + _Off;
         if (0 < _Count)
         {
@@ -405,31 +405,31 @@ internal partial class Module1
             } while (_Count > 0);
         }
     }
-    internal unsafe static int CompareString(std.de* this_, std.de* _Right)
+    internal unsafe static int CompareString(std.de* self, std.de* _Right)
     {
         uint _Length = *(uint*)((byte*)_Right + 16);
         sbyte* _Myptr = *(uint*)((byte*)_Right + 20) >= 16 ? *(sbyte**)_Right : (sbyte*)_Right;
-        return CompareString(this_, 0U, *(uint*)((byte*)this_ + 16), _Myptr, _Length);
+        return CompareString(self, 0U, *(uint*)((byte*)self + 16), _Myptr, _Length);
     }
-    internal unsafe static void MoveWideString(std.fr* this_, std.fr* _Right)
+    internal unsafe static void MoveWideString(std.fr* self, std.fr* _Right)
     {
         if (*(uint*)((byte*)_Right + 20) < 8)
         {
             var _Chars = *(uint*)((byte*)_Right + 16) + 1;
             if (_Chars != 0)
             {
-                memmove(this_, _Right, _Chars << 1);
+                memmove(self, _Right, _Chars << 1);
             }
         }
         else
         {
-            var _Old_ptr = (char**)this_;
+            var _Old_ptr = (char**)self;
             var _Success = false;
             try
             {
-                if (this_ != null)
+                if (self != null)
                 {
-                    *(char**)this_ = *(char**)_Right;
+                    *(char**)self = *(char**)_Right;
                 }
                 _Success = true;
             }
@@ -437,13 +437,13 @@ internal partial class Module1
             {
                 if (!_Success)
                 {
-                    delete(_Old_ptr, this_);
+                    delete(_Old_ptr, self);
                 }
             }
             *(char**)_Right = null;
         }
-        *(int*)((byte*)this_ + 16) = *(int*)((byte*)_Right + 16);
-        *(int*)((byte*)this_ + 20) = *(int*)((byte*)_Right + 20);
+        *(int*)((byte*)self + 16) = *(int*)((byte*)_Right + 16);
+        *(int*)((byte*)self + 20) = *(int*)((byte*)_Right + 20);
         TidyWideString(_Right, false, 0U);
     }
     internal unsafe static int CompareWideChars(char* _First1, char* _First2, uint _Count)
@@ -461,24 +461,24 @@ internal partial class Module1
         }
         return 0;
     }
-    internal unsafe static _bstr_t.Data_t* ConstructBstrData(_bstr_t.Data_t* this_, char* bstr, [MarshalAs(UnmanagedType.U1)] bool fCopy)
+    internal unsafe static _bstr_t.Data_t* ConstructBstrData(_bstr_t.Data_t* self, char* bstr, [MarshalAs(UnmanagedType.U1)] bool fCopy)
     {
-        *(int*)((byte*)this_ + 4) = 0;
-        *(int*)((byte*)this_ + 8) = 1;
+        *(int*)((byte*)self + 4) = 0;
+        *(int*)((byte*)self + 8) = 1;
         if (fCopy && bstr != null)
         {
             char* copy = SysAllocStringByteLen((sbyte*)bstr, SysStringByteLen(bstr));
-            *(int*)this_ = (int)copy;
+            *(int*)self = (int)copy;
             if (copy != null)
             {
-                return this_;
+                return self;
             }
-            _com_issue_error(unchecked((int)2147942414));
+            _com_issue_error(E_OUTOFMEMORY);
         }
-        *(int*)this_ = (int)bstr;
-        return this_;
+        *(int*)self = (int)bstr;
+        return self;
     }
-    internal unsafe static _bstr_t* ConstructBstr(_bstr_t* this_, char* bstr, [MarshalAs(UnmanagedType.U1)] bool fCopy)
+    internal unsafe static _bstr_t* ConstructBstr(_bstr_t* self, char* bstr, [MarshalAs(UnmanagedType.U1)] bool fCopy)
     {
         var _Ptr = (_bstr_t.Data_t*)@new(12);
         _bstr_t.Data_t* _Data;
@@ -495,46 +495,46 @@ internal partial class Module1
                 delete(_Ptr);
             }
         }
-        *(_bstr_t.Data_t**)this_ = _Data;
+        *(_bstr_t.Data_t**)self = _Data;
         if (_Data == null)
         {
-            _com_issue_error(unchecked((int)2147942414));
+            _com_issue_error(E_OUTOFMEMORY);
         }
-        return this_;
+        return self;
     }
-    internal unsafe static std.ds* GetBegin(std.de* this_, std.ds* result)
+    internal unsafe static std.ds* GetBegin(std.de* self, std.ds* result)
     {
         sbyte* _Retval;
-        _Retval = *(uint*)((byte*)this_ + 20) >= 16 ? *(sbyte**)this_ : (sbyte*)this_;
+        _Retval = *(uint*)((byte*)self + 20) >= 16 ? *(sbyte**)self : (sbyte*)self;
         *(sbyte**)result = _Retval;
         return result;
     }
-    internal unsafe static std.f* ConstructIterator(std.f* this_, sbyte* _Parg, std._Container_base0* _Pstring)
+    internal unsafe static std.f* ConstructIterator(std.f* self, sbyte* _Parg, std._Container_base0* _Pstring)
     {
-        *(sbyte**)this_ = _Parg;
-        return this_;
+        *(sbyte**)self = _Parg;
+        return self;
     }
-    internal unsafe static std.ds* GetEnd(std.de* this_, std.ds* result)
+    internal unsafe static std.ds* GetEnd(std.de* self, std.ds* result)
     {
-        sbyte* _Myptr = *(uint*)((byte*)this_ + 20) >= 16 ? *(sbyte**)this_ : (sbyte*)this_;
-        *(sbyte**)result = _Myptr + *(int*)((byte*)this_ + 16);
+        sbyte* _Myptr = *(uint*)((byte*)self + 20) >= 16 ? *(sbyte**)self : (sbyte*)self;
+        *(sbyte**)result = _Myptr + *(int*)((byte*)self + 16);
         return result;
     }
-    internal unsafe static void CopyVariant(ATL.CComVariant* this_, tagVARIANT* pSrc)
+    internal unsafe static void CopyVariant(ATL.CComVariant* self, tagVARIANT* pSrc)
     {
-        var _Hr = VariantCopy((tagVARIANT*)this_, pSrc);
+        var _Hr = VariantCopy((tagVARIANT*)self, pSrc);
         if (_Hr < 0)
         {
-            *(short*)this_ = (short)VarEnum.VT_ERROR;
-            *(int*)((byte*)this_ + 8) = _Hr;
+            *(short*)self = (short)VarEnum.VT_ERROR;
+            *(int*)((byte*)self + 8) = _Hr;
             AtlThrow(_Hr);
         }
     }
-    internal unsafe static std.fr* ConstructWideString(std.fr* this_, char* _Ptr)
+    internal unsafe static std.fr* ConstructWideString(std.fr* self, char* _Ptr)
     {
-        *(int*)((byte*)this_ + 16) = 0;
-        *(int*)((byte*)this_ + 20) = 0;
-        TidyWideString(this_, false, 0U);
+        *(int*)((byte*)self + 16) = 0;
+        *(int*)((byte*)self + 20) = 0;
+        TidyWideString(self, false, 0U);
         char* p;
         uint value;
         if (*_Ptr == 0)
@@ -550,65 +550,65 @@ internal partial class Module1
             } while (*p != 0);
             value = (uint)(p - _Ptr);
         }
-        AssignWideString(this_, _Ptr, value);
-        return this_;
+        AssignWideString(self, _Ptr, value);
+        return self;
     }
-    internal unsafe static void ReleaseWideString(std.fr* this_)
+    internal unsafe static void ReleaseWideString(std.fr* self)
     {
-        TidyWideString(this_, true, 0U);
+        TidyWideString(self, true, 0U);
     }
-    internal unsafe static std.de* CopyAssignString(std.de* this_, std.de* _Right)
+    internal unsafe static std.de* CopyAssignString(std.de* self, std.de* _Right)
     {
-        if (_Right != this_)
+        if (_Right != self)
         {
-            AssignString(this_, _Right, 0U, uint.MaxValue);
+            AssignString(self, _Right, 0U, uint.MaxValue);
         }
-        return this_;
+        return self;
     }
-    internal unsafe static void FreeBstrData(_bstr_t.Data_t* this_)
+    internal unsafe static void FreeBstrData(_bstr_t.Data_t* self)
     {
-        var _Bstr = (char*)*(int*)this_;
+        var _Bstr = (char*)*(int*)self;
         if (_Bstr != null)
         {
             SysFreeString(_Bstr);
-            *(int*)this_ = 0;
+            *(int*)self = 0;
         }
-        var _Tmp = (sbyte*)*(int*)((byte*)this_ + 4);
+        var _Tmp = (sbyte*)*(int*)((byte*)self + 4);
         if (_Tmp != null)
         {
             DeleteArray(_Tmp);
-            *(int*)((byte*)this_ + 4) = 0;
+            *(int*)((byte*)self + 4) = 0;
         }
     }
-    internal unsafe static uint ReleaseBstrData(_bstr_t.Data_t* this_)
+    internal unsafe static uint ReleaseBstrData(_bstr_t.Data_t* self)
     {
-        var _Refs = (uint)InterlockedDecrement((int*)((byte*)this_ + 8));
-        if (_Refs == 0 && this_ != null)
+        var _Refs = (uint)InterlockedDecrement((int*)((byte*)self + 8));
+        if (_Refs == 0 && self != null)
         {
-            FreeBstrData(this_);
-            delete(this_);
+            FreeBstrData(self);
+            delete(self);
         }
         return _Refs;
     }
-    internal unsafe static void DestroyBstr(_bstr_t* this_)
+    internal unsafe static void DestroyBstr(_bstr_t* self)
     {
-        var _Tmp = *(_bstr_t.Data_t**)this_;
+        var _Tmp = *(_bstr_t.Data_t**)self;
         if (_Tmp != null)
         {
             ReleaseBstrData(_Tmp);
-            *(_bstr_t.Data_t**)this_ = null;
+            *(_bstr_t.Data_t**)self = null;
         }
     }
-    internal unsafe static void FreeBstr(_bstr_t* this_)
+    internal unsafe static void FreeBstr(_bstr_t* self)
     {
-        var _Tmp = *(_bstr_t.Data_t**)this_;
+        var _Tmp = *(_bstr_t.Data_t**)self;
         if (_Tmp != null)
         {
             ReleaseBstrData(_Tmp);
-            *(_bstr_t.Data_t**)this_ = null;
+            *(_bstr_t.Data_t**)self = null;
         }
     }
-    internal unsafe static _bstr_t* ConstructBstr(_bstr_t* this_, char* s)
+    internal unsafe static _bstr_t* ConstructBstr(_bstr_t* self, char* s)
     {
         var _Ptr = (_bstr_t.Data_t*)@new(12);
         _bstr_t.Data_t* _Data;
@@ -623,7 +623,7 @@ internal partial class Module1
                 *(int*)_Ptr = (int)copy;
                 if (copy == null && s != null)
                 {
-                    _com_issue_error(unchecked((int)2147942414));
+                    _com_issue_error(E_OUTOFMEMORY);
                 }
                 _Data = _Ptr;
             }
@@ -640,45 +640,45 @@ internal partial class Module1
                 delete(_Ptr);
             }
         }
-        *(_bstr_t.Data_t**)this_ = _Data;
+        *(_bstr_t.Data_t**)self = _Data;
         if (_Data == null)
         {
-            _com_issue_error(unchecked((int)2147942414));
+            _com_issue_error(E_OUTOFMEMORY);
         }
-        return this_;
+        return self;
     }
-    internal unsafe static sbyte* GetBstrString(_bstr_t.Data_t* this_)
+    internal unsafe static sbyte* GetBstrString(_bstr_t.Data_t* self)
     {
-        var _Str = (int*)((byte*)this_ + 4);
+        var _Str = (int*)((byte*)self + 4);
         if (*_Str == 0)
         {
-            *_Str = (int)ConvertBSTRToString((char*)*(int*)this_);
+            *_Str = (int)ConvertBSTRToString((char*)*(int*)self);
         }
         return (sbyte*)*_Str;
     }
-    internal unsafe static void ClearVariant(ATL.CComVariant* this_)
+    internal unsafe static void ClearVariant(ATL.CComVariant* self)
     {
-        VariantClear((tagVARIANT*)this_);
+        VariantClear((tagVARIANT*)self);
     }
-    internal unsafe static void MoveString(std.de* this_, std.de* _Right)
+    internal unsafe static void MoveString(std.de* self, std.de* _Right)
     {
         if (*(uint*)((byte*)_Right + 20) < 16)
         {
             var _Bytes = *(uint*)((byte*)_Right + 16) + 1;
             if (_Bytes != 0)
             {
-                memmove(this_, _Right, _Bytes);
+                memmove(self, _Right, _Bytes);
             }
         }
         else
         {
-            var _Old_ptr = (sbyte**)this_;
+            var _Old_ptr = (sbyte**)self;
             var _Success = false;
             try
             {
-                if (this_ != null)
+                if (self != null)
                 {
-                    *(sbyte**)this_ = *(sbyte**)_Right;
+                    *(sbyte**)self = *(sbyte**)_Right;
                 }
                 _Success = true;
             }
@@ -686,28 +686,28 @@ internal partial class Module1
             {
                 if (!_Success)
                 {
-                    delete(_Old_ptr, this_);
+                    delete(_Old_ptr, self);
                 }
             }
             *(sbyte**)_Right = null;
         }
-        *(int*)((byte*)this_ + 16) = *(int*)((byte*)_Right + 16);
-        *(int*)((byte*)this_ + 20) = *(int*)((byte*)_Right + 20);
+        *(int*)((byte*)self + 16) = *(int*)((byte*)_Right + 16);
+        *(int*)((byte*)self + 20) = *(int*)((byte*)_Right + 20);
         TidyString(_Right, false, 0U);
     }
-    internal unsafe static std.de* MoveConstructString(std.de* this_, std.de* _Right)
+    internal unsafe static std.de* MoveConstructString(std.de* self, std.de* _Right)
     {
-        *(int*)((byte*)this_ + 16) = 0;
-        *(int*)((byte*)this_ + 20) = 0;
-        TidyString(this_, false, 0U);
-        MoveString(this_, _Right);
-        return this_;
+        *(int*)((byte*)self + 16) = 0;
+        *(int*)((byte*)self + 20) = 0;
+        TidyString(self, false, 0U);
+        MoveString(self, _Right);
+        return self;
     }
-    internal unsafe static std.de* ConstructString(std.de* this_, sbyte* _Ptr)
+    internal unsafe static std.de* ConstructString(std.de* self, sbyte* _Ptr)
     {
-        *(int*)((byte*)this_ + 16) = 0;
-        *(int*)((byte*)this_ + 20) = 0;
-        TidyString(this_, false, 0U);
+        *(int*)((byte*)self + 16) = 0;
+        *(int*)((byte*)self + 20) = 0;
+        TidyString(self, false, 0U);
         sbyte* p;
         uint value;
         if (*_Ptr == 0)
@@ -723,84 +723,84 @@ internal partial class Module1
             } while (*p != 0);
             value = (uint)(p - _Ptr);
         }
-        AssignString(this_, _Ptr, value);
-        return this_;
+        AssignString(self, _Ptr, value);
+        return self;
     }
-    internal unsafe static void SetPhaseIdentification(GTCNCWriterForBeams* this_, sbyte* PhaseIdentification)
+    internal unsafe static void SetPhaseIdentification(GTCNCWriterForBeams* self, sbyte* PhaseIdentification)
     {
-        *(int*)((byte*)this_ + 8) = (int)PhaseIdentification;
+        *(int*)((byte*)self + 8) = (int)PhaseIdentification;
     }
-    internal unsafe static void SetPieceIdentification(GTCNCWriterForBeams* this_, sbyte* PieceIdentification)
+    internal unsafe static void SetPieceIdentification(GTCNCWriterForBeams* self, sbyte* PieceIdentification)
     {
-        *(int*)((byte*)this_ + 12) = (int)PieceIdentification;
+        *(int*)((byte*)self + 12) = (int)PieceIdentification;
     }
-    internal unsafe static void SetSteelQuality(GTCNCWriterForBeams* this_, sbyte* SteelQuality)
+    internal unsafe static void SetSteelQuality(GTCNCWriterForBeams* self, sbyte* SteelQuality)
     {
-        *(int*)((byte*)this_ + 16) = (int)SteelQuality;
+        *(int*)((byte*)self + 16) = (int)SteelQuality;
     }
-    internal unsafe static void SetQuantityOfPieces(GTCNCWriterForBeams* this_, uint QuantityOfPieces)
+    internal unsafe static void SetQuantityOfPieces(GTCNCWriterForBeams* self, uint QuantityOfPieces)
     {
-        *(int*)((byte*)this_ + 20) = (int)QuantityOfPieces;
+        *(int*)((byte*)self + 20) = (int)QuantityOfPieces;
     }
-    internal unsafe static void SetProfile(GTCNCWriterForBeams* this_, sbyte* Profile)
+    internal unsafe static void SetProfile(GTCNCWriterForBeams* self, sbyte* Profile)
     {
-        *(int*)((byte*)this_ + 24) = (int)Profile;
+        *(int*)((byte*)self + 24) = (int)Profile;
     }
-    internal unsafe static void SetCodeProfile(GTCNCWriterForBeams* this_, sbyte* CodeProfile)
+    internal unsafe static void SetCodeProfile(GTCNCWriterForBeams* self, sbyte* CodeProfile)
     {
-        *(int*)((byte*)this_ + 28) = (int)CodeProfile;
+        *(int*)((byte*)self + 28) = (int)CodeProfile;
     }
-    internal unsafe static void SetLength(GTCNCWriterForBeams* this_, double Length)
+    internal unsafe static void SetLength(GTCNCWriterForBeams* self, double Length)
     {
-        *(double*)((byte*)this_ + 32) = Length;
+        *(double*)((byte*)self + 32) = Length;
     }
-    internal unsafe static void SetSawLength(GTCNCWriterForBeams* this_, double SawLength)
+    internal unsafe static void SetSawLength(GTCNCWriterForBeams* self, double SawLength)
     {
-        *(double*)((byte*)this_ + 40) = SawLength;
+        *(double*)((byte*)self + 40) = SawLength;
     }
-    internal unsafe static void SetProfileHeight(GTCNCWriterForBeams* this_, double ProfileHeight)
+    internal unsafe static void SetProfileHeight(GTCNCWriterForBeams* self, double ProfileHeight)
     {
-        *(double*)((byte*)this_ + 48) = ProfileHeight;
+        *(double*)((byte*)self + 48) = ProfileHeight;
     }
-    internal unsafe static void SetFlangeWidth(GTCNCWriterForBeams* this_, double FlangeWidth)
+    internal unsafe static void SetFlangeWidth(GTCNCWriterForBeams* self, double FlangeWidth)
     {
-        *(double*)((byte*)this_ + 56) = FlangeWidth;
+        *(double*)((byte*)self + 56) = FlangeWidth;
     }
-    internal unsafe static void SetFlangeThickness(GTCNCWriterForBeams* this_, double FlangeThickness)
+    internal unsafe static void SetFlangeThickness(GTCNCWriterForBeams* self, double FlangeThickness)
     {
-        *(double*)((byte*)this_ + 64) = FlangeThickness;
+        *(double*)((byte*)self + 64) = FlangeThickness;
     }
-    internal unsafe static void SetWebThickness(GTCNCWriterForBeams* this_, double WebThickness)
+    internal unsafe static void SetWebThickness(GTCNCWriterForBeams* self, double WebThickness)
     {
-        *(double*)((byte*)this_ + 72) = WebThickness;
+        *(double*)((byte*)self + 72) = WebThickness;
     }
-    internal unsafe static void SetRadius(GTCNCWriterForBeams* this_, double Radius)
+    internal unsafe static void SetRadius(GTCNCWriterForBeams* self, double Radius)
     {
-        *(double*)((byte*)this_ + 80) = Radius;
+        *(double*)((byte*)self + 80) = Radius;
     }
-    internal unsafe static void SetWeightByMeter(GTCNCWriterForBeams* this_, double WeightByMeter)
+    internal unsafe static void SetWeightByMeter(GTCNCWriterForBeams* self, double WeightByMeter)
     {
-        *(double*)((byte*)this_ + 88) = WeightByMeter;
+        *(double*)((byte*)self + 88) = WeightByMeter;
     }
-    internal unsafe static void SetPaintingSurfaceByMeter(GTCNCWriterForBeams* this_, double PaintingSurfaceByMeter)
+    internal unsafe static void SetPaintingSurfaceByMeter(GTCNCWriterForBeams* self, double PaintingSurfaceByMeter)
     {
-        *(double*)((byte*)this_ + 96) = PaintingSurfaceByMeter;
+        *(double*)((byte*)self + 96) = PaintingSurfaceByMeter;
     }
-    internal unsafe static void SetWebStartCut(GTCNCWriterForBeams* this_, double WebStartCut)
+    internal unsafe static void SetWebStartCut(GTCNCWriterForBeams* self, double WebStartCut)
     {
-        *(double*)((byte*)this_ + 104) = WebStartCut;
+        *(double*)((byte*)self + 104) = WebStartCut;
     }
-    internal unsafe static void SetWebEndCut(GTCNCWriterForBeams* this_, double WebEndCut)
+    internal unsafe static void SetWebEndCut(GTCNCWriterForBeams* self, double WebEndCut)
     {
-        *(double*)((byte*)this_ + 112) = WebEndCut;
+        *(double*)((byte*)self + 112) = WebEndCut;
     }
-    internal unsafe static void SetFlangeStartCut(GTCNCWriterForBeams* this_, double FlangeStartCut)
+    internal unsafe static void SetFlangeStartCut(GTCNCWriterForBeams* self, double FlangeStartCut)
     {
-        *(double*)((byte*)this_ + 120) = FlangeStartCut;
+        *(double*)((byte*)self + 120) = FlangeStartCut;
     }
-    internal unsafe static void SetFlangeEndCut(GTCNCWriterForBeams* this_, double FlangeEndCut)
+    internal unsafe static void SetFlangeEndCut(GTCNCWriterForBeams* self, double FlangeEndCut)
     {
-        *(double*)((byte*)this_ + 128) = FlangeEndCut;
+        *(double*)((byte*)self + 128) = FlangeEndCut;
     }
     internal unsafe static sbyte* FormatNumber(double Value, int NumberOfDigits)
     {
@@ -898,9 +898,9 @@ internal partial class Module1
         }
         return retval;
     }
-    internal unsafe static int GetNumberOfDigits(GTCNCWriterForBeams* this_)
+    internal unsafe static int GetNumberOfDigits(GTCNCWriterForBeams* self)
     {
-        var length = *(double*)((byte*)this_ + 32) * 1000d;
+        var length = *(double*)((byte*)self + 32) * 1000d;
         if (length < 0d)
         {
             length = length * -1d;
@@ -915,7 +915,7 @@ internal partial class Module1
                 ++lengthDigits;
             } while (remainingLength != 0);
         }
-        var height = *(double*)((byte*)this_ + 48) * 1000d;
+        var height = *(double*)((byte*)self + 48) * 1000d;
         if (height < 0d)
         {
             height = height * -1d;
@@ -932,57 +932,57 @@ internal partial class Module1
         }
         return (lengthDigits <= heightDigits) ? heightDigits : lengthDigits;
     }
-    internal unsafe static void SetOuterContours(GTCNCWriterForBeams* this_, std.bo* OuterContours)
+    internal unsafe static void SetOuterContours(GTCNCWriterForBeams* self, std.bo* OuterContours)
     {
-        *(int*)((byte*)this_ + 152) = (int)OuterContours;
+        *(int*)((byte*)self + 152) = (int)OuterContours;
     }
-    internal unsafe static void SetInnerContours(GTCNCWriterForBeams* this_, std.bp* InnerContours)
+    internal unsafe static void SetInnerContours(GTCNCWriterForBeams* self, std.bp* InnerContours)
     {
-        *(int*)((byte*)this_ + 156) = (int)InnerContours;
+        *(int*)((byte*)self + 156) = (int)InnerContours;
     }
-    internal unsafe static void SetArrayOfPlanes(GTCNCWriterForBeams* this_, bt* ArrayOfPlanes)
+    internal unsafe static void SetArrayOfPlanes(GTCNCWriterForBeams* self, bt* ArrayOfPlanes)
     {
-        *(int*)((byte*)this_ + 168) = (int)ArrayOfPlanes;
+        *(int*)((byte*)self + 168) = (int)ArrayOfPlanes;
     }
-    internal unsafe static void SetArrayOfPlanesCS(GTCNCWriterForBeams* this_, bq* ArrayOfPlanesCS)
+    internal unsafe static void SetArrayOfPlanesCS(GTCNCWriterForBeams* self, bq* ArrayOfPlanesCS)
     {
-        *(int*)((byte*)this_ + 176) = (int)ArrayOfPlanesCS;
+        *(int*)((byte*)self + 176) = (int)ArrayOfPlanesCS;
     }
-    internal unsafe static void SetArrayOfTransformationPlanesCS(GTCNCWriterForBeams* this_, bq* ArrayOfTransformationPlanesCS)
+    internal unsafe static void SetArrayOfTransformationPlanesCS(GTCNCWriterForBeams* self, bq* ArrayOfTransformationPlanesCS)
     {
-        *(int*)((byte*)this_ + 180) = (int)ArrayOfTransformationPlanesCS;
+        *(int*)((byte*)self + 180) = (int)ArrayOfTransformationPlanesCS;
     }
-    internal unsafe static void SetArrayOfCodePlanes(GTCNCWriterForBeams* this_, ck* ArrayOfCodePlanes)
+    internal unsafe static void SetArrayOfCodePlanes(GTCNCWriterForBeams* self, ck* ArrayOfCodePlanes)
     {
-        *(int*)((byte*)this_ + 172) = (int)ArrayOfCodePlanes;
+        *(int*)((byte*)self + 172) = (int)ArrayOfCodePlanes;
     }
-    internal unsafe static void SetHolesGeometries(GTCNCWriterForBeams* this_, std.br* HolesGeometries)
+    internal unsafe static void SetHolesGeometries(GTCNCWriterForBeams* self, std.br* HolesGeometries)
     {
-        *(int*)((byte*)this_ + 160) = (int)HolesGeometries;
+        *(int*)((byte*)self + 160) = (int)HolesGeometries;
     }
-    internal unsafe static void SetHolePlanes(GTCNCWriterForBeams* this_, std.bs* HolePlanes)
+    internal unsafe static void SetHolePlanes(GTCNCWriterForBeams* self, std.bs* HolePlanes)
     {
-        *(int*)((byte*)this_ + 164) = (int)HolePlanes;
+        *(int*)((byte*)self + 164) = (int)HolePlanes;
     }
-    internal unsafe static void SetBlocProfile(GTCNCWriterForBeams* this_, cl* BlocProfile)
+    internal unsafe static void SetBlocProfile(GTCNCWriterForBeams* self, cl* BlocProfile)
     {
-        *(int*)((byte*)this_ + 184) = (int)BlocProfile;
+        *(int*)((byte*)self + 184) = (int)BlocProfile;
     }
-    internal unsafe static void SetBulgesBlocProfile(GTCNCWriterForBeams* this_, cg* BulgesBlocProfile)
+    internal unsafe static void SetBulgesBlocProfile(GTCNCWriterForBeams* self, cg* BulgesBlocProfile)
     {
-        *(int*)((byte*)this_ + 188) = (int)BulgesBlocProfile;
+        *(int*)((byte*)self + 188) = (int)BulgesBlocProfile;
     }
-    internal unsafe static void SetBlocProfileInnerContour(GTCNCWriterForBeams* this_, cm* BlocProfileInnerContour)
+    internal unsafe static void SetBlocProfileInnerContour(GTCNCWriterForBeams* self, cm* BlocProfileInnerContour)
     {
-        *(int*)((byte*)this_ + 192) = (int)BlocProfileInnerContour;
+        *(int*)((byte*)self + 192) = (int)BlocProfileInnerContour;
     }
-    internal unsafe static void SetBulgesBlocProfileInnerContour(GTCNCWriterForBeams* this_, cn* BulgesBlocProfileInnerContour)
+    internal unsafe static void SetBulgesBlocProfileInnerContour(GTCNCWriterForBeams* self, cn* BulgesBlocProfileInnerContour)
     {
-        *(int*)((byte*)this_ + 196) = (int)BulgesBlocProfileInnerContour;
+        *(int*)((byte*)self + 196) = (int)BulgesBlocProfileInnerContour;
     }
-    internal unsafe static void SetBeamCS(GTCNCWriterForBeams* this_, aldenorCS3d* BeamCS)
+    internal unsafe static void SetBeamCS(GTCNCWriterForBeams* self, aldenorCS3d* BeamCS)
     {
-        *(int*)((byte*)this_ + 200) = (int)BeamCS;
+        *(int*)((byte*)self + 200) = (int)BeamCS;
     }
     [return: MarshalAs(UnmanagedType.U1)]
     internal unsafe static bool IsCounterClockwise(aldenorGeomPoint2d* Point1, aldenorGeomPoint2d* Point2, aldenorGeomPoint2d* Point3)
@@ -995,8 +995,8 @@ internal partial class Module1
         var y3 = *(double*)((byte*)Point3 + 16);
         return (x2 - x1) * (y3 - y1) - (x3 - x1) * (y2 - y1) > 0d;
     }
-    internal unsafe static void SetPhaseIdentification(GTCNCWriterForPlates* this_, sbyte* PhaseIdentification)
+    internal unsafe static void SetPhaseIdentification(GTCNCWriterForPlates* self, sbyte* PhaseIdentification)
     {
-        *(int*)((byte*)this_ + 8) = (int)PhaseIdentification;
+        *(int*)((byte*)self + 8) = (int)PhaseIdentification;
     }
 }

@@ -926,7 +926,7 @@ internal unsafe partial class Module1
         return self;
     }
 
-    internal static std.fr* ConstructWideStringFromRange(std.fr* self, std.ds _First, std.ds _Last, void** __unnamed002)
+    internal static std.fr* ConstructWideStringFromRange(std.fr* self, std.ds _First, std.ds _Last, void** unused)
     {
         *(int*)((nint)self + 16) = 0;
         *(int*)((nint)self + 20) = 0;
@@ -968,7 +968,7 @@ internal unsafe partial class Module1
     {
     }
 
-    internal static std.hv* AllocateNodes(uint _Count, std.hv* __unnamed001)
+    internal static std.hv* AllocateNodes(uint _Count, std.hv* hint)
     {
         void* memory = null;
         if (_Count != 0u)
@@ -986,7 +986,7 @@ internal unsafe partial class Module1
         return (std.hv*)memory;
     }
 
-    internal static std.hy* AllocateNodes(uint _Count, std.hy* __unnamed001)
+    internal static std.hy* AllocateNodes(uint _Count, std.hy* hint)
     {
         void* memory = null;
         if (_Count != 0u)
