@@ -3,10 +3,10 @@ using Xunit;
 
 public unsafe class AdvMdlTests
 {
-    private static string Narrow(std.de* text) =>
+    private static string Narrow(std.@string* text) =>
         new string(text->_Myres >= 16 ? (sbyte*)text->_Ptr : (sbyte*)text, 0, text->_Mysize);
 
-    private static string Wide(std.fr* text) =>
+    private static string Wide(std.wstring* text) =>
         new string(text->_Myres >= 8 ? (char*)text->_Ptr : (char*)text, 0, text->_Mysize);
 
     private static sbyte* NativeChars(string text)
@@ -113,7 +113,7 @@ public unsafe class AdvMdlTests
     [Fact]
     public void FindWideFindsAndAssignWideStringReplaces()
     {
-        std.fr text;
+        std.wstring text;
         fixed (char* hello = "hello world", o = "o", none = "xyz", hi = "hi")
         {
             Module1.ConstructWideString(&text, hello);
@@ -131,7 +131,7 @@ public unsafe class AdvMdlTests
     [Fact]
     public void StringsCopyAssignAndCompare()
     {
-        std.de longer, copy, moved, abc, abd;
+        std.@string longer, copy, moved, abc, abd;
         Module1.ConstructString(&longer, NativeChars("longer than the inline buffer"));
         Module1.CopyConstructString(&copy, &longer);
         Assert.Equal("longer than the inline buffer", Narrow(&copy));
@@ -149,7 +149,7 @@ public unsafe class AdvMdlTests
         Module1.AssignString(&abd, &abc, 0, 2);
         Assert.True(Module1.IsLess(&abd, &abc));
         Assert.False(Module1.IsLess(&abc, &abc));
-        foreach (std.de* s in new[] { &longer, &copy, &moved, &abc, &abd }) Module1.TidyString(s, true, 0);
+        foreach (std.@string* s in new[] { &longer, &copy, &moved, &abc, &abd }) Module1.TidyString(s, true, 0);
     }
 
     [Fact]
@@ -205,8 +205,8 @@ public unsafe class AdvMdlTests
     [Fact]
     public void StreamBufferPutsBackUnderflowsAndConvertsModes()
     {
-        std.gk buffer = default;
-        var get = (std.hs*)&buffer;
+        std.stringbuf buffer = default;
+        var get = (std.streambuf*)&buffer;
         sbyte* chars = NativeChars("abcdef");
         Module1.Setg(get, chars, chars + 1, chars + 3);
         Assert.Equal('a', Module1.PutBackFail(&buffer, 'a'));
@@ -221,7 +221,7 @@ public unsafe class AdvMdlTests
         Module1.Setg(get, chars, chars + 3, chars + 3);
         Module1.Setp(get, chars, chars + 6);
         Module1.Gbump(get, 0);
-        ((std.hs*)&buffer)->_Pnext = (int)(chars + 5);
+        ((std.streambuf*)&buffer)->_Pnext = (int)(chars + 5);
         Assert.Equal('d', Module1.Underflow(&buffer));
         Assert.Equal((int)(chars + 5), buffer._Seekhigh);
         Module1.Setg(get, chars, chars + 5, chars + 5);

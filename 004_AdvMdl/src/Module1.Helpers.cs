@@ -59,7 +59,7 @@ internal partial class Module1
         }
         return (std.jg*)memory;
     }
-    internal unsafe static void ReserveWideString(std.fr* self, uint _Newcap)
+    internal unsafe static void ReserveWideString(std.wstring* self, uint _Newcap)
     {
         uint _Oldsize = *(uint*)((byte*)self + 16);
         if (_Oldsize <= _Newcap && *(uint*)((byte*)self + 20) != _Newcap)
@@ -100,13 +100,13 @@ internal partial class Module1
     }
     internal unsafe static void DestroyNode(std.fu* self, std.hy* _Newnode)
     {
-        var _Value = (std.de*)((byte*)_Newnode + 16);
+        var _Value = (std.@string*)((byte*)_Newnode + 16);
         TidyString(_Value, true, 0U);
         delete(_Newnode);
     }
     internal unsafe static void DestroyNode(std.ha* self, std.jg* _Newnode)
     {
-        var _Value = (std.de*)((byte*)_Newnode + 16);
+        var _Value = (std.@string*)((byte*)_Newnode + 16);
         TidyString(_Value, true, 0U);
         delete(_Newnode);
     }
@@ -383,7 +383,7 @@ internal partial class Module1
     {
         Tidy(self);
     }
-    internal unsafe static void FillWideString(std.fr* self, uint _Off, uint _Count, [MarshalAs(UnmanagedType.U2)] char _Ch)
+    internal unsafe static void FillWideString(std.wstring* self, uint _Off, uint _Count, [MarshalAs(UnmanagedType.U2)] char _Ch)
     {
         char* _Ptr;
         _Ptr = *(uint*)((byte*)self + 20) >= 8 ? *(char**)self : (char*)self;
@@ -405,13 +405,13 @@ internal partial class Module1
             } while (_Count > 0);
         }
     }
-    internal unsafe static int CompareString(std.de* self, std.de* _Right)
+    internal unsafe static int CompareString(std.@string* self, std.@string* _Right)
     {
         uint _Length = *(uint*)((byte*)_Right + 16);
         sbyte* _Myptr = *(uint*)((byte*)_Right + 20) >= 16 ? *(sbyte**)_Right : (sbyte*)_Right;
         return CompareString(self, 0U, *(uint*)((byte*)self + 16), _Myptr, _Length);
     }
-    internal unsafe static void MoveWideString(std.fr* self, std.fr* _Right)
+    internal unsafe static void MoveWideString(std.wstring* self, std.wstring* _Right)
     {
         if (*(uint*)((byte*)_Right + 20) < 8)
         {
@@ -502,7 +502,7 @@ internal partial class Module1
         }
         return self;
     }
-    internal unsafe static std.ds* GetBegin(std.de* self, std.ds* result)
+    internal unsafe static std.ds* GetBegin(std.@string* self, std.ds* result)
     {
         sbyte* _Retval;
         _Retval = *(uint*)((byte*)self + 20) >= 16 ? *(sbyte**)self : (sbyte*)self;
@@ -514,7 +514,7 @@ internal partial class Module1
         *(sbyte**)self = _Parg;
         return self;
     }
-    internal unsafe static std.ds* GetEnd(std.de* self, std.ds* result)
+    internal unsafe static std.ds* GetEnd(std.@string* self, std.ds* result)
     {
         sbyte* _Myptr = *(uint*)((byte*)self + 20) >= 16 ? *(sbyte**)self : (sbyte*)self;
         *(sbyte**)result = _Myptr + *(int*)((byte*)self + 16);
@@ -530,7 +530,7 @@ internal partial class Module1
             AtlThrow(_Hr);
         }
     }
-    internal unsafe static std.fr* ConstructWideString(std.fr* self, char* _Ptr)
+    internal unsafe static std.wstring* ConstructWideString(std.wstring* self, char* _Ptr)
     {
         *(int*)((byte*)self + 16) = 0;
         *(int*)((byte*)self + 20) = 0;
@@ -553,11 +553,11 @@ internal partial class Module1
         AssignWideString(self, _Ptr, value);
         return self;
     }
-    internal unsafe static void ReleaseWideString(std.fr* self)
+    internal unsafe static void ReleaseWideString(std.wstring* self)
     {
         TidyWideString(self, true, 0U);
     }
-    internal unsafe static std.de* CopyAssignString(std.de* self, std.de* _Right)
+    internal unsafe static std.@string* CopyAssignString(std.@string* self, std.@string* _Right)
     {
         if (_Right != self)
         {
@@ -660,7 +660,7 @@ internal partial class Module1
     {
         VariantClear((tagVARIANT*)self);
     }
-    internal unsafe static void MoveString(std.de* self, std.de* _Right)
+    internal unsafe static void MoveString(std.@string* self, std.@string* _Right)
     {
         if (*(uint*)((byte*)_Right + 20) < 16)
         {
@@ -695,7 +695,7 @@ internal partial class Module1
         *(int*)((byte*)self + 20) = *(int*)((byte*)_Right + 20);
         TidyString(_Right, false, 0U);
     }
-    internal unsafe static std.de* MoveConstructString(std.de* self, std.de* _Right)
+    internal unsafe static std.@string* MoveConstructString(std.@string* self, std.@string* _Right)
     {
         *(int*)((byte*)self + 16) = 0;
         *(int*)((byte*)self + 20) = 0;
@@ -703,7 +703,7 @@ internal partial class Module1
         MoveString(self, _Right);
         return self;
     }
-    internal unsafe static std.de* ConstructString(std.de* self, sbyte* _Ptr)
+    internal unsafe static std.@string* ConstructString(std.@string* self, sbyte* _Ptr)
     {
         *(int*)((byte*)self + 16) = 0;
         *(int*)((byte*)self + 20) = 0;

@@ -10,12 +10,12 @@ internal unsafe partial class Module1
     [StructLayout(LayoutKind.Sequential)]
     internal struct StaticObjects
     {
-        public std.de String1;
-        public std.de String2;
-        public std.fr WideString;
+        public std.@string String1;
+        public std.@string String2;
+        public std.wstring WideString;
         public std.fz BitTables;
         public std.fy Bits;
-        public std.gk Buffer;
+        public std.stringbuf Buffer;
     }
 
     internal static readonly StaticObjects* Statics = MakeStatics();

@@ -1,9 +1,9 @@
-// The string routines of the module: basic_string<char> (std.de) and basic_string<wchar_t>
-// (std.fr), as the 32-bit library had them. A string keeps its characters inline in its first 16
-// bytes while its capacity is below 16 bytes' worth (15 chars, 7 wide chars), else a block from
-// operator new whose address lies in the first word (written zero-extended over the first 8 bytes,
-// so that the routines that read it as a word and those that read it as a pointer agree); the size
-// is at 16 and the capacity at 20, both in characters, with a null character after the last one.
+// The string routines of the module: std.@string and std.wstring, as the 32-bit library had them.
+// A string keeps its characters inline in its first 16 bytes while its capacity is below 16 bytes'
+// worth (15 chars, 7 wide chars), else a block from operator new whose address lies in the first
+// word (written zero-extended over the first 8 bytes, so that the routines that read it as a word
+// and those that read it as a pointer agree); the size is at 16 and the capacity at 20, both in
+// characters, with a null character after the last one.
 using System;
 using System.Runtime.InteropServices;
 
@@ -15,47 +15,47 @@ internal unsafe partial class Module1
     // ---- the routines the module calls -------------------------------------------------------
 
     // basic_string<char>::_Tidy
-    internal static void TidyString(std.de* self, [MarshalAs(UnmanagedType.U1)] bool built, uint newSize)
+    internal static void TidyString(std.@string* self, [MarshalAs(UnmanagedType.U1)] bool built, uint newSize)
     {
         StringTidy(self, 1, built, newSize);
     }
 
     // basic_string<wchar_t>::_Tidy
-    internal static void TidyWideString(std.fr* self, [MarshalAs(UnmanagedType.U1)] bool built, uint newSize)
+    internal static void TidyWideString(std.wstring* self, [MarshalAs(UnmanagedType.U1)] bool built, uint newSize)
     {
         StringTidy(self, 2, built, newSize);
     }
 
     // basic_string<wchar_t>::_Grow
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool GrowWideString(std.fr* self, uint newSize, [MarshalAs(UnmanagedType.U1)] bool trim)
+    internal static bool GrowWideString(std.wstring* self, uint newSize, [MarshalAs(UnmanagedType.U1)] bool trim)
     {
         return StringGrow(self, 2, newSize, trim);
     }
 
     // basic_string<char>::assign(right, offset, count)
-    internal static std.de* AssignString(std.de* self, std.de* right, uint offset, uint count)
+    internal static std.@string* AssignString(std.@string* self, std.@string* right, uint offset, uint count)
     {
         StringAssignFrom(self, 1, right, offset, count);
         return self;
     }
 
     // basic_string<char>::assign(pointer, count)
-    internal static std.de* AssignString(std.de* self, sbyte* text, uint count)
+    internal static std.@string* AssignString(std.@string* self, sbyte* text, uint count)
     {
         StringAssign(self, 1, (byte*)text, count);
         return self;
     }
 
     // basic_string<wchar_t>::assign(pointer, count)
-    internal static std.fr* AssignWideString(std.fr* self, char* text, uint count)
+    internal static std.wstring* AssignWideString(std.wstring* self, char* text, uint count)
     {
         StringAssign(self, 2, (byte*)text, count);
         return self;
     }
 
     // basic_string<char>::compare
-    internal static int CompareString(std.de* self, uint offset, uint n0, sbyte* text, uint count)
+    internal static int CompareString(std.@string* self, uint offset, uint n0, sbyte* text, uint count)
     {
         uint size = StringSize(self);
         if (size < offset)
@@ -81,7 +81,7 @@ internal unsafe partial class Module1
     }
 
     // basic_string<wchar_t>::_Construct
-    internal static void ConstructWideStringFromRange(std.fr* self, std.ds first, std.ds last, std.forward_iterator_tag category)
+    internal static void ConstructWideStringFromRange(std.wstring* self, std.ds first, std.ds last, std.forward_iterator_tag category)
     {
         uint count = (uint)(last._Ptr - first._Ptr);
         if (StringGrow(self, 2, count, false))

@@ -62,13 +62,13 @@ internal unsafe partial class Module1
     {
     }
 
-    internal static void DestroyMembers(std.fb* self)
+    internal static void DestroyMembers(std.ostringstream* self)
     {
-        std.fb* payload;
+        std.ostringstream* payload;
 
-        payload = (std.fb*)((nint)self + 80);
+        payload = (std.ostringstream*)((nint)self + 80);
         Destroy(payload);
-        Destroy((std.ht*)payload);
+        Destroy((std.ios*)payload);
     }
 
     internal static void DestroyMembers(std.fg* self)
@@ -119,7 +119,7 @@ internal unsafe partial class Module1
     }
 
     [SpecialName]
-    internal static std.de* CopyConstructString(std.de* self, std.de* _Right)
+    internal static std.@string* CopyConstructString(std.@string* self, std.@string* _Right)
     {
         *(int*)((nint)self + 16) = 0;
         *(int*)((nint)self + 20) = 0;
@@ -128,7 +128,7 @@ internal unsafe partial class Module1
         return self;
     }
 
-    internal static std.de* MoveAssignString(std.de* self, std.de* _Right)
+    internal static std.@string* MoveAssignString(std.@string* self, std.@string* _Right)
     {
         if (self != _Right)
         {
@@ -138,7 +138,7 @@ internal unsafe partial class Module1
         return self;
     }
 
-    internal static std.fr* AssignWideString(std.fr* self, char* _Ptr)
+    internal static std.wstring* AssignWideString(std.wstring* self, char* _Ptr)
     {
         char* cursor;
         uint length;
@@ -260,9 +260,9 @@ internal unsafe partial class Module1
         Tidy(self);
     }
 
-    internal static int PutBackFail(std.gk* self, int _Meta)
+    internal static int PutBackFail(std.stringbuf* self, int _Meta)
     {
-        std.hs* buffer = (std.hs*)self;
+        std.streambuf* buffer = (std.streambuf*)self;
 
         if (Gptr(buffer) != null && Gptr(buffer) > Eback(buffer))
         {
@@ -288,9 +288,9 @@ internal unsafe partial class Module1
         return -1;
     }
 
-    internal static int Underflow(std.gk* self)
+    internal static int Underflow(std.stringbuf* self)
     {
-        std.hs* buffer = (std.hs*)self;
+        std.streambuf* buffer = (std.streambuf*)self;
 
         if (Gptr(buffer) == null)
         {
@@ -389,7 +389,7 @@ internal unsafe partial class Module1
 
     internal static void ReleaseString(std.hd* self)
     {
-        TidyString((std.de*)self, true, 0u);
+        TidyString((std.@string*)self, true, 0u);
     }
 
     internal static void FreeStorage(std.he* self)
@@ -414,7 +414,7 @@ internal unsafe partial class Module1
 
     internal static void ReleaseString(std.hk* self)
     {
-        TidyString((std.de*)self, true, 0u);
+        TidyString((std.@string*)self, true, 0u);
     }
 
     internal static void FreeStorage(std.hl* self)
@@ -422,7 +422,7 @@ internal unsafe partial class Module1
         delete((void*)*(int*)self);
     }
 
-    internal static uint FindWide(std.fr* self, char* _Ptr, uint _Off, uint _Count)
+    internal static uint FindWide(std.wstring* self, char* _Ptr, uint _Off, uint _Count)
     {
         if (_Count == 0u && _Off <= (uint)*(int*)((nint)self + 16))
         {
@@ -520,7 +520,7 @@ internal unsafe partial class Module1
                 EraseSubtree(self, (std.hy*)*(int*)((nint)node + 8));
                 node = (std.hy*)*(int*)node;
                 std.hy* value = (std.hy*)((nint)_Rootnode + 16);
-                TidyString((std.de*)value, true, 0u);
+                TidyString((std.@string*)value, true, 0u);
                 delete((void*)_Rootnode);
                 _Rootnode = node;
             }
@@ -670,9 +670,9 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static void Tidy(std.gk* self)
+    internal static void Tidy(std.stringbuf* self)
     {
-        std.hs* buffer = (std.hs*)self;
+        std.streambuf* buffer = (std.streambuf*)self;
 
         if ((*(int*)((nint)self + 60) & 1) != 0)
         {
@@ -764,7 +764,7 @@ internal unsafe partial class Module1
                 EraseSubtree(self, (std.jg*)*(int*)((nint)node + 8));
                 node = (std.jg*)*(int*)node;
                 std.jg* value = (std.jg*)((nint)_Rootnode + 16);
-                TidyString((std.de*)value, true, 0u);
+                TidyString((std.@string*)value, true, 0u);
                 delete((void*)_Rootnode);
                 _Rootnode = node;
             }
@@ -778,7 +778,7 @@ internal unsafe partial class Module1
         return *(int*)self == *(int*)_Right;
     }
 
-    internal static int ConvertMode(std.gk* self, int _Mode)
+    internal static int ConvertMode(std.stringbuf* self, int _Mode)
     {
         int state = 0;
         int initial;
@@ -926,7 +926,7 @@ internal unsafe partial class Module1
         return self;
     }
 
-    internal static std.fr* ConstructWideStringFromRange(std.fr* self, std.ds _First, std.ds _Last, void** unused)
+    internal static std.wstring* ConstructWideStringFromRange(std.wstring* self, std.ds _First, std.ds _Last, void** unused)
     {
         *(int*)((nint)self + 16) = 0;
         *(int*)((nint)self + 20) = 0;
@@ -937,7 +937,7 @@ internal unsafe partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool IsLess(std.de* _Left, std.de* _Right)
+    internal static bool IsLess(std.@string* _Left, std.@string* _Right)
     {
         sbyte* rightData;
         uint rightSize = (uint)*(int*)((nint)_Right + 16);

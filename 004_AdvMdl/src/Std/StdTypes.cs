@@ -37,7 +37,7 @@ namespace std
 
     // basic_string<char>
     [StructLayout(LayoutKind.Explicit, Size = 24)]
-    internal struct de
+    internal struct @string
     {
         [FieldOffset(0)] internal int _Ptr;
         [FieldOffset(16)] internal int _Mysize;
@@ -46,7 +46,7 @@ namespace std
 
     // basic_string<wchar_t>
     [StructLayout(LayoutKind.Explicit, Size = 24)]
-    internal struct fr
+    internal struct wstring
     {
         [FieldOffset(0)] internal int _Ptr;
         [FieldOffset(16)] internal int _Mysize;
@@ -152,8 +152,8 @@ namespace std
     }
 
     [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct hv { internal TreeNodeHeader _Header; internal double _Myval; }
-    [StructLayout(LayoutKind.Sequential, Size = 44)] internal struct hy { internal TreeNodeHeader _Header; internal de _Key; internal int _Value; }
-    [StructLayout(LayoutKind.Sequential, Size = 44)] internal struct jg { internal TreeNodeHeader _Header; internal de _Key; internal int _Value; }
+    [StructLayout(LayoutKind.Sequential, Size = 44)] internal struct hy { internal TreeNodeHeader _Header; internal @string _Key; internal int _Value; }
+    [StructLayout(LayoutKind.Sequential, Size = 44)] internal struct jg { internal TreeNodeHeader _Header; internal @string _Key; internal int _Value; }
     [StructLayout(LayoutKind.Sequential, Size = 520)] internal struct iq { internal TreeNodeHeader _Header; }
     [StructLayout(LayoutKind.Sequential, Size = 328)] internal struct iw { internal TreeNodeHeader _Header; }
 
@@ -180,7 +180,7 @@ namespace std
 
     // basic_streambuf<char>
     [StructLayout(LayoutKind.Explicit, Size = 56)]
-    internal struct hs
+    internal struct streambuf
     {
         [FieldOffset(4)] internal int _Gfirst;
         [FieldOffset(8)] internal int _Gnext;
@@ -192,22 +192,22 @@ namespace std
 
     // basic_stringbuf<char>
     [StructLayout(LayoutKind.Explicit, Size = 64)]
-    internal struct gk
+    internal struct stringbuf
     {
-        [FieldOffset(0)] internal hs _Base;
+        [FieldOffset(0)] internal streambuf _Base;
         [FieldOffset(56)] internal int _Seekhigh;
         [FieldOffset(60)] internal int _Mystate;
     }
 
     // basic_ios<char>
     [StructLayout(LayoutKind.Sequential, Size = 16)]
-    internal struct ht { internal int _Mystrbuf, _Mystate, _Except, _Fmtfl; }
+    internal struct ios { internal int _Mystrbuf, _Mystate, _Except, _Fmtfl; }
 
     // basic_ostringstream<char>
     [StructLayout(LayoutKind.Explicit, Size = 96)]
-    internal struct fb
+    internal struct ostringstream
     {
-        [FieldOffset(8)] internal gk _Stringbuffer;
-        [FieldOffset(80)] internal ht _Ios;
+        [FieldOffset(8)] internal stringbuf _Stringbuffer;
+        [FieldOffset(80)] internal ios _Ios;
     }
 }
