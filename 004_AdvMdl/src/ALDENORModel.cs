@@ -96,12 +96,12 @@ internal static class ALDENORModelFunctions
                                                aldenorGeomPoint3d PointOnPlane,
                                                aldenorGeomVector3d Normal)
     {
-        return -((ContourPoint.x - PointOnPlane.x) * Normal.b +
-                        (ContourPoint.y - PointOnPlane.y) * Normal.g +
-                        (ContourPoint.z - PointOnPlane.z) * Normal.r) /
-                (Direction.g * Normal.g +
-                        Direction.b * Normal.b +
-                        Direction.r * Normal.r);
+        return -((ContourPoint.x - PointOnPlane.x) * Normal.x +
+                        (ContourPoint.y - PointOnPlane.y) * Normal.y +
+                        (ContourPoint.z - PointOnPlane.z) * Normal.z) /
+                (Direction.y * Normal.y +
+                        Direction.x * Normal.x +
+                        Direction.z * Normal.z);
     }
 
     internal static bool DoubleEquality(double Value1, double Value2)

@@ -5,10 +5,10 @@ internal partial struct aldenorGeomVector3d
     {
     }
 
-    public aldenorGeomVector3d(double b, double g, double r)
+    public aldenorGeomVector3d(double x, double y, double z)
     {
-        this.b = b;
-        this.g = g;
-        this.r = r;
+        this.x = x;
+        this.y = y;
+        this.z = z;
     }
 }

@@ -34,7 +34,7 @@ internal partial class ALDENORElementGeometry
             double start = Coordinate(Vert, axis);
             double low = Coordinate(m_boxMin, axis);
             double high = Coordinate(m_boxMax, axis);
-            double step = axis == 0 ? Dir.b : axis == 1 ? Dir.g : Dir.r;
+            double step = axis == 0 ? Dir.x : axis == 1 ? Dir.y : Dir.z;
             if (step == 0.0)
             {
                 if (start < low || start > high)

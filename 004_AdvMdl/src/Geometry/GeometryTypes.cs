@@ -21,9 +21,9 @@ internal partial struct aldenorGeomPoint3d
 [StructLayout(LayoutKind.Explicit, Size = 32)]
 internal partial struct aldenorGeomVector3d
 {
-    [FieldOffset(8)] public double b;
-    [FieldOffset(16)] public double g;
-    [FieldOffset(24)] public double r;
+    [FieldOffset(8)] public double x;
+    [FieldOffset(16)] public double y;
+    [FieldOffset(24)] public double z;
 }
 
 [StructLayout(LayoutKind.Explicit, Size = 136)]
@@ -51,9 +51,9 @@ internal struct aldenorCS3d
     public aldenorGeomPoint3d ToGlobal(aldenorGeomPoint3d local)
     {
         return new aldenorGeomPoint3d(
-            Origin.x + local.x * XAxis.b + local.y * YAxis.b + local.z * ZAxis.b,
-            Origin.y + local.x * XAxis.g + local.y * YAxis.g + local.z * ZAxis.g,
-            Origin.z + local.x * XAxis.r + local.y * YAxis.r + local.z * ZAxis.r);
+            Origin.x + local.x * XAxis.x + local.y * YAxis.x + local.z * ZAxis.x,
+            Origin.y + local.x * XAxis.y + local.y * YAxis.y + local.z * ZAxis.y,
+            Origin.z + local.x * XAxis.z + local.y * YAxis.z + local.z * ZAxis.z);
     }
 }
 
