@@ -1,3 +1,5 @@
+using Welvidex.Bim.Core.Native;
+
 namespace AdvMdl
 {
     internal partial class Body
@@ -7,12 +9,12 @@ namespace AdvMdl
             Mymodel = null;
         }
 
-        public BodymodelImpl GetModel()
+        public GModelerBodyImpl GetModel()
         {
             return Mymodel;
         }
 
-        public void SetModel(BodymodelImpl model)
+        public void SetModel(GModelerBodyImpl model)
         {
             Mymodel = model;
         }

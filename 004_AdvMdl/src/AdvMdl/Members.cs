@@ -1,14 +1,13 @@
-// The members that the AdvMdl classes use. A body's model is its G-modeler implementation: the one
-// class GModelerBodyImpl, named BodymodelImpl where Body holds it.
-global using BodymodelImpl = Welvidex.Bim.Core.Native.GModelerBodyImpl;
-
+// The members that the AdvMdl classes use. A body's model is its G-modeler implementation,
+// GModelerBodyImpl.
 using System.Collections.Generic;
+using Welvidex.Bim.Core.Native;
 
 namespace AdvMdl
 {
     internal partial class Body
     {
-        internal BodymodelImpl Mymodel;
+        internal GModelerBodyImpl Mymodel;
     }
 
     internal partial class Sandwich
