@@ -33,26 +33,26 @@ internal partial struct ALDENORHoleGeometry
     {
         switch (HoleType)
         {
-            case 0:
+            case CircleHole:
                 AdjustCircleHoleHeight();
                 break;
-            case 1:
+            case SlottedHole:
                 AdjustSlottedHoleHeight();
                 break;
-            case 2:
+            case LongHole:
                 AdjustLongHoleHeight();
                 break;
-            case 3:
-                AdjuestSocketHoleHeight();
+            case SocketHole:
+                AdjustSocketHoleHeight();
                 break;
-            case 4:
+            case SquareHole:
                 AdjustSquareHoleHeight();
                 break;
-            case 5:
-                AdjuestSquareHoleHeight();
+            case RectangularHole:
+                AdjustRectangularHoleHeight();
                 break;
-            case 6:
-                AdjuestSocketPunchmarkHoleHeight();
+            case SocketPunchmark:
+                AdjustSocketPunchmarkHoleHeight();
                 break;
         }
     }

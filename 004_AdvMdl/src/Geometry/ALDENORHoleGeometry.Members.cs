@@ -69,19 +69,19 @@ internal unsafe partial struct ALDENORHoleGeometry
         AdjustThroughHoleHeight();
     }
 
-    public void AdjuestSquareHoleHeight()
+    public void AdjustRectangularHoleHeight()
     {
         AdjustThroughHoleHeight();
     }
 
-    public void AdjuestSocketHoleHeight()
+    public void AdjustSocketHoleHeight()
     {
         double thickness = PartThickness();
         len = thickness;
         Ray3 = Math.Min(Ray3, thickness);
     }
 
-    public void AdjuestSocketPunchmarkHoleHeight()
+    public void AdjustSocketPunchmarkHoleHeight()
     {
         len = Math.Min(Ray3, PartThickness());
     }
