@@ -144,8 +144,6 @@ namespace RalsaDex
                 }
 
                 retValue = mi.Invoke(instance, ps);
-                (mi as IDisposable)?.Dispose();
-                pinfo = null;
 
                 return true;
             }
@@ -168,79 +166,62 @@ namespace RalsaDex
         public static void InvokeStaticMethod(string assemblyName, string className, string methodName,
             object[] ps, ref object retValue)
         {
-            try
+            Assembly lAss = LoadAssembly(assemblyName);
+            if (null == lAss) return;
+
+            bool foundFlag = false;
+            Type[] types = lAss.GetExportedTypes();
+
+            Type[] parTypes = null;
+            if (null != ps)
             {
-                Assembly lAss = LoadAssembly(assemblyName);
-                if (null == lAss) return;
-
-                bool foundFlag = false;
-                Type[] types = lAss.GetExportedTypes();
-
-                Type[] parTypes = null;
-                if (null != ps)
+                int count = ps.Length;
+                if (count > 0)
                 {
-                    int count = ps.Length;
-                    if (count > 0)
+                    parTypes = new Type[count];
+                    for (int i = 0; i < ps.Length; i++)
                     {
-                        parTypes = new Type[count];
-                        for (int i = 0; i < ps.Length; i++)
-                        {
-                            parTypes[i] = ps[i].GetType();
-                        }
+                        parTypes[i] = ps[i].GetType();
                     }
-                }
-
-                int typeIndex;
-                string fullName;
-                for (typeIndex = 0; typeIndex < types.Length; typeIndex++)
-                {
-                    string currTypeName = types[typeIndex].Name;
-                    fullName = types[typeIndex].FullName;
-                    if (currTypeName.CompareTo(className) == 0 || fullName.CompareTo(className) == 0)
-                    {
-                        foundFlag = true;
-                        break;
-                    }
-                }
-
-                if (!foundFlag) return;
-
-                MethodInfo mi = null != parTypes
-                    ? types[typeIndex].GetMethod(methodName, parTypes)
-                    : types[typeIndex].GetMethod(methodName);
-                if (mi == null)
-                {
-                    throw new Exception(string.Format("Method {0} not found in class {1}",
-                        methodName, className));
-                }
-
-                if (ps != null)
-                {
-                    ParameterInfo[] pinfo = mi.GetParameters();
-                    if (ps.Length != pinfo.Length)
-                    {
-                        throw new Exception(string.Format(
-                            "Number of parameters in calss {0} does not match for method {1}",
-                            className, methodName));
-                    }
-                }
-
-                {
-                    retValue = mi.Invoke(null, ps);
-                    ps = null;
-                    (lAss as IDisposable)?.Dispose();
-                    (mi as IDisposable)?.Dispose();
-                }
-
-                if (null != parTypes)
-                {
-                    parTypes = null;
                 }
             }
-            catch (Exception)
+
+            int typeIndex;
+            string fullName;
+            for (typeIndex = 0; typeIndex < types.Length; typeIndex++)
             {
-                throw;
+                string currTypeName = types[typeIndex].Name;
+                fullName = types[typeIndex].FullName;
+                if (currTypeName.CompareTo(className) == 0 || fullName.CompareTo(className) == 0)
+                {
+                    foundFlag = true;
+                    break;
+                }
             }
+
+            if (!foundFlag) return;
+
+            MethodInfo mi = null != parTypes
+                ? types[typeIndex].GetMethod(methodName, parTypes)
+                : types[typeIndex].GetMethod(methodName);
+            if (mi == null)
+            {
+                throw new Exception(string.Format("Method {0} not found in class {1}",
+                    methodName, className));
+            }
+
+            if (ps != null)
+            {
+                ParameterInfo[] pinfo = mi.GetParameters();
+                if (ps.Length != pinfo.Length)
+                {
+                    throw new Exception(string.Format(
+                        "Number of parameters in calss {0} does not match for method {1}",
+                        className, methodName));
+                }
+            }
+
+            retValue = mi.Invoke(null, ps);
         }
 
         public static void InvokeStaticMethod(string assemblyName, string className, string methodName,
