@@ -64,9 +64,9 @@ namespace ALDENORInterface
                     Uri partUri = PackUriHelper.CreatePartUri(new Uri(strFolderPath, UriKind.Relative));
                     PackagePart packagePartFile = genPack.CreatePart(partUri, "text/xml",
                         CompressionOption.Normal);
-                    using (FileStream fileStream5 = new FileStream(strFullPath, FileMode.Open, FileAccess.Read))
+                    using (FileStream fileStream = new FileStream(strFullPath, FileMode.Open, FileAccess.Read))
                     {
-                        CopyStream(fileStream5, packagePartFile.GetStream());
+                        CopyStream(fileStream, packagePartFile.GetStream());
                     }
 
                     docPart.CreateRelationship(packagePartFile.Uri, TargetMode.Internal,
@@ -134,21 +134,14 @@ namespace ALDENORInterface
                 string originFilePath = Path.Combine(baseFolder, arryFileFullPath[arryFileFullPath.Length - 1]);
                 originFilePath = Uri.UnescapeDataString(originFilePath);
 
-                try
+                using (Stream outStream = part.GetStream())
                 {
-                    using (Stream outStream = part.GetStream())
+                    using (FileStream fileStream = new FileStream(originFilePath, FileMode.Create))
                     {
-                        using (FileStream fileStream = new FileStream(originFilePath, FileMode.Create))
-                        {
-                            CopyStream(outStream, fileStream);
-                        }
+                        CopyStream(outStream, fileStream);
                     }
-                    return;
                 }
-                catch (Exception)
-                {
-                    throw;
-                }
+                return;
             }
         }//end of UnzipALDENORFileFromStream
 
@@ -270,21 +263,14 @@ namespace ALDENORInterface
                         originFilePath = Uri.UnescapeDataString(originFilePath);
 
 
-                        try
+                        using (Stream outStream = packagePartFile.GetStream())
                         {
-                            using (Stream outStream = packagePartFile.GetStream())
+                            using (FileStream fileStream = new FileStream(originFilePath, FileMode.Create))
                             {
-                                using (FileStream fileStream = new FileStream(originFilePath, FileMode.Create))
-                                {
-                                    CopyStream(outStream, fileStream);
-                                }
+                                CopyStream(outStream, fileStream);
                             }
-                            return;
                         }
-                        catch (Exception)
-                        {
-                            throw;
-                        }
+                        return;
                     }
                 }
                 return;
