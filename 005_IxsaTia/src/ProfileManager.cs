@@ -14,9 +14,9 @@ namespace IxsaTia
 		{ 
 			if (baseConn.State == System.Data.ConnectionState.Closed)
 				baseConn.Open();
-			OdbcDataReader teReader = command.ExecuteReader(); 
+			OdbcDataReader reader = command.ExecuteReader(); 
 			command.Dispose(); 
-			return teReader; 
+			return reader; 
 		} 
 		
 		private static string Escape(object unescaped) 
